@@ -1,0 +1,7 @@
+namespace jalbeRix.core
+{
+    class ViberLauncher
+    {
+
+    }
+}
