@@ -1,6 +1,5 @@
 using Microsoft.Reporting.WinForms;
 using jalbeRix.Dataset;
-using jalbeRix.Dataset.dsReportTableAdapters;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -8,8 +8,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Drawing;
 
-using jalbeRix.Class.Cache;
-using jalbeRix.Lib;
 
 namespace jalbeRix
 {

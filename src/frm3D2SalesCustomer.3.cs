@@ -1,6 +1,4 @@
-using Hlutils;
 using Microsoft.Reporting.WinForms;
-using jalbeRix.Business._3DTwoSales;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

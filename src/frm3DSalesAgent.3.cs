@@ -1,17 +1,4 @@
-using DGM;
-using DGM.Connection;
-using DGM.SalesApi.Model;
-using DGM.SalesApi.Sales;
-using FantasyCricket.Classes;
 using Microsoft.Reporting.WinForms;
-using mCAS;
-using jalbeRix.clsClass;
-using jalbeRix.clsClass.Core;
-using jalbeRix.Models;
-using mLIB;
-using mLIB.Logging;
-using mLIB.ReportRepository;
-using mLIB.Sales;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -23,13 +10,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using static jalbeRix.clsClass.Core.Enumerations;
-using static jalbeRix.frmSalesAgent;
-using mLIB.DBManager.Sales;
-using mLIB.DBManager.FantasyCricketGame;
 using System.Diagnostics.Eventing.Reader;
-using Mone = jalbeRix.MoneyFormatString;
-using mLIB.Global;
 using System.Net.Http.Headers;
 
 namespace jalbeRix

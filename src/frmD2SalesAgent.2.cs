@@ -5,7 +5,6 @@ using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Threading.Tasks;
-using PL.TCPPrinter;
 using System.Drawing.Printing;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,3 @@
-using D2AN;
-using jalbeRix.BusinessLayer;
-using jalbeRix.BusinessObjects;
-using jalbeRix.DataAccessLayer;
 using jalbeRix.View;
 using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json;

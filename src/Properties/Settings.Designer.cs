@@ -12,5 +12,14 @@ namespace jalbeRix.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:5080/")]
+        public string BaseURL {
+            get {
+                return ((string)(this["BaseURL"]));
+            }
+        }
     }
 }

@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using jalbeRix.Server;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace jalbeRix.Tests
+{
+    /// <summary>The server stand-in on a free loopback port, with the program pointed at it.</summary>
+    public sealed class TestServer : IDisposable
+    {
+        public readonly ApiServer Api;
+
+        public TestServer()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            string seed = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "seed.json");
+            Api = new ApiServer("http://127.0.0.1:" + port + "/", Store.Load(seed));
+            Api.Start();
+            Properties.Settings.Default["BaseURL"] = Api.Prefix;
+            Globals.BaseURL = Api.Prefix;
+            if (Globals.httpClient == null)
+                Globals.httpClient = new HttpClient();
+        }
+
+        public Store Store { get { return Api.Store; } }
+
+        public void Dispose()
+        {
+            Api.Stop();
+        }
+    }
+
+    /// <summary>Drives forms as a user would: controls by name, and the message loop pumped.</summary>
+    public static class Ui
+    {
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        public static void WaitFor(Func<bool> done, int ms = 10000)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!done())
+            {
+                if (sw.ElapsedMilliseconds > ms)
+                    throw new TimeoutException("condition not met");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>
+        /// Closes every message box that opens while it is in use and keeps its text: a timer
+        /// that the modal loop of the box keeps ticking.
+        /// </summary>
+        public sealed class MessageBoxes : IDisposable
+        {
+            public readonly List<string> Texts = new List<string>();
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+
+            public MessageBoxes()
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        Texts.Add(field == null ? f.Text : (string)field.GetValue(f));
+                        f.Close();
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+        }
+    }
+}
