@@ -33,7 +33,7 @@ namespace jalbeRix.Server
             listener.Prefixes.Add(Prefix);
             foreach (MethodInfo m in typeof(Api).GetMethods())
                 foreach (CallAttribute c in m.GetCustomAttributes<CallAttribute>())
-                    calls[c.Path] = m;
+                    calls.Add(c.Path, m); // a path written twice fails here
         }
 
         public string Prefix { get; }

@@ -8,7 +8,8 @@ using Newtonsoft.Json.Linq;
 
 namespace jalbeRix.Server
 {
-    public class Store
+    /// <summary>Each part of the program may add its own rows in a file of its own in Calls/.</summary>
+    public partial class Store
     {
         public JObject Config = new JObject();
         public List<JObject> Users = new List<JObject>();

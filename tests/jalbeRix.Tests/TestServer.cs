@@ -37,6 +37,19 @@ namespace jalbeRix.Tests
 
         public Store Store { get { return Api.Store; } }
 
+        /// <summary>Signs in through frmLogin as the seed account (login id = password).</summary>
+        public void SignIn(string login)
+        {
+            using (frmLogin f = new frmLogin())
+            {
+                f.Show();
+                Ui.Find<TextBox>(f, "txtLoginID").Text = login;
+                Ui.Find<TextBox>(f, "txtPassword").Text = login;
+                Ui.Find<Button>(f, "cmdOK").PerformClick();
+                Ui.WaitFor(() => !f.Visible);
+            }
+        }
+
         public void Dispose()
         {
             Api.Stop();
@@ -65,11 +78,12 @@ namespace jalbeRix.Tests
 
         /// <summary>
         /// Closes every message box that opens while it is in use and keeps its text: a timer
-        /// that the modal loop of the box keeps ticking.
+        /// that the modal loop of the box keeps ticking. With Answer set, its button is clicked.
         /// </summary>
         public sealed class MessageBoxes : IDisposable
         {
             public readonly List<string> Texts = new List<string>();
+            public DialogResult Answer = DialogResult.None;
             private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 
             public MessageBoxes()
@@ -80,7 +94,12 @@ namespace jalbeRix.Tests
                     {
                         var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                         Texts.Add(field == null ? f.Text : (string)field.GetValue(f));
-                        f.Close();
+                        // Mono's message box answers through its YesClick, NoClick, OkClick… methods.
+                        var click = f.GetType().GetMethod(Answer + "Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        if (Answer != DialogResult.None && click != null)
+                            click.Invoke(f, new object[] { f, EventArgs.Empty });
+                        else
+                            f.Close();
                     }
                 };
                 timer.Start();
