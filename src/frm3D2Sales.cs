@@ -359,7 +359,7 @@ namespace jalbeRix
             // is chosen.
             if (cboCustomer.Text != "Select Agent")
             {
-                frmSMSInputV2 frms = new frmSMSInputV2();
+                frmSMSInput frms = new frmSMSInput();
 
                 string smsdata = frms.ShowDialog(cboCustomer.Text, 4);
                 // An empty string from the dialog means nothing was entered or the dialog was

@@ -1174,7 +1174,7 @@ namespace jalbeRix
             // SMS input opens only once a member is chosen, and an empty result adds nothing.
             if (cboCustomer.Text != "Select Member")
             {
-                frmSMSInputV2 frmSMSInput = new frmSMSInputV2();
+                frmSMSInput frmSMSInput = new frmSMSInput();
                 string smsdata = frmSMSInput.ShowDialog(cboCustomer.Text,4);
                 if (smsdata != "")
                 {

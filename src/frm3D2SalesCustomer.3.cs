@@ -480,7 +480,7 @@ namespace jalbeRix
 
         private void InputSMSProcess()
         {
-            frmSMSInputV2 objSMS = new frmSMSInputV2();
+            frmSMSInput objSMS = new frmSMSInput();
             string SMSData = objSMS.ShowDialog(cboCustomer.Text, dimension);
             if (SMSData != "")
             {

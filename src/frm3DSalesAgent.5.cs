@@ -471,7 +471,7 @@ namespace jalbeRix
 
         private void InputSMSProcess()
         {
-            frmSMSInputV2 frm = new frmSMSInputV2();
+            frmSMSInput frm = new frmSMSInput();
             // An empty string means the dialog returned nothing, and InputSMS is reset below.
             string smsdata = frm.ShowDialog(cboCustomer.Text, dimension);
             if (smsdata != "")

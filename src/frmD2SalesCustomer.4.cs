@@ -663,7 +663,7 @@ namespace jalbeRix
         /// </summary>
         private void InputSMSProcess()
         {
-            frmSMSInputV2 frmSMS = new frmSMSInputV2();
+            frmSMSInput frmSMS = new frmSMSInput();
             string smsData = frmSMS.ShowDialog(cboCustomer.Text, dimension);
 
             if (smsData != "")
