@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using jalbeRix.Server;
 using jalbeRix.View;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -60,6 +61,72 @@ namespace jalbeRix.Tests
         private static List<string> Column(DataGridView g, string col)
         {
             return g.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[col].Value)).ToList();
+        }
+
+        /// <summary>A click on a grid cell's content, as the mouse gives it.</summary>
+        private static void ClickCell(DataGridView g, string col, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns[col].Index, row) });
+        }
+
+        private static JObject Rule(Store store, string kind, int dim, string code)
+        {
+            return store.Codes.SingleOrDefault(c => (string)c["kind"] == kind && (int)c["dimension"] == dim && (string)c["code"] == code);
+        }
+
+        [Fact]
+        public void HotDialogListsAddsChangesAndDeletesTheHotNumbersOfItsDimension()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("agent");
+                s.Store.Codes.Add(new JObject { ["kind"] = "hot", ["dimension"] = 1, ["code"] = "12", ["amount"] = 5000 });
+                s.Store.Codes.Add(new JObject { ["kind"] = "hot", ["dimension"] = 3, ["code"] = "123", ["amount"] = 100 });
+                s.Store.Codes.Add(new JObject { ["kind"] = "block", ["dimension"] = 1, ["code"] = "55", ["amount"] = 0 });
+                frmHot f = new frmHot();
+                Modal(f, () => f.ShowDialog(1, 1), () =>
+                {
+                    DataGridView g = Ui.Find<DataGridView>(f, "dgvHot");
+                    Ui.WaitFor(() => g.Rows.Count == 1);
+                    Assert.Equal("12", g.Rows[0].Cells["colCode"].Value);
+                    Ui.Find<TextBox>(f, "txtCode").Text = "34";
+                    Ui.Find<TextBox>(f, "txtAmount").Text = "2000";
+                    Ui.Find<Button>(f, "cmdSave").PerformClick();
+                    Ui.WaitFor(() => g.Rows.Count == 2);
+                    Assert.Equal(2000, (double)Rule(s.Store, "hot", 1, "34")["amount"]);
+                    Ui.Find<TextBox>(f, "txtCode").Text = "12";
+                    Ui.Find<TextBox>(f, "txtAmount").Text = "800";
+                    Ui.Find<Button>(f, "cmdSave").PerformClick();
+                    Ui.WaitFor(() => (double)Rule(s.Store, "hot", 1, "12")["amount"] == 800);
+                    using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
+                        ClickCell(g, "colAction", Column(g, "colCode").IndexOf("34"));
+                    Ui.WaitFor(() => g.Rows.Count == 1);
+                    Assert.Null(Rule(s.Store, "hot", 1, "34"));
+                });
+            }
+        }
+
+        [Fact]
+        public void BlockDialogBlocksA3DNumberAndRefusesAWrongOne()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("agent");
+                frmBlock f = new frmBlock();
+                Modal(f, () => f.ShowDialog(3, 1), () =>
+                {
+                    DataGridView g = Ui.Find<DataGridView>(f, "dgvHot");
+                    Ui.Find<TextBox>(f, "txtCode").Text = "12";
+                    Ui.Find<Button>(f, "cmdSave").PerformClick();
+                    Ui.Find<TextBox>(f, "txtCode").Text = "123";
+                    Ui.Find<Button>(f, "cmdSave").PerformClick();
+                    Ui.WaitFor(() => g.Rows.Count == 1);
+                    Assert.Equal("123", g.Rows[0].Cells["colCode"].Value);
+                    Assert.NotNull(Rule(s.Store, "block", 3, "123"));
+                    Assert.Single(s.Store.Codes);
+                });
+            }
         }
 
         [Fact]

@@ -1,0 +1,45 @@
+// Part of the server stand-in (see Program.cs): the hot and block numbers of a dimension
+// (frmHot, frmBlock), and the calls of the other dialogs that the sales screens open.
+using System.Linq;
+using Newtonsoft.Json.Linq;
+
+namespace jalbeRix.Server
+{
+    public partial class Api
+    {
+        private bool IsRule(JObject c, Body b)
+        {
+            return (string)c["kind"] == b.Str("kind") && (int)c["dimension"] == b.Int("dimension");
+        }
+
+        /// <summary>{kind: "hot"|"block", dimension}: its codes as CodeAmt rows.</summary>
+        [Call("admin/getCodeRuleListForAn")]
+        public object CodeRuleList(Body b)
+        {
+            return store.Codes.Where(c => IsRule(c, b)).OrderBy(c => (string)c["code"])
+                .Select(c => new { code = (string)c["code"], amount = (double)c["amount"] }).ToList();
+        }
+
+        /// <summary>{kind, dimension, code, amount}: adds the code, or changes its amount.</summary>
+        [Call("admin/saveCodeRuleForAn")]
+        public object SaveCodeRule(Body b)
+        {
+            JObject row = store.Codes.FirstOrDefault(c => IsRule(c, b) && (string)c["code"] == b.Str("code"));
+            if (row == null)
+            {
+                row = new JObject { ["kind"] = b.Str("kind"), ["dimension"] = b.Int("dimension"), ["code"] = b.Str("code") };
+                store.Codes.Add(row);
+            }
+            row["amount"] = b.Dbl("amount");
+            return Ok();
+        }
+
+        /// <summary>{kind, dimension, code}: the code is no longer hot or blocked.</summary>
+        [Call("admin/deleteCodeRuleForAn")]
+        public object DeleteCodeRule(Body b)
+        {
+            store.Codes.RemoveAll(c => IsRule(c, b) && (string)c["code"] == b.Str("code"));
+            return Ok();
+        }
+    }
+}
