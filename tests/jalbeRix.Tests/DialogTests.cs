@@ -9,7 +9,7 @@ using Xunit;
 
 namespace jalbeRix.Tests
 {
-    public class DialogTests
+    public partial class DialogTests
     {
         /// <summary>Runs the dialog's modal call; once the dialog shows, drives it and closes it.</summary>
         private static void Modal(Form f, Action showDialog, Action drive)

@@ -41,5 +41,13 @@ namespace jalbeRix.Server
             store.Codes.RemoveAll(c => IsRule(c, b) && (string)c["code"] == b.Str("code"));
             return Ok();
         }
+        /// <summary>{period, userunkid}: the user's slips of the period, {refno, transdate, amount}, for reprint and SMS.</summary>
+        [Call("admin/getRefNoListForAn")]
+        public object RefNoList(Body b)
+        {
+            return store.Sales.Where(r => (int)r["period"] == b.Period() && (int)r["userunkid"] == b.Int("userunkid"))
+                .GroupBy(r => (string)r["refno"])
+                .Select(g => new { refno = g.Key, transdate = g.First()["transdate"], amount = g.Sum(r => (double)r["amount"]) }).ToList();
+        }
     }
 }
