@@ -75,6 +75,38 @@ namespace jalbeRix.Tests
             return store.Codes.SingleOrDefault(c => (string)c["kind"] == kind && (int)c["dimension"] == dim && (string)c["code"] == code);
         }
 
+        private static JObject Sale(Store store, int period, int user, string refno, string code, double price)
+        {
+            JObject r = new JObject
+            {
+                ["unkid"] = store.NextId(), ["rowid"] = Guid.NewGuid().ToString("N"), ["refno"] = refno, ["period"] = period, ["dimension"] = 1,
+                ["periodtype"] = 1, ["userunkid"] = user, ["agentunkid"] = 3, ["username"] = (string)store.User(user)["username"], ["code"] = code,
+                ["price"] = price, ["amount"] = price, ["commission"] = 0, ["factor"] = 80, ["transdate"] = DateTime.Today, ["transtime"] = "10:00:00",
+                ["transtype"] = 13, ["transio"] = 1, ["agentunit"] = 1, ["mainunit"] = 1, ["createdby"] = "Agent"
+            };
+            store.Sales.Add(r);
+            return r;
+        }
+
+        /// <summary>Two slips of the customer (4) and one of the ledger customer (5) in the open 2D period; its id.</summary>
+        private static int TwoSlips(Store store)
+        {
+            int period = (int)store.OpenPeriod(1, 1)["unkid"];
+            Sale(store, period, 4, "1001", "12", 500);
+            Sale(store, period, 4, "1001", "34", 300);
+            Sale(store, period, 4, "1002", "56", 100);
+            Sale(store, period, 5, "1003", "78", 900);
+            return period;
+        }
+
+        private static readonly JArray Members = JArray.Parse("[{unkid:4,username:'Customer'},{unkid:5,username:'Ledger'}]");
+
+        private static void ClickRow(DataGridView g, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(g, new object[] { new DataGridViewCellEventArgs(0, row) });
+        }
+
         [Fact]
         public void HotDialogListsAddsChangesAndDeletesTheHotNumbersOfItsDimension()
         {
@@ -126,6 +158,38 @@ namespace jalbeRix.Tests
                     Assert.NotNull(Rule(s.Store, "block", 3, "123"));
                     Assert.Single(s.Store.Codes);
                 });
+            }
+        }
+
+        [Fact]
+        public void EditNewRefusesAChangeOnceThePeriodIsClosedOrToABlockedCode()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("agent");
+                int period = TwoSlips(s.Store);
+                JObject line = s.Store.Sales.Single(r => (string)r["code"] == "56");
+                s.Store.Codes.Add(new JObject { ["kind"] = "block", ["dimension"] = 1, ["code"] = "65", ["amount"] = 0 });
+                frmEditNew f = new frmEditNew();
+                int result = 1;
+                Modal(f, () => result = f.ShowDialog("1002", period, 1, 4, "Customer", "", (string)line["rowid"], Members, 3, 0), () =>
+                {
+                    Assert.Equal("Member : Customer", Ui.Find<Label>(f, "lblUserName").Text);
+                    TextBox code = Ui.Find<TextBox>(f, "txtCode");
+                    Ui.WaitFor(() => code.Text == "56");
+                    using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
+                    {
+                        code.Text = "65";
+                        Ui.Find<Button>(f, "cmdSave").PerformClick();
+                        Ui.WaitFor(() => boxes.Texts.Contains("Block"));
+                        s.Store.Period(period)["status"] = 1;
+                        code.Text = "57";
+                        Ui.Find<Button>(f, "cmdSave").PerformClick();
+                        Ui.WaitFor(() => boxes.Texts.Contains("Closed"));
+                    }
+                });
+                Assert.Equal("56", (string)line["code"]);
+                Assert.Equal(0, result);
             }
         }
 
