@@ -194,6 +194,23 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
+        public void ReportViewerShowsTheReportItIsGivenOverTheWholeWindow()
+        {
+            var table = new Dataset.dsReport.Ledger2cDataTable();
+            table.AddLedger2cRow("", "12", 500, "34", 300);
+            frmReportViewer frm = new frmReportViewer();
+            frm.reportViewer1.LocalReport.ReportPath = "rl2c.rdlc";
+            frm.reportViewer1.LocalReport.SetParameters(new[] { new Microsoft.Reporting.WinForms.ReportParameter("Title", "Ledger") });
+            frm.reportViewer1.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("DataSet1", table));
+            frm.reportViewer1.RefreshReport();
+            frm.Show();
+            Ui.WaitFor(() => frm.reportViewer1.Visible);
+            Assert.Equal(frm.ClientRectangle, frm.reportViewer1.Bounds);
+            Assert.Contains("Title: Ledger", frm.reportViewer1.LocalReport.RenderLines());
+            frm.Dispose();
+        }
+
+        [Fact]
         public void SaveResultDialogListsTheRefusedRows()
         {
             frmSaveResultDialog diag = new frmSaveResultDialog();
