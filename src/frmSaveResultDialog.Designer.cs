@@ -52,8 +52,8 @@ namespace jalbeRix
             this.dgvResult.ColumnHeadersHeight = 32;
             this.dgvResult.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colCode,
-            this.colPriceOrg,
-            this.colPrice});
+            this.colPrice,
+            this.colPriceOrg});
             this.dgvResult.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dgvResult.Location = new System.Drawing.Point(0, 36);
             this.dgvResult.Name = "dgvResult";
@@ -74,15 +74,15 @@ namespace jalbeRix
             dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             dataGridViewCellStyle1.Format = "#,##0";
             this.colPriceOrg.DefaultCellStyle = dataGridViewCellStyle1;
-            this.colPriceOrg.HeaderText = "Entered";
+            this.colPriceOrg.HeaderText = "priceorg";
             this.colPriceOrg.Name = "colPriceOrg";
             this.colPriceOrg.ReadOnly = true;
-            this.colPriceOrg.Width = 120;
+            this.colPriceOrg.Visible = false;
             // 
             // colPrice
             // 
             this.colPrice.DefaultCellStyle = dataGridViewCellStyle1;
-            this.colPrice.HeaderText = "Available";
+            this.colPrice.HeaderText = "နှုန်း";
             this.colPrice.Name = "colPrice";
             this.colPrice.ReadOnly = true;
             this.colPrice.Width = 120;

@@ -9,8 +9,7 @@ namespace jalbeRix
     public partial class frmSaveResultDialog : Form
     {
         /// <summary>
-        /// The rows of a batch save that the server refused, each a SaveResult (code, the price
-        /// still open, the price entered).
+        /// The rows of a batch save that the server refused, each a SaveResult (code and price).
         /// </summary>
         public JArray myArray = new JArray();
 
@@ -26,8 +25,8 @@ namespace jalbeRix
             dgvResult.Rows.Clear();
             foreach (SaveResult row in JsonConvert.DeserializeObject<List<SaveResult>>(myArray.ToString()))
             {
-                dgvResult.Rows.Add(row.code, row.priceorg, row.price);
-                total += row.priceorg;
+                dgvResult.Rows.Add(row.code, row.price, row.priceorg);
+                total += row.price;
             }
             txtTotal.Text = total.ToString("#,##0");
         }

@@ -214,13 +214,13 @@ namespace jalbeRix.Tests
         public void SaveResultDialogListsTheRefusedRows()
         {
             frmSaveResultDialog diag = new frmSaveResultDialog();
-            diag.myArray = JArray.Parse("[{code:'123',price:0,priceorg:500},{code:'456',price:200,priceorg:1000}]");
+            diag.myArray = JArray.Parse("[{code:'123',price:500,amount:500,Result:'FBlock'},{code:'45R',price:200,amount:1200,Result:'OverLimit'}]");
             Modal(diag, () => diag.ShowDialog(), () =>
             {
                 DataGridView g = Ui.Find<DataGridView>(diag, "dgvResult");
-                Assert.Equal(new[] { "123", "456" }, Column(g, "colCode"));
+                Assert.Equal(new[] { "123", "45R" }, Column(g, "colCode"));
                 Assert.Equal("200", Convert.ToString(g.Rows[1].Cells["colPrice"].Value));
-                Assert.Equal("1,500", Ui.Find<TextBox>(diag, "txtTotal").Text);
+                Assert.Equal("700", Ui.Find<TextBox>(diag, "txtTotal").Text);
             });
         }
 
