@@ -11,7 +11,8 @@ using System.Windows.Forms;
 using jalbeRix.Server;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// One worker thread: every form and its async continuations stay on the thread that pumps them.
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
 namespace jalbeRix.Tests
 {
@@ -22,6 +23,8 @@ namespace jalbeRix.Tests
 
         public TestServer()
         {
+            // xunit's own context would run the forms' await continuations on another thread.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
@@ -77,37 +80,54 @@ namespace jalbeRix.Tests
         }
 
         /// <summary>
-        /// Closes every message box that opens while it is in use and keeps its text: a timer
-        /// that the modal loop of the box keeps ticking. With Answer set, its button is clicked.
+        /// Answers every message box that opens while it is in use and keeps its text. A timer
+        /// thread finds the box and has the box's own thread close it, or click Answer's button.
         /// </summary>
         public sealed class MessageBoxes : IDisposable
         {
             public readonly List<string> Texts = new List<string>();
             public DialogResult Answer = DialogResult.None;
-            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            private readonly HashSet<Form> seen = new HashSet<Form>();
+            private readonly System.Threading.Timer timer;
 
             public MessageBoxes()
             {
-                timer.Tick += (s, e) =>
+                timer = new System.Threading.Timer(_ => Tick(), null, 50, 50);
+            }
+
+            private void Tick()
+            {
+                List<Form> boxes;
+                try
                 {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated).ToList();
+                }
+                catch (InvalidOperationException)
+                {
+                    return; // the list changed while it was read
+                }
+                foreach (Form f in boxes)
+                {
+                    lock (seen)
+                        if (!seen.Add(f))
+                            continue;
+                    f.BeginInvoke((Action)(() =>
                     {
                         var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                        Texts.Add(field == null ? f.Text : (string)field.GetValue(f));
+                        lock (Texts)
+                            Texts.Add(field == null ? f.Text : (string)field.GetValue(f));
                         // Mono's message box answers through its YesClick, NoClick, OkClick… methods.
                         var click = f.GetType().GetMethod(Answer + "Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                         if (Answer != DialogResult.None && click != null)
                             click.Invoke(f, new object[] { f, EventArgs.Empty });
                         else
                             f.Close();
-                    }
-                };
-                timer.Start();
+                    }));
+                }
             }
 
             public void Dispose()
             {
-                timer.Stop();
                 timer.Dispose();
             }
         }
