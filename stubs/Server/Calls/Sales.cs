@@ -30,9 +30,11 @@ namespace jalbeRix.Server
             return D(store.Config[k + "LIMIT"]);
         }
 
-        /// <summary>The numbers a code covers ("12R" → 12, 21); none for a code that is no code.</summary>
+        /// <summary>The numbers a code covers ("12R" → 12, 21; a D33 pattern "1*" itself); none for a code that is no code.</summary>
         private static List<string> Numbers(int dim, string code)
         {
+            if (dim == 5)
+                return D3Utility.CheckValidCode33(code) ? new List<string> { code } : new List<string>();
             string[] n;
             try { n = dim <= 2 ? D2Utility.GetDetail(code) : D3Utility.GetDetail(code); }
             catch (Exception) { return new List<string>(); }
