@@ -51,7 +51,7 @@ namespace jalbeRix.Server
         /// <summary>The period a sales screen works in: open ("c") or the last one to look at ("a").</summary>
         private JObject FindPeriod(int dim, int pt, DateTime t, bool newChannel = false)
         {
-            var ps = store.Periods.Where(p => I(p["dimension"]) == dim && (dim > 2 || (pt > 0 ? I(p["periodtype"]) == pt : !newChannel || I(p["periodtype"]) >= 3))).ToList();
+            var ps = store.Periods.Where(p => I(p["dimension"]) == dim && (dim > 2 || (pt > 0 ? I(p["periodtype"]) == pt : I(p["periodtype"]) >= 3 == newChannel))).ToList();
             JObject c = ps.Where(p => I(p["status"]) == 0 && t <= T(p["adminendtime"]))
                 .OrderBy(p => T(p["starttime"]) <= t && t <= T(p["endtime"]) ? 0 : 1).ThenBy(p => I(p["periodtype"])).ThenByDescending(p => I(p["unkid"])).FirstOrDefault();
             if (c != null)
@@ -359,6 +359,7 @@ namespace jalbeRix.Server
         {
             int period = b.Period(), ag = b.Int("ag", "agent"), usr = b.Int("usr", "user", "userunkid");
             int dim = b.Int("dimension") > 0 ? b.Int("dimension") : Dim(period);
+            ag = forAgent && ag == 0 ? usr : ag;
             Func<JObject, bool> f = forAgent ? (Func<JObject, bool>)(s => Of(s, ag)) : s => I(s["userunkid"]) == usr;
             JObject o = new JObject
             {
