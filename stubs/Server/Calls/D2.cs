@@ -15,7 +15,7 @@ namespace jalbeRix.Server
         /// <summary>A customer's sales screen: the period, his ledger, the hot and block lists, his rates and room.</summary>
         private JObject CustomerInit(int dim, int pt, int user, bool newChannel = false)
         {
-            JObject pd = FindPeriod(dim, pt, DateTime.Now, newChannel), u = store.User(user) ?? new JObject();
+            JObject u = store.User(user) ?? new JObject(), pd = FindPeriod(dim, pt, DateTime.Now, newChannel, Staff(u));
             int period = I(pd["period"]);
             string pre = Pre(dim, I(pd["periodtype"]));
             JObject o = new JObject

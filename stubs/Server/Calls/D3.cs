@@ -13,7 +13,7 @@ namespace jalbeRix.Server
         public object D3InitAgent(Body b)
         {
             int dim = b.Int("dimension"), agent = b.Int("agentunkid"), user = b.Int("userunkid");
-            JObject pd = FindPeriod(dim, 0, DateTime.Now);
+            JObject pd = FindPeriod(dim, 0, DateTime.Now, false, Staff(store.User(agent)));
             int period = I(pd["period"]);
             return new JObject
             {

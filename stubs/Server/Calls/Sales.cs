@@ -49,19 +49,22 @@ namespace jalbeRix.Server
         private int PType(int period) { return I(PeriodRow(period)?["periodtype"]); }
 
         /// <summary>The period a sales screen works in: open ("c") or the last one to look at ("a").</summary>
-        private JObject FindPeriod(int dim, int pt, DateTime t, bool newChannel = false)
+        private JObject FindPeriod(int dim, int pt, DateTime t, bool newChannel = false, bool staff = true)
         {
             var ps = store.Periods.Where(p => I(p["dimension"]) == dim && (dim > 2 || (pt > 0 ? I(p["periodtype"]) == pt : I(p["periodtype"]) >= 3 == newChannel))).ToList();
             JObject c = ps.Where(p => I(p["status"]) == 0 && t <= T(p["adminendtime"]))
                 .OrderBy(p => T(p["starttime"]) <= t && t <= T(p["endtime"]) ? 0 : 1).ThenBy(p => I(p["periodtype"])).ThenByDescending(p => I(p["unkid"])).FirstOrDefault();
             if (c != null)
-                return PeriodFlat(c, "c");
+                return PeriodFlat(c, "c", staff);
             JObject a = ps.Where(p => T(p["starttime"]) <= t).OrderByDescending(p => T(p["starttime"])).FirstOrDefault();
-            return PeriodFlat(a, a == null ? "n" : "a");
+            return PeriodFlat(a, a == null ? "n" : "a", staff);
         }
 
-        /// <summary>PeriodFlat with the flags (PeriodData); a screen with no period still gets every key.</summary>
-        private static JObject PeriodFlat(JObject p, string ptype)
+        /// <summary>
+        /// PeriodFlat with the flags (PeriodData); a screen with no period still gets every key.
+        /// Time is over at the end time, for admins, owners and covers at the admin end time.
+        /// </summary>
+        private static JObject PeriodFlat(JObject p, string ptype, bool staff = true)
         {
             DateTime now = DateTime.Now;
             p = p ?? new JObject { ["unkid"] = 0, ["description"] = "", ["startdate"] = now.Date, ["starttime"] = now, ["endtime"] = now, ["adminendtime"] = now };
@@ -79,11 +82,20 @@ namespace jalbeRix.Server
                 ["PeriodAdminEndTime"] = T(p["adminendtime"]),
                 ["PeriodStatus"] = I(p["status"]),
                 ["PeriodSuspend"] = I(p["suspend"]),
-                ["PeriodIsOver"] = I(p["isover"]) == 1 || (I(p["unkid"]) > 0 && now > T(p["adminendtime"])) ? 1 : 0,
+                ["PeriodIsOver"] = I(p["isover"]) == 1 || (I(p["unkid"]) > 0 && now > T(p[staff ? "adminendtime" : "endtime"])) ? 1 : 0,
             };
         }
 
-        private JObject Flags(int period) { return PeriodFlat(PeriodRow(period), "c"); }
+        private JObject Flags(int period, bool staff = true) { return PeriodFlat(PeriodRow(period), "c", staff); }
+
+        private static bool Staff(JObject u) { return new[] { 3, 4, 5 }.Contains(I(u?["usertypeunkid"])); }
+
+        /// <summary>Whether the one who enters a slip (by the name the body carries) works to the admin end time.</summary>
+        private bool Staff(Body b)
+        {
+            string name = b.Str("username", "xwho", "entryuser");
+            return Staff(store.Users.FirstOrDefault(u => (string)u["username"] == name));
+        }
 
         private static bool Closed(JObject flags)
         {
@@ -255,7 +267,7 @@ namespace jalbeRix.Server
         private object SaveOne(Body b, int user, int agent)
         {
             int period = b.Period();
-            JObject flags = Flags(period);
+            JObject flags = Flags(period, Staff(b));
             string refno = b.Str("refno", "RefNo");
             refno = refno == "" ? NextRefNo(period, user) : refno;
             string result = Closed(flags) ? "PeriodClosed" : SaveLine(b, user, agent, period, refno, b.Str("code").Trim().ToUpper(), b.Dbl("price"));
@@ -277,7 +289,7 @@ namespace jalbeRix.Server
         private JObject SaveMany(Body b, int user, int agent, JArray rows, string refno = "")
         {
             int period = b.Period();
-            JObject flags = Flags(period);
+            JObject flags = Flags(period, Staff(b));
             refno = refno == "" ? NextRefNo(period, user) : refno;
             var refused = new JArray();
             foreach (JObject r in rows)
@@ -334,11 +346,13 @@ namespace jalbeRix.Server
             return new JArray(rows.Select(s => new JObject { ["code"] = s["code"], ["price"] = s["price"], ["amount"] = s["amount"], ["agentprice"] = s["price"], ["agentamount"] = s["amount"] }));
         }
 
-        /// <summary>Members a user sells for: an agent's own members, else every agent and customer.</summary>
+        /// <summary>Members a user sells for: an agent's own members, a customer himself, else every agent and customer.</summary>
         private List<JObject> Members(int user)
         {
             JObject u = store.User(user);
-            return I(u?["usertypeunkid"]) == 2 ? store.Users.Where(x => I(x["Tuserunkid"]) == user).ToList()
+            int type = I(u?["usertypeunkid"]);
+            return type == 2 ? store.Users.Where(x => I(x["Tuserunkid"]) == user).ToList()
+                : type == 1 || type == 7 ? new List<JObject> { u }
                 : store.Users.Where(x => new[] { 1, 2, 7 }.Contains(I(x["usertypeunkid"]))).ToList();
         }
 
@@ -351,7 +365,7 @@ namespace jalbeRix.Server
         private JArray ActiveUsers(int period, Func<JObject, bool> filter)
         {
             return new JArray(SalesOf(period).Where(filter).GroupBy(s => I(s["userunkid"]))
-                .Select(g => new JObject { ["unkid"] = g.Key, ["username"] = store.User(g.Key)?["username"], ["Qty"] = (double)g.Count(), ["Amount"] = g.Sum(s => D(s["amount"])) }));
+                .Select(g => new JObject { ["unkid"] = g.Key, ["username"] = store.User(g.Key)?["username"], ["Qty"] = (double)g.Select(s => (string)s["refno"]).Distinct().Count(), ["Amount"] = g.Sum(s => D(s["amount"])) }));
         }
 
         /// <summary>ListsBundle of a sales screen: the agent's (or the user's own) period lists and Bal6.</summary>
