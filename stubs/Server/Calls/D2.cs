@@ -22,7 +22,7 @@ namespace jalbeRix.Server
             {
                 ["PeriodData"] = pd,
                 ["CurrentTime"] = DateTime.Now,
-                ["RefNo"] = NextRefNo(period, user),
+                ["RefNo"] = NextRefNo(period),
                 ["Limit"] = ChannelLimit(dim, I(pd["periodtype"])),
                 ["AgentLimit"] = D(store.User(I(u["Tuserunkid"]))?[pre + "Break"]),
                 ["HotPer"] = D(u[pre + "Per"]),

@@ -12,14 +12,14 @@ namespace jalbeRix.Server
         [Call("d3/getInitFormDataForAgent")]
         public object D3InitAgent(Body b)
         {
-            int dim = b.Int("dimension"), agent = b.Int("agentunkid"), user = b.Int("userunkid");
+            int dim = b.Int("dimension"), agent = b.Int("agentunkid");
             JObject pd = FindPeriod(dim, 0, DateTime.Now, false, Staff(store.User(agent)));
             int period = I(pd["period"]);
             return new JObject
             {
                 ["PeriodData"] = pd,
                 ["CurrentTime"] = DateTime.Now,
-                ["RefNo"] = NextRefNo(period, user > 0 ? user : agent),
+                ["RefNo"] = NextRefNo(period),
                 ["AgentAvalBalance"] = Bal6(agent, period)["UserAvalBalance"],
                 ["LedgerData"] = Ledger(period, s => Of(s, agent)),
                 ["HotData"] = Hot(period, dim),
@@ -80,7 +80,7 @@ namespace jalbeRix.Server
         public object D3OverList(Body b) { return Over(b.Period(), b.Dbl("limit")); }
 
         [Call("d3/getNewRefNoForAn")]
-        public object D3NewRefNo(Body b) { return NextRefNo(b.Period(), b.UserId()); }
+        public object D3NewRefNo(Body b) { return NextRefNo(b.Period()); }
 
         [Call("d3/getCodeAvalAmountForAn")]
         public object D3CodeAvalAmount(Body b) { return CodeAvalAmount(b); }

@@ -66,7 +66,7 @@ namespace jalbeRix.Server
         public object D32OverList(Body b) { return Over(b.Period(), b.Dbl("limit")); }
 
         [Call("d32/getNewRefNoForAn")]
-        public object D32NewRefNo(Body b) { return NextRefNo(b.Period(), b.UserId()); }
+        public object D32NewRefNo(Body b) { return NextRefNo(b.Period()); }
 
         [Call("d32/getCodeAvalAmountForAn")]
         public object D32CodeAvalAmount(Body b) { return CodeAvalAmount(b); }

@@ -203,9 +203,10 @@ namespace jalbeRix.Server
             return o;
         }
 
-        private string NextRefNo(int period, int user)
+        /// <summary>A slip number not yet used in the period, so no two users' slips share one.</summary>
+        private string NextRefNo(int period)
         {
-            return (SalesOf(period).Where(s => I(s["userunkid"]) == user).Select(s => I(s["refno"])).DefaultIfEmpty(0).Max() + 1).ToString();
+            return (SalesOf(period).Select(s => I(s["refno"])).DefaultIfEmpty(0).Max() + 1).ToString();
         }
 
         private JArray Slip(int period, int user, string refno)
@@ -269,7 +270,7 @@ namespace jalbeRix.Server
             int period = b.Period();
             JObject flags = Flags(period, Staff(b));
             string refno = b.Str("refno", "RefNo");
-            refno = refno == "" ? NextRefNo(period, user) : refno;
+            refno = refno == "" ? NextRefNo(period) : refno;
             string result = Closed(flags) ? "PeriodClosed" : SaveLine(b, user, agent, period, refno, b.Str("code").Trim().ToUpper(), b.Dbl("price"));
             return new JObject
             {
@@ -290,7 +291,7 @@ namespace jalbeRix.Server
         {
             int period = b.Period();
             JObject flags = Flags(period, Staff(b));
-            refno = refno == "" ? NextRefNo(period, user) : refno;
+            refno = refno == "" ? NextRefNo(period) : refno;
             var refused = new JArray();
             foreach (JObject r in rows)
             {
