@@ -4,7 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace jalbeRix.Server
@@ -15,7 +14,11 @@ namespace jalbeRix.Server
 
         private static double D(JToken t) { double d; return t != null && double.TryParse(t.ToString(), out d) ? d : 0; }
 
-        private static DateTime T(JToken t) { DateTime d; return t != null && DateTime.TryParse(t.ToString(), out d) ? d : DateTime.Today; }
+        private static DateTime T(JToken t)
+        {
+            DateTime d;
+            return t?.Type == JTokenType.Date ? (DateTime)t : t != null && DateTime.TryParse(t.ToString(), out d) ? d : DateTime.Today;
+        }
 
         /// <summary>The key prefix of a channel's rates on a user row (D2ABreak, D3Commission…).</summary>
         private static string Pre(int dim, int pt)
@@ -107,7 +110,7 @@ namespace jalbeRix.Server
         private static bool Of(JObject s, int user) { return I(s["userunkid"]) == user || I(s["agentunkid"]) == user; }
 
         /// <summary>Sums per number of the period's sales that pass the filter; all numbers when full.</summary>
-        private Dictionary<string, double> Sums(int period, Func<JObject, bool> filter = null, bool full = false)
+        private SortedDictionary<string, double> Sums(int period, Func<JObject, bool> filter = null, bool full = false)
         {
             int dim = Dim(period);
             var sums = new SortedDictionary<string, double>(StringComparer.Ordinal);
@@ -117,7 +120,7 @@ namespace jalbeRix.Server
             foreach (JObject s in SalesOf(period).Where(filter ?? (s => true)))
                 foreach (string n in Numbers(dim, (string)s["code"]))
                     sums[n] = (sums.ContainsKey(n) ? sums[n] : 0) + D(s["price"]);
-            return sums.ToDictionary(x => x.Key, x => x.Value);
+            return sums;
         }
 
         private static JArray CodeAmt(IEnumerable<KeyValuePair<string, double>> sums)
@@ -233,7 +236,7 @@ namespace jalbeRix.Server
             string pre = Pre(dim, pt);
             double brk = D(u[pre + "Break"]), limit = ChannelLimit(dim, pt);
             bool overall = I(store.Config[dim <= 2 ? "D2LimitOverAllBreak" : dim == 6 ? "D3NLimitOverAllBreak" : "D3LimitOverAllBreak"]) == 1;
-            Dictionary<string, double> mine = Sums(period, s => I(s["userunkid"]) == user), all = Sums(period);
+            SortedDictionary<string, double> mine = Sums(period, s => I(s["userunkid"]) == user), all = Sums(period);
             if (nums.Any(n => (brk > 0 && (mine.ContainsKey(n) ? mine[n] : 0) + price > brk) || (overall && limit > 0 && (all.ContainsKey(n) ? all[n] : 0) + price > limit)))
                 return "OverLimit";
             double amount = price * nums.Count;
