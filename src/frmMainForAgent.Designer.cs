@@ -118,6 +118,7 @@ namespace jalbeRix
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddRange(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Repeat<System.Drawing.Image>(global::jalbeRix.Properties.Resources._2d, 14)));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "2D1.png");
             this.imageList1.Images.SetKeyName(1, "2D2.png");
