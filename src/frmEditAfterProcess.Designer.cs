@@ -144,6 +144,7 @@ namespace jalbeRix
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
+            for (int i = 0; i < 13; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList1.Images.SetKeyName(0, "delete1.png");
             this.imageList1.Images.SetKeyName(1, "save1.png");
             this.imageList1.Images.SetKeyName(2, "save2.png");

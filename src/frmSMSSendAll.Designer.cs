@@ -102,6 +102,7 @@ namespace jalbeRix
             // 
             this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
+            for (int i = 0; i < 15; i++) this.imageList2.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList2.Images.SetKeyName(0, "media-floppy.png");
             this.imageList2.Images.SetKeyName(1, "cover6.png");
             this.imageList2.Images.SetKeyName(2, "delete1.png");
@@ -131,6 +132,7 @@ namespace jalbeRix
             this.chkOriginal.Text = "မူရင်းအတိုင်း";
             this.chkOriginal.UseVisualStyleBackColor = true;
             this.chkOriginal.Visible = false;
+            this.chkOriginal.CheckedChanged += new System.EventHandler(this.chkOriginal_CheckedChanged);
             // 
             // button7
             // 
@@ -274,6 +276,7 @@ namespace jalbeRix
             this.chk.Text = "ထိုးသားရိုက်သည့်ပုံစံ";
             this.chk.UseVisualStyleBackColor = true;
             this.chk.Visible = false;
+            this.chk.CheckedChanged += new System.EventHandler(this.chk_CheckedChanged);
             // 
             // label32
             // 

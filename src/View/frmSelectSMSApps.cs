@@ -40,7 +40,7 @@ namespace jalbeRix.View {
             TelegramLauncher tg = new TelegramLauncher();
             string tmpPh = General.ToChangePhoneFormat( MyPhoneNumber );
 
-            tg.OpenTelegramPhone( MyPhoneNumber );
+            tg.OpenTelegramPhone( tmpPh );
 
             DialogResult = DialogResult.OK;
             Close();
