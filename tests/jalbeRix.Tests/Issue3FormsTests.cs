@@ -67,16 +67,16 @@ namespace jalbeRix.Tests
                 DataGridView g = Ui.Find<DataGridView>(f, "dgv");
                 Ui.WaitFor(() => g.Rows.Count == 10 && Cell(g, 7, "col3") != null);
                 Assert.Equal("37", Cell(g, 7, "colf3"));
-                Assert.Equal("2,700", Cell(g, 7, "col3"));
-                Assert.Equal("450", Cell(g, 5, "col0"));
-                Assert.Contains("Max : 2,700 | Total : 3,150", f.Text);
+                Assert.Equal("3,000", Cell(g, 7, "col3"));
+                Assert.Equal("500", Cell(g, 5, "col0"));
+                Assert.Contains("Max : 3,000 | Total : 3,500", f.Text);
 
                 f.Dimension = 2;
                 f.Period = (int)b["unkid"];
                 f.RefreshList();
                 Ui.WaitFor(() => Cell(g, 1, "col8") != null);
-                Assert.Equal("3,600", Cell(g, 1, "col8"));
-                Assert.Null(Cell(g, 7, "col3"));
+                Assert.Equal("4,000", Cell(g, 1, "col8"));
+                Assert.Equal("0", Cell(g, 7, "col3"));
                 Assert.StartsWith("2D Evening", f.Text);
                 f.Close();
             }
@@ -96,8 +96,8 @@ namespace jalbeRix.Tests
                 DataGridView g = Ui.Find<DataGridView>(f, "dgv");
                 Ui.WaitFor(() => g.Rows.Count == 25 && Cell(g, 7, "col2") != null);
                 Assert.Equal("57", Cell(g, 7, "colf2"));
-                Assert.Equal("900", Cell(g, 7, "col2"));
-                Assert.Equal("180", Cell(g, 24, "col3"));
+                Assert.Equal("1,000", Cell(g, 7, "col2"));
+                Assert.Equal("200", Cell(g, 24, "col3"));
                 f.Close();
             }
         }

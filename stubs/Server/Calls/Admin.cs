@@ -130,7 +130,7 @@ namespace jalbeRix.Server
         }
 
         /// <summary>The rows of a user (as the buyer or as his agent), or every row for id 0.</summary>
-        private static bool Of(JObject r, int user) { return user == 0 || (int)r["userunkid"] == user || (int)r["agentunkid"] == user; }
+        private static bool OfOrAll(JObject r, int user) { return user == 0 || Of(r, user); }
 
         /// <summary>sales browser: {dimensionunkid (0 all, 1 2D, 7/8 2D A/B sessions, 9 2D new channel, 3-5, 6 3D all), periodtype, fdate, ldate, userunkid}.</summary>
         private object SalesList(Body b, int within)
@@ -151,7 +151,7 @@ namespace jalbeRix.Server
                     default: return d == di;
                 }
             };
-            var rows = store.Sales.Where(r => inCategory(r) && Of(r, user) && Of(r, within)
+            var rows = store.Sales.Where(r => inCategory(r) && OfOrAll(r, user) && OfOrAll(r, within)
                     && ((DateTime)r["transdate"]).Date >= from && ((DateTime)r["transdate"]).Date <= to)
                 .Select(r => new
                 {
@@ -200,7 +200,7 @@ namespace jalbeRix.Server
             JObject viewer = store.User(b.UserId());
             int user = viewer == null || Type(viewer) == 3 || Type(viewer) == 5 ? 0 : b.UserId();
             string sorted = new string(win.OrderBy(c => c).ToArray());
-            return HitRows(store.Sales.Where(r => win != "" && (int)r["period"] == b.Period() && Of(r, user)
+            return HitRows(store.Sales.Where(r => win != "" && (int)r["period"] == b.Period() && OfOrAll(r, user)
                 && (exact ? (string)r["code"] == win : (string)r["code"] != win && new string(((string)r["code"]).OrderBy(c => c).ToArray()) == sorted)));
         }
 
@@ -221,7 +221,7 @@ namespace jalbeRix.Server
         {
             DateTime day = DateTime.Parse(b.Str("TransDate"));
             int pt = b.Int("periodtype");
-            return store.Sales.Where(r => (int)r["dimension"] == dim && ((DateTime)r["transdate"]).Date == day && (pt == 0 || (int)r["periodtype"] == pt) && Of(r, user));
+            return store.Sales.Where(r => (int)r["dimension"] == dim && ((DateTime)r["transdate"]).Date == day && (pt == 0 || (int)r["periodtype"] == pt) && OfOrAll(r, user));
         }
 
         [Call("admin/getLedgerNumberViewListByCustomer")]
@@ -279,7 +279,7 @@ namespace jalbeRix.Server
         }
 
         [Call("admin/getEditListForAdminForAn")]
-        public object EditList(Body b) { return EditRows(b, "data"); }
+        public object EditListAfterProcess(Body b) { return EditRows(b, "data"); }
 
         [Call("admin/DeleteTransactionAfterProcessForAn")]
         public object DeleteAfterProcess(Body b)
