@@ -475,7 +475,10 @@ namespace jalbeRix
         private void cmdDataDelete_Click(object sender, EventArgs e)
         {
             frmDeleteData frm = new frmDeleteData();
-            frm.ShowDialog();
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                Task T = DeleteData();
+            }
         }
 
         /// <summary>
