@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -241,6 +243,35 @@ namespace jalbeRix.Tests
                 Assert.Equal(4, (int)row["slippapersize"]);
                 Assert.Equal("Shop 1", (string)row["slipheader"]);
                 Assert.Equal("9090", (string)row["smsport"]);
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TestSMSGoesToTheGateway()
+        {
+            using (TestServer s = new TestServer())
+            {
+                TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                HttpListener gateway = new HttpListener();
+                gateway.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                gateway.Start();
+                var request = gateway.GetContextAsync();
+                SMSSetting.IPAddress = "127.0.0.1";
+                SMSSetting.Port = port.ToString();
+                s.SignIn("owner");
+                frmConfig f = OpenConfig();
+                Ui.Find<TextBox>(f, "txtPhoneNo").Text = "09123456";
+                Ui.Find<TextBox>(f, "txtMessage").Text = "Test 1";
+                Click(f, "button2");
+                Ui.WaitFor(() => request.IsCompleted);
+                Assert.Equal("09123456", request.Result.Request.QueryString["phone"]);
+                Assert.Equal("Test 1", request.Result.Request.QueryString["text"]);
+                request.Result.Response.Close();
+                gateway.Close();
                 f.Dispose();
             }
         }
