@@ -226,7 +226,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void SlipAndSMSSettingsAreKeptForTheUserAndMachine()
+        public void SlipAndSMSSettingsOfTheOwnerAreTheSystems()
         {
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes())
@@ -239,10 +239,9 @@ namespace jalbeRix.Tests
                 Ui.Find<TextBox>(f, "txtSMSPort").Text = "9090";
                 Click(f, "cmdSMSSave");
                 Ui.WaitFor(() => PrinterSetting.SlipPaperSize == SlipPrinterPaperSize.p3_5inchwith2Column && SMSSetting.Port == "9090");
-                JObject row = s.Store.PrinterRow(1, Environment.MachineName);
-                Assert.Equal(4, (int)row["slippapersize"]);
-                Assert.Equal("Shop 1", (string)row["slipheader"]);
-                Assert.Equal("9090", (string)row["smsport"]);
+                Assert.Equal(4, (int)s.Store.Config["SlipPaperSize"]);
+                Assert.Equal("Shop 1", (string)s.Store.Config["SlipHeader"]);
+                Assert.Equal("9090", (string)s.Store.Config["SMSPort"]);
                 f.Dispose();
             }
         }
@@ -290,6 +289,10 @@ namespace jalbeRix.Tests
                 Ui.Find<TextBox>(f, "txtSlipFooter").Text = "Bye";
                 Click(f, "cmdSlipSave");
                 Ui.WaitFor(() => PrinterSetting.SlipFooter == "Bye");
+                f.Dispose();
+                f = new frmConfigForAgent();
+                f.Show();
+                Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtSlipFooter").Text == "Bye");
                 f.Dispose();
                 Assert.Equal("Bye", (string)s.Store.PrinterRow(3, Environment.MachineName)["slipfooter"]);
                 Assert.Equal("Thank you", (string)s.Store.PrinterRow(1, Environment.MachineName)["slipfooter"]);

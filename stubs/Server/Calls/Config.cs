@@ -11,16 +11,26 @@ namespace jalbeRix.Server
     {
         /// <summary>System default values set by datatype (D2ABreak, D2AHotPer, D32Cor, D331Factor…).</summary>
         public JObject Cache = new JObject();
-        /// <summary>Slip and SMS settings per user and machine: {userunkid, machinename, slippapersize, slipheader, slipfooter, smsipaddress, smsport}.</summary>
+        /// <summary>The own slip and SMS settings of agents and customers: {userunkid, machinename, slippapersize, slipheader, slipfooter, smsipaddress, smsport}.</summary>
         public List<JObject> Printers = new List<JObject>();
         public List<JObject> Notices = new List<JObject>();
+
+        /// <summary>The keys of a slip and SMS settings row and the system settings they default to.</summary>
+        public static readonly Dictionary<string, string> PrinterKeys = new Dictionary<string, string>
+        {
+            { "slippapersize", "SlipPaperSize" }, { "slipheader", "SlipHeader" }, { "slipfooter", "SlipFooter" }, { "smsipaddress", "SMSIPAddress" }, { "smsport", "SMSPort" }
+        };
 
         /// <summary>The slip and SMS settings of a user on a machine: his own row, else one from the system settings.</summary>
         public JObject PrinterRow(int user, string machine)
         {
-            return Printers.FirstOrDefault(p => (int)p["userunkid"] == user && (string)p["machinename"] == machine)
-                ?? new JObject { ["userunkid"] = user, ["machinename"] = machine, ["slippapersize"] = Config["SlipPaperSize"], ["slipheader"] = Config["SlipHeader"],
-                    ["slipfooter"] = Config["SlipFooter"], ["smsipaddress"] = Config["SMSIPAddress"], ["smsport"] = Config["SMSPort"] };
+            JObject row = Printers.FirstOrDefault(p => (int)p["userunkid"] == user && (string)p["machinename"] == machine);
+            if (row != null)
+                return row;
+            row = new JObject { ["userunkid"] = user, ["machinename"] = machine };
+            foreach (var k in PrinterKeys)
+                row[k.Key] = Config[k.Value];
+            return row;
         }
     }
 
@@ -151,13 +161,19 @@ namespace jalbeRix.Server
             return Ok();
         }
 
+        /// <summary>An owner's or admin's change is the system's (Config); anyone else's is his own on that machine.</summary>
         private object SetPrinter(Body b, params string[] keys)
         {
+            int type = store.User(b.UserId())?.Value<int>("usertypeunkid") ?? 0;
+            bool system = type == 5 || type == 3;
             JObject row = store.PrinterRow(b.UserId(), b.Str("machinename"));
-            if (!store.Printers.Contains(row))
+            if (!system && !store.Printers.Contains(row))
                 store.Printers.Add(row);
             foreach (string k in keys)
-                row[k] = b.Get(k);
+            {
+                if (system) store.Config[Store.PrinterKeys[k]] = b.Get(k);
+                else row[k] = b.Get(k);
+            }
             return Ok();
         }
 
