@@ -155,7 +155,7 @@ namespace jalbeRix
         {
             try
             {
-                string para = JsonConvert.SerializeObject(JObject.FromObject(new fh<string, double>(datatype, value)));
+                string para = JsonConvert.SerializeObject(JObject.FromObject(new { datatype, value }));
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 var response = await Globals.httpClient.PostAsync(Globals.BaseURL + "config/UpdateSystemCacheDataByTypeForAn", data);
                 var result = response.Content.ReadAsStringAsync().Result;

@@ -336,9 +336,11 @@ namespace jalbeRix.Tests
             using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
             {
                 s.SignIn("owner");
+                s.Store.Texts["HotText"] = "Hot: 12";
                 frmConfig f = OpenConfig();
                 InDialog<frmHotTextEdit>(() => Click(f, "button6"), d =>
                 {
+                    Ui.WaitFor(() => Ui.Find<TextBox>(d, "txtText").Text == "Hot: 12");
                     Ui.Find<TextBox>(d, "txtText").Text = "Hot: 45, 54";
                     Click(d, "cmdSave");
                     Ui.WaitFor(() => boxes.Texts.Contains("Updated Successfully!"));
@@ -356,9 +358,11 @@ namespace jalbeRix.Tests
             using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
             {
                 s.SignIn("owner");
+                s.Store.Texts["LTY11"] = "Draw at 11:00";
                 frmConfig f = OpenConfig();
                 InDialog<frmLTYInfo>(() => Click(f, "cmdLTYUpdate"), d =>
                 {
+                    Ui.WaitFor(() => Ui.Find<TextBox>(d, "txtText").Text == "Draw at 11:00");
                     Ui.Find<TextBox>(d, "txtText").Text = "Draw at 12:01";
                     Click(d, "cmdSave");
                     Ui.WaitFor(() => boxes.Texts.Contains("Updated Successfully!"));

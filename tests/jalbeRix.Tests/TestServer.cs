@@ -100,7 +100,7 @@ namespace jalbeRix.Tests
                 List<Form> boxes;
                 try
                 {
-                    boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated).ToList();
+                    boxes = Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.IsHandleCreated && f.Visible).ToList();
                 }
                 catch (InvalidOperationException)
                 {
@@ -108,14 +108,19 @@ namespace jalbeRix.Tests
                 }
                 foreach (Form f in boxes)
                 {
+                    bool first;
                     lock (seen)
-                        if (!seen.Add(f))
-                            continue;
+                        first = seen.Add(f);
+                    // A box closed before its modal loop runs stays open, so it is answered again
+                    // at each tick until it is gone; its text is kept once.
                     f.BeginInvoke((Action)(() =>
                     {
-                        var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                        lock (Texts)
-                            Texts.Add(field == null ? f.Text : (string)field.GetValue(f));
+                        if (first)
+                        {
+                            var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                            lock (Texts)
+                                Texts.Add(field == null ? f.Text : (string)field.GetValue(f));
+                        }
                         // Mono's message box answers through its YesClick, NoClick, OkClick… methods.
                         var click = f.GetType().GetMethod(Answer + "Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                         if (Answer != DialogResult.None && click != null)

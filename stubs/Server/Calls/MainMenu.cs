@@ -11,14 +11,8 @@ namespace jalbeRix.Server
         [Call("config/getPrinterAndSMSSettingForAn")]
         public object PrinterAndSMSSetting(Body b)
         {
-            JObject c = store.Config;
-            return Ok(new
-            {
-                ServerDate = DateTime.Today,
-                ServerTime = DateTime.Now,
-                SlipData = new[] { new { slippapersize = c["SlipPaperSize"], slipheader = c["SlipHeader"], slipfooter = c["SlipFooter"] } },
-                SMSData = new[] { new { smsipaddress = c["SMSIPAddress"], smsport = c["SMSPort"] } }
-            });
+            JObject r = store.PrinterRow(b.UserId(), b.Str("MachineName", "devicename"));
+            return Ok(new { ServerDate = DateTime.Today, ServerTime = DateTime.Now, SlipData = new[] { r }, SMSData = new[] { r } });
         }
 
         /// <summary>The open period of each channel as [] or [{unkid, starttime, endtime, adminendtime}].</summary>
