@@ -118,7 +118,7 @@ namespace jalbeRix.Server
         }
 
         [Call("admin/ShowSystemProcessList")]
-        public object ShowSystemProcessList(Body b) { return Ok(new { Data = store.Log }); }
+        public object ShowSystemProcessList(Body b) { return Ok(new { Data = store.Processes }); }
 
         [Call("admin/DeleteOldDataForAn")]
         public object DeleteOldData(Body b)
