@@ -8,11 +8,62 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using jalbeRix.Dataset;
+using Microsoft.Reporting.WinForms;
+using System.Drawing;
 
 namespace jalbeRix
 {
     public partial class frmD2SalesAgent : Form
     {
+        public int dimension = 1;
+        public int PeriodType = 0;
+        public int NewChannel = 0;
+        private int period = 0;
+        private string perioddesc = "";
+        private int unkid = 0;
+        private string periodtype = "";
+        private bool flagsave = false;
+        private bool IsLoading = false;
+        private Customer customer = new Customer();
+        private int PeriodStatus = 0;
+        private int PeriodSuspend = 0;
+        private int PeriodIsOver = 0;
+        private DateTime PeriodStartTime;
+        private DateTime PeriodEndTime;
+        private DateTime PeriodAdminEndTime;
+        private DateTime PeriodStartDate;
+        private DateTime PeriodEndDate;
+        private bool isb4OperationTime = false;
+        private bool isOperationTime = false;
+        private List<ComboUser> comboUsers = new List<ComboUser>();
+        private List<ComboUser> comboLstUsers = new List<ComboUser>();
+        private List<ComboUser> comboSMSUsers = new List<ComboUser>();
+        private double AvalBalance = 0;
+        private double CusBalance = 0;
+        private double CusAvalBalance = 0;
+        private double CusLimit = 0;
+        private double limit = 0;
+        private double AgentAvalBalance = 0;
+        private double AgentBalance = 0;
+        private double AgentSalesAmount = 0;
+        private double UserBalance = 0;
+        private double UserSalesAmount = 0;
+        private double UserAvalBalance = 0;
+        private string RefNo = "";
+        private int PrevUserunkid = 0;
+        private JObject UserInfo = new JObject();
+        private JArray PrintData = new JArray();
+        private JArray UserListData = new JArray();
+        private bool InputSMS = false;
+        private List<CodeAmount> TmpHotList = new List<CodeAmount>();
+        private frm2DLedger frm2dledger;
+        private frm2DLedgerNew frm2dldgernew;
+
+        public frmD2SalesAgent()
+        {
+            InitializeComponent();
+        }
+
         //Get Period
         private async Task GetPeriodInfo()
         {
@@ -782,6 +833,616 @@ namespace jalbeRix
             // If an error occurs, the rows added before it are still returned after the message is
             // shown.
             return dts;
+        }
+
+        private void frmD2Sales_Load(object sender, EventArgs e)
+        {
+            General.SetFormIcon(this);
+            General.SetLogoPic(picLogo);
+            IsLoading = true;
+            InitForm();
+        }
+
+        private void InitForm()
+        {
+            lblTotalPercent.Text = "";
+            lblPercent.Text = "";
+            lblCountDownTimer.Text = "";
+            if (dimension == 1)
+            {
+                if (PeriodType == 1)
+                {
+                    lblTitle.Text = Globals.PeriodType11Desc + " -" + User.UserName;
+                    limit = User.UserD2ABreak;
+                }
+                else if (PeriodType == 2)
+                {
+                    lblTitle.Text = Globals.PeriodType12Desc + " -" + User.UserName;
+                    limit = User.UserD2BBreak;
+                }
+                else
+                {
+                    lblTitle.Text = Globals.PeriodType13Desc2 + " -" + User.UserName;
+                    limit = User.UserD21Break;
+                }
+            }
+            else
+            {
+                lblTitle.Text = (PeriodType == 1 ? Globals.PeriodType21Desc : Globals.PeriodType22Desc) + " -" + User.UserName;
+                limit = PeriodType == 1 ? User.UserD2ABreak : User.UserD2BBreak;
+            }
+            txtLimit.Text = String.Format("{0:#,0}", limit);
+            this.Text = lblTitle.Text;
+            if (dimension == 1)
+            {
+                cmdChangePeriod.Text = (PeriodType == 1 ? Globals.PeriodType12Desc : Globals.PeriodType11Desc) + " သို့ဝင်ရန်";
+            }
+            else
+            {
+                cmdChangePeriod.Text = (PeriodType == 1 ? Globals.PeriodType22Desc : Globals.PeriodType21Desc) + " သို့ဝင်ရန်";
+            }
+            var t1 = GetInitFormData();
+            ClearForNewSave();
+            dgvLst.Rows.Clear();
+        }
+
+        private async Task GetInitFormData()
+        {
+            try
+            {
+                IsLoading = true;
+                Cursor.Current = Cursors.WaitCursor;
+                JObject parameter = JObject.FromObject(new
+                {
+                    dimension = dimension,
+                    PeriodType = PeriodType,
+                    NewChannel = NewChannel,
+                    agentunkid = User.Userunkid,
+                    userunkid = PrevUserunkid,
+                });
+                string para = JsonConvert.SerializeObject(parameter);
+                var data = new StringContent(para, Encoding.UTF8, "application/json");
+                var response = await Globals.httpClient.PostAsync(Globals.BaseURL + "d2/getInitFormDataForAgent", data);
+                JObject jdata = JObject.Parse(response.Content.ReadAsStringAsync().Result);
+                if (jdata.Count > 0)
+                {
+                    JObject PeriodData = JObject.Parse(jdata["PeriodData"].ToString());
+                    period = int.Parse(PeriodData["period"].ToString());
+                    periodtype = PeriodData["ptype"].ToString();
+                    PeriodType = int.Parse(PeriodData["periodtype"].ToString());
+                    perioddesc = PeriodData["perioddesc"].ToString();
+                    PeriodStartDate = DateTime.Parse(PeriodData["PeriodStartDate"].ToString());
+                    PeriodEndDate = DateTime.Parse(PeriodData["PeriodEndDate"].ToString());
+                    PeriodStartTime = DateTime.Parse(PeriodData["PeriodStartTime"].ToString());
+                    PeriodEndTime = DateTime.Parse(PeriodData["PeriodEndTime"].ToString());
+                    PeriodAdminEndTime = DateTime.Parse(PeriodData["PeriodAdminEndTime"].ToString());
+                    PeriodStatus = int.Parse(PeriodData["PeriodStatus"].ToString());
+                    PeriodSuspend = int.Parse(PeriodData["PeriodSuspend"].ToString());
+                    PeriodIsOver = int.Parse(PeriodData["PeriodIsOver"].ToString());
+                    DateTime CurTime = DateTime.Parse(jdata["CurrentTime"].ToString());
+                    if (periodtype == "c")
+                    {
+                        if (CurTime >= PeriodStartTime && CurTime <= PeriodEndTime && PeriodStatus == 0)
+                        {
+                            timer1.Enabled = true;
+                            isOperationTime = true;
+                            isb4OperationTime = false;
+                        }
+                        else
+                        {
+                            isOperationTime = false;
+                            isb4OperationTime = CurTime < PeriodStartTime && PeriodStatus == 0;
+                            tabControl1.TabPages.Remove(tabEntry);
+                            lblCountDownTimer.Text = "";
+                        }
+
+                        RefNo = jdata["RefNo"].ToString();
+                        tabEntry.Text = "Entry (" + RefNo + ")";
+                        AgentAvalBalance = double.Parse(jdata["AgentAvalBalance"].ToString());
+                        UserListData = JArray.Parse(jdata["UserListData"].ToString());
+                        if (Globals.OpenBreak == 1)
+                        {
+                            txtLimit.Text = "0";
+                            limit = 0;
+                        }
+                        else
+                        {
+                            limit = double.Parse(jdata["Limit"].ToString());
+                            txtLimit.Text = limit.ToString("#,##0");
+                        }
+                        LoadLedgerListGrid(JArray.Parse(jdata["LedgerData"].ToString()));
+                        LoadHotListGrid(JArray.Parse(jdata["HotData"].ToString()));
+                        LoadBlockListGrid(JArray.Parse(jdata["BlockData"].ToString()));
+
+                        comboLstUsers = new List<ComboUser>();
+                        comboSMSUsers = new List<ComboUser>();
+                        comboUsers = JsonConvert.DeserializeObject<List<ComboUser>>(jdata["EntryComboData"].ToString());
+                        foreach (ComboUser row in comboUsers)
+                        {
+                            ComboUser cbouser = new ComboUser();
+                            cbouser.unkid = row.unkid;
+                            if (row.username == "Select Member")
+                            {
+                                cbouser.username = "All Member";
+                                comboLstUsers.Add(cbouser);
+                            }
+                            else
+                            {
+                                cbouser.username = row.username;
+                                comboLstUsers.Add(cbouser);
+                                comboSMSUsers.Add(cbouser);
+                            }
+                        }
+                        cboCustomer.DataSource = comboUsers;
+                        cboCustomer.ValueMember = "unkid";
+                        cboCustomer.DisplayMember = "username";
+                        cboLstCustomer.DataSource = comboLstUsers;
+                        cboLstCustomer.ValueMember = "unkid";
+                        cboLstCustomer.DisplayMember = "username";
+
+                        CheckPeriodData(PeriodData);
+                        LockControl(false);
+                        ClearForNewSave();
+                        if (PrevUserunkid != 0)
+                        {
+                            cboCustomer.SelectedValue = PrevUserunkid;
+                        }
+                        cboCustomer.Focus();
+                    }
+                    else
+                    {
+                        Close();
+                    }
+                }
+                Cursor.Current = Cursors.Default;
+                IsLoading = false;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                IsLoading = false;
+                Cursor.Current = Cursors.Default;
+            }
+        }
+
+        private void TimeOutFunction()
+        {
+            tabControl1.TabPages.Remove(tabEntry);
+            timer1.Enabled = false;
+        }
+
+        private void CheckPeriodData(JObject data)
+        {
+            int PeriodStatus = int.Parse(data["PeriodStatus"].ToString());
+            int PeriodSuspend = int.Parse(data["PeriodSuspend"].ToString());
+            int PeriodIsOver = int.Parse(data["PeriodIsOver"].ToString());
+            string smsg = "";
+            string msg = "အကြောင်းကြားစာ";
+            if (PeriodIsOver == 1)
+            {
+                smsg = "လုပ်ငန်းချိန်ကျော်လွန်သွားပါသဖြင့် ဆက်ထိုး၍ မရတော့ပါ။" + Environment.NewLine;
+                smsg = smsg + "လုပ္ငန္းခ်ိန္ေက်ာ္လြန္သြားပါသျဖင့္ ဆက္ထိုး၍ မရေတာ့ပါ။";
+                MessageBox.Show(smsg, msg);
+                TimeOutFunction();
+            }
+            if (PeriodSuspend == 1)
+            {
+                smsg = "ပြုပြင်စရာများရှိပါသဖြင့် လုပ်ငန်းခဏရပ်ထားပါသည်။ လက်တလောတွင် ထိုး၍မရနိုင်သေးပါ။ ကျေးဇူးတင်ပါသည်။" + Environment.NewLine;
+                smsg = smsg + "ျပဳျပင္စရာမ်ားရွိပါသျဖင့္ လုပ္ငန္းခဏရပ္ထားပါသည္။ လက္တေလာတြင္ ထိုး၍မရနိုင္ေသးပါ။ ေက်းဇူးတင္ပါသည္။";
+                MessageBox.Show(smsg, msg);
+                TimeOutFunction();
+            }
+            if (PeriodStatus == 1)
+            {
+                smsg = "လုပ်ငန်းပိတ်သိမ်းပြီးဖြစ်ပါသဖြင့် ထိုး၍မရနိုင်တော့ပါ။ ကျေးဇူးတင်ပါသည်။" + Environment.NewLine;
+                smsg = smsg + "လုပ္ငန္းပိတ္သိမ္းျပီးျဖစ္ပါသျဖင့္ ထိုး၍မရနိုင္ေတာ့ပါ။ ေက်းဇူးတင္ပါသည္။";
+                MessageBox.Show(smsg, msg);
+                TimeOutFunction();
+            }
+        }
+
+        private async Task UpdateLimit()
+        {
+            try
+            {
+                JObject parameter = JObject.FromObject(new { limit = txtLimit.Text });
+                var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
+                string url = Globals.BaseURL + (dimension == 1 ? "config/d2alimitUpdateForAn" : "config/d2blimitUpdateForAn");
+                var response = await Globals.httpClient.PostAsync(url, data);
+                JObject ret = JObject.Parse(await response.Content.ReadAsStringAsync());
+                if (ret["Result"].ToString() == "Success")
+                {
+                    if (dimension == 1)
+                    {
+                        Globals.D2ALIMIT = double.Parse(txtLimit.Text);
+                    }
+                    else
+                    {
+                        Globals.D2BLIMIT = double.Parse(txtLimit.Text);
+                    }
+                    Task LoadList = LoadAdminLists();
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+        }
+
+        private async Task GetCustomerInfo()
+        {
+            try
+            {
+                int userid = int.Parse(cboCustomer.SelectedValue.ToString());
+                var parameter = JObject.FromObject(new { userid, period });
+                var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
+                var response = await Globals.httpClient.PostAsync(Globals.BaseURL + "user/getRecordForAn", data);
+                string result = response.Content.ReadAsStringAsync().Result;
+                try
+                {
+                    JObject ret = JObject.Parse(result);
+                    if (ret["Result"].ToString() == "Success")
+                    {
+                        UserBalance = double.Parse(ret["Balance"].ToString());
+                        UserSalesAmount = double.Parse(ret["SalesAmount"].ToString());
+                        UserAvalBalance = double.Parse(ret["UserAvalBalance"].ToString());
+                        AgentBalance = double.Parse(ret["AgentBalance"].ToString());
+                        AgentSalesAmount = double.Parse(ret["AgentSalesAmount"].ToString());
+                        AgentAvalBalance = double.Parse(ret["AgentAvalBalance"].ToString());
+                        CheckPeriodData(JObject.Parse(ret["PeriodData"].ToString()));
+                        foreach (JObject o in JArray.Parse(ret["Data"].ToString()))
+                        {
+                            customer.CustomerLimit = double.Parse(o["D2ABreak"].ToString());
+                            customer.Commission = double.Parse(o["D2ACommission"].ToString());
+                            customer.Factor = double.Parse(o["D2AFactor"].ToString());
+                            customer.CreditLimit = double.Parse(o["crlimit"].ToString());
+                            customer.CustomerUnit = int.Parse(o["unit"].ToString());
+                            customer.CustomerPercent = int.Parse(o["D2APer"].ToString());
+                            customer.DebitUser = int.Parse(o["debituser"].ToString());
+                            customer.SendSMS = int.Parse(o["sendsms"].ToString());
+                            customer.PrintVoucher = int.Parse(o["printvoucher"].ToString());
+                            customer.AgentUnkid = int.Parse(o["Tuserunkid"].ToString());
+                            customer.PhoneNo = o["phoneno"].ToString();
+                            customer.CustomerMBA = int.Parse(o["minunit"].ToString());
+                        }
+                        chkSMS.Checked = customer.SendSMS == 1;
+                        chkPrintVoucher.Checked = customer.PrintVoucher == 1;
+                        InitAvalBalance();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
+                IsLoading = false;
+                LockControl(true);
+                ShowCustomerInfo();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private async Task LoadSalesList()
+        {
+            try
+            {
+                var parameter = JObject.FromObject(new
+                {
+                    sellerunkid = int.Parse(cboLstCustomer.SelectedValue.ToString()),
+                    code = txtLstCode.Text,
+                    period_id = period,
+                    Tuserunkid = User.Userunkid
+                });
+                var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
+                var response = await Globals.httpClient.PostAsync(Globals.BaseURL + "d2/getListForAgentForAn", data);
+                response.EnsureSuccessStatusCode();
+                var resp = await response.Content.ReadAsStringAsync();
+                if (resp != "")
+                {
+                    List<LstGridDetail> lstGridDetails = JsonConvert.DeserializeObject<List<LstGridDetail>>(resp);
+                    dgvLst.Visible = false;
+                    dgvLst.Rows.Clear();
+                    int i = 0, Qty = 0, cnt = 0;
+                    double Amt = 0, TAmt = 0, codetotal = 0;
+                    string prevrefno = "", prevusername = "";
+                    foreach (LstGridDetail row in lstGridDetails)
+                    {
+                        i = i + 1;
+                        cnt = cnt + 1;
+                        if (prevrefno != "" && (row.refno != prevrefno || row.username != prevusername))
+                        {
+                            AddLstGridRefNoTotalRow(prevrefno, Qty, Amt);
+                            Qty = 0;
+                            Amt = 0;
+                            i = 1;
+                        }
+                        prevusername = row.username;
+                        prevrefno = row.refno;
+                        AddLstGridRow(row, cnt % 2, i);
+                        TAmt = TAmt + row.amount;
+                        Amt = Amt + row.amount;
+                        codetotal = codetotal + row.price;
+                        Qty = Qty + 1;
+                    }
+                    if (lstGridDetails.Count > 0)
+                    {
+                        AddLstGridRefNoTotalRow(prevrefno, Qty, Amt);
+                        txtLstTotal.Text = TAmt.ToString("#,##0");
+                    }
+                    lblCodeTotal.Text = txtLstCode.Text;
+                    txtCodeTotal.Text = codetotal.ToString("#,##0");
+                    lblCodeTotal.Visible = txtLstCode.Text.Length > 0;
+                    txtCodeTotal.Visible = txtLstCode.Text.Length > 0;
+                    dgvLst.Visible = true;
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+        }
+
+        private void AddLstGridRow(LstGridDetail rowdata, int r, int i)
+        {
+            DataGridViewRow rw = dgvLst.Rows[dgvLst.Rows.Add()];
+            rw.DefaultCellStyle.BackColor = r == 1 ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
+            rw.Cells[colLstSrNo.Index].Value = i;
+            rw.Cells[colLstRefNo.Index].Value = rowdata.refno;
+            rw.Cells[colLstCode.Index].Value = D2Utility.GetDesc(rowdata.code);
+            rw.Cells[colLstPrice.Index].Value = rowdata.price;
+            rw.Cells[colLstAmount.Index].Value = rowdata.amount;
+            rw.Cells[colLstAgent.Index].Value = rowdata.username;
+            rw.Cells[colLstDate.Index].Value = rowdata.transdate;
+            rw.Cells[collstCommission.Index].Value = rowdata.commission;
+            rw.Cells[colLstFactor.Index].Value = rowdata.factor;
+            rw.Cells[colLstUnkid.Index].Value = rowdata.unkid;
+            rw.Cells[colLstUserUnkid.Index].Value = rowdata.userunkid;
+            rw.Cells[colLstAgentUnkid.Index].Value = rowdata.agentunkid;
+            rw.Cells[colLstRowid.Index].Value = rowdata.rowid;
+        }
+
+        private void AddLstGridRefNoTotalRow(string refno, int qty, double amount)
+        {
+            DataGridViewRow rw = dgvLst.Rows[dgvLst.Rows.Add()];
+            rw.DefaultCellStyle.BackColor = Color.FromArgb(95, 180, 110);
+            rw.Cells[colLstRefNo.Index].Value = refno;
+            rw.Cells[colLstCode.Index].Value = "Total : ";
+            rw.Cells[colLstPrice.Index].Value = qty;
+            rw.Cells[colLstAmount.Index].Value = amount;
+        }
+
+        private async Task LoadAdminLists()
+        {
+            try
+            {
+                int usr = int.Parse(cboCustomer.SelectedValue.ToString());
+                var parameter = JObject.FromObject(new
+                {
+                    limit = double.Parse(txtLimit.Text),
+                    period,
+                    dimension,
+                    ag = User.Userunkid,
+                    usr
+                });
+                var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
+                var response = await Globals.httpClient.PostAsync(Globals.BaseURL + "d2/getAgentLists", data);
+                response.EnsureSuccessStatusCode();
+                JObject jobj = JObject.Parse(await response.Content.ReadAsStringAsync());
+                if (jobj.Count > 0)
+                {
+                    UserBalance = double.Parse(jobj["Balance"].ToString());
+                    UserSalesAmount = double.Parse(jobj["SalesAmount"].ToString());
+                    UserAvalBalance = double.Parse(jobj["UserAvalBalance"].ToString());
+                    AgentBalance = double.Parse(jobj["AgentBalance"].ToString());
+                    AgentSalesAmount = double.Parse(jobj["AgentSalesAmount"].ToString());
+                    AgentAvalBalance = double.Parse(jobj["AgentAvalBalance"].ToString());
+                    if (Globals.OpenBreak == 1)
+                    {
+                        txtLimit.Text = "0";
+                        limit = 0;
+                    }
+                    else
+                    {
+                        limit = double.Parse(jobj["Limit"].ToString());
+                        txtLimit.Text = limit.ToString("#,##0");
+                    }
+                    foreach (JObject o in JArray.Parse(jobj["UserData"].ToString()))
+                    {
+                        User.DebitUser = int.Parse(o["debituser"].ToString());
+                        User.UserCreditLimit = int.Parse(o["crlimit"].ToString());
+                    }
+                    LoadLedgerListGrid(JArray.Parse(jobj["LedgerData"].ToString()));
+                    LoadOverListGrid(JArray.Parse(jobj["OverData"].ToString()));
+                    LoadHotListGrid(JArray.Parse(jobj["HotData"].ToString()));
+                    LoadBlockListGrid(JArray.Parse(jobj["BlockData"].ToString()));
+                    LoadHitListGrid(JArray.Parse(jobj["HitData"].ToString()));
+                    if (usr != 0)
+                    {
+                        InitAvalBalance();
+                    }
+                    cboCustomer.Focus();
+                }
+                Cursor.Current = Cursors.Default;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private double LoadCodeAmountGrid(DataGridView grid, JArray data, TextBox total)
+        {
+            grid.Visible = false;
+            grid.Rows.Clear();
+            double TAmt = 0;
+            foreach (JObject o in data)
+            {
+                DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                row.DefaultCellStyle.BackColor = grid.Rows.Count % 2 == 1 ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
+                row.Cells[0].Value = o["code"].ToString();
+                row.Cells[grid.ColumnCount - 1].Value = double.Parse(o["amount"].ToString());
+                if (grid.ColumnCount > 2)
+                {
+                    row.Cells[1].Value = double.Parse(o["codehit"].ToString());
+                    row.Cells[2].Value = double.Parse(o["userhit"].ToString());
+                }
+                TAmt = TAmt + double.Parse(o["amount"].ToString());
+            }
+            grid.ClearSelection();
+            grid.Visible = true;
+            if (total != null)
+            {
+                total.Text = TAmt.ToString("#,##0");
+            }
+            return TAmt;
+        }
+
+        private void LoadBlockListGrid(JArray data)
+        {
+            LoadCodeAmountGrid(dgvBlock, data, txtBlockTotal);
+        }
+
+        private void LoadHotListGrid(JArray data)
+        {
+            LoadCodeAmountGrid(dgvHot, data, txtHotTotal);
+        }
+
+        private void LoadOverListGrid(JArray data)
+        {
+            LoadCodeAmountGrid(dgvOver, data, txtOverTotal);
+        }
+
+        private void LoadHitListGrid(JArray data)
+        {
+            LoadCodeAmountGrid(dgvHit, data, null);
+        }
+
+        private void LoadLedgerListGrid(JArray data)
+        {
+            double total = LoadCodeAmountGrid(dgvLedger, data, txtLedgerTotal);
+            double max = 0;
+            foreach (JObject o in data)
+            {
+                max = Math.Max(max, double.Parse(o["amount"].ToString()));
+            }
+            double alllimit = double.Parse(txtLimit.Text);
+            lblTotalPercent.Text = alllimit > 0 ? Math.Round(total / alllimit, 2) + " %" : "";
+            lblPercent.Text = max > 0 ? Math.Round(total / max, 2) + " %" : "";
+        }
+
+        private void LoadCurrentListGrid(JArray data)
+        {
+            dgvCurrent.Visible = false;
+            dgvCurrent.Rows.Clear();
+            double TAmt = 0;
+            foreach (JObject o in data)
+            {
+                DataGridViewRow row = dgvCurrent.Rows[dgvCurrent.Rows.Add()];
+                int r = dgvCurrent.Rows.Count;
+                row.DefaultCellStyle.BackColor = r % 2 == 1 ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
+                row.Cells["colCurrentSrNo"].Value = r;
+                row.Cells["colCurrentCode"].Value = o["code"].ToString();
+                row.Cells["colCurrentCodeDesc"].Value = D2Utility.GetDesc(o["code"].ToString());
+                row.Cells["colCurrentPrice"].Value = double.Parse(o["price"].ToString());
+                row.Cells["colCurrentAmount"].Value = double.Parse(o["amount"].ToString());
+                row.Cells["colCurrentCommission"].Value = double.Parse(o["commission"].ToString());
+                row.Cells["colCurrentFactor"].Value = double.Parse(o["factor"].ToString());
+                row.Cells["colCurrentUnkid"].Value = int.Parse(o["unkid"].ToString());
+                row.Cells["colCurrentAction"].Value = "X";
+                TAmt = TAmt + double.Parse(o["amount"].ToString());
+            }
+            EnsureVisibleRow(dgvCurrent, dgvCurrent.Rows.Count - 1);
+            dgvCurrent.ClearSelection();
+            dgvCurrent.Visible = true;
+            txtCurrentTotal.Text = TAmt.ToString("#,##0");
+        }
+
+        private void InitAvalBalance()
+        {
+            CusAvalBalance = (AgentAvalBalance == -1 || AgentAvalBalance > UserAvalBalance) ? UserAvalBalance : AgentAvalBalance;
+            if (CusAvalBalance == -1)
+            {
+                AvalBalance = 999999999999999;
+                lblBalance.Text = "";
+            }
+            else
+            {
+                AvalBalance = CusAvalBalance;
+                lblBalance.Text = "Limit : " + AvalBalance.ToString("#,##0");
+            }
+        }
+
+        private void PrintVoucherV2(JArray data, string refno, string cusname)
+        {
+            double amount = 0;
+            double pageWidth = 3.2;
+            double pageHeight = 2;
+            foreach (JObject o in data)
+            {
+                amount += double.Parse(o["amount"].ToString());
+            }
+            LocalReport lr = new LocalReport();
+            if (PrinterSetting.SlipPaperSize == SlipPrinterPaperSize.p2_2inchwith2Column)
+            {
+                lr.ReportPath = "rl2c_2_2.rdlc";
+                pageWidth = 2.2;
+            }
+            else
+            {
+                lr.ReportPath = "rl2c_3.rdlc";
+            }
+            string title = DateTime.Now.ToString("dd/MM/yyyy") + " " + lblTitle.Text.Replace(" -Cover", "");
+            lr.SetParameters(new ReportParameter[] {
+                new ReportParameter("Title", title),
+                new ReportParameter("PrintDateTime", DateTime.Now.ToString("dd/MM/yyyy hh:mm tt")),
+                new ReportParameter("total", "Amount : " + amount.ToString("#,##0")),
+                new ReportParameter("UserName", cusname),
+                new ReportParameter("VoucherNo", refno),
+                new ReportParameter("Footer", PrinterSetting.SlipFooter),
+                new ReportParameter("ReprintStatus", ""),
+                new ReportParameter("Header", PrinterSetting.SlipHeader.Trim()) });
+            dsReport.Ledger2cDataTable ldt = PrepareSlipData(data);
+            pageHeight += 0.25 * ldt.Rows.Count + 3.5;
+            PrinterUtility.MyPageHeight = pageHeight;
+            PrinterUtility.MyPageWidth = pageWidth;
+            lr.DataSources.Add(new ReportDataSource("DataSet1", ldt));
+            PrinterUtility.PrintReport(lr, pageWidth, pageHeight);
+        }
+
+        private void PrintVoucher(JArray data, string refno, string cusname)
+        {
+            try
+            {
+                double pageHeight = 2;
+                double pageWidth = PrinterSetting.SlipPaperSize == SlipPrinterPaperSize.p2_2inch ? 2.2 : 3.5;
+                LocalReport lr = new LocalReport();
+                lr.ReportPath = PrinterSetting.SlipPaperSize == SlipPrinterPaperSize.p2_2inch ? "r001.rdlc" : "r002.rdlc";
+                lr.SetParameters(new ReportParameter[] {
+                    new ReportParameter("logo", "A"),
+                    new ReportParameter("salestype", lblTitle.Text),
+                    new ReportParameter("voucherno", refno),
+                    new ReportParameter("transdate", DateTime.Now.ToString()),
+                    new ReportParameter("customer", cusname),
+                    new ReportParameter("pcname", Environment.MachineName),
+                    new ReportParameter("username", User.UserName),
+                    new ReportParameter("Header", PrinterSetting.SlipHeader.Trim()),
+                    new ReportParameter("Footer", PrinterSetting.SlipFooter.Trim()) });
+                dsReport.SalesDetailsDataTable ldt = new dsReport.SalesDetailsDataTable();
+                foreach (JObject o in data)
+                {
+                    ldt.Rows.Add(new object[] { D2Utility.GetDesc(o["code"].ToString()), double.Parse(o["price"].ToString()) * customer.CustomerUnit, double.Parse(o["amount"].ToString()) * customer.CustomerUnit });
+                }
+                pageHeight += 0.25 * ldt.Rows.Count + 3.5;
+                PrinterUtility.MyPageHeight = pageHeight;
+                PrinterUtility.MyPageWidth = pageWidth;
+                lr.DataSources.Add(new ReportDataSource("SalesDetails", ldt));
+                PrinterUtility.PrintReport(lr, pageWidth, pageHeight);
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }

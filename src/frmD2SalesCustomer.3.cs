@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Net.Sockets;
 using System.Collections.Generic;
@@ -865,6 +866,126 @@ namespace jalbeRix
             tabControl1.TabPages.Remove(tabEntry);
             timer1.Enabled = false;
             
+        }
+
+        private void CheckPeriodData(JObject data)
+        {
+            string msg = "အကြောင်းကြားစာ";
+            if (int.Parse(data["PeriodIsOver"].ToString()) == 1)
+            {
+                MessageBox.Show("လုပ်ငန်းချိန်ကျော်လွန်သွားပါသဖြင့် ဆက်ထိုး၍ မရတော့ပါ။" + Environment.NewLine + "လုပ္ငန္းခ်ိန္ေက်ာ္လြန္သြားပါသျဖင့္ ဆက္ထိုး၍ မရေတာ့ပါ။", msg);
+                TimeOutFunction();
+            }
+            if (int.Parse(data["PeriodSuspend"].ToString()) == 1)
+            {
+                MessageBox.Show("ပြုပြင်စရာများရှိပါသဖြင့် လုပ်ငန်းခဏရပ်ထားပါသည်။ လက်တလောတွင် ထိုး၍မရနိုင်သေးပါ။ ကျေးဇူးတင်ပါသည်။" + Environment.NewLine + "ျပဳျပင္စရာမ်ားရွိပါသျဖင့္ လုပ္ငန္းခဏရပ္ထားပါသည္။ လက္တေလာတြင္ ထိုး၍မရနိုင္ေသးပါ။ ေက်းဇူးတင္ပါသည္။", msg);
+                TimeOutFunction();
+            }
+            if (int.Parse(data["PeriodStatus"].ToString()) == 1)
+            {
+                MessageBox.Show("လုပ်ငန်းပိတ်သိမ်းပြီးဖြစ်ပါသဖြင့် ထိုး၍မရနိုင်တော့ပါ။ ကျေးဇူးတင်ပါသည်။" + Environment.NewLine + "လုပ္ငန္းပိတ္သိမ္းျပီးျဖစ္ပါသျဖင့္ ထိုး၍မရနိုင္ေတာ့ပါ။ ေက်းဇူးတင္ပါသည္။", msg);
+                TimeOutFunction();
+            }
+        }
+
+        private double LoadCodeAmountGrid(DataGridView grid, JArray data, TextBox total)
+        {
+            grid.Visible = false;
+            grid.Rows.Clear();
+            double TAmt = 0;
+            foreach (JObject o in data)
+            {
+                DataGridViewRow row = grid.Rows[grid.Rows.Add()];
+                row.DefaultCellStyle.BackColor = grid.Rows.Count % 2 == 1 ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
+                row.Cells[0].Value = o["code"].ToString();
+                row.Cells[grid.ColumnCount - 1].Value = double.Parse(o["amount"].ToString());
+                if (grid.ColumnCount > 2)
+                {
+                    row.Cells[1].Value = double.Parse(o["codehit"].ToString());
+                    row.Cells[2].Value = double.Parse(o["userhit"].ToString());
+                }
+                TAmt = TAmt + double.Parse(o["amount"].ToString());
+            }
+            grid.ClearSelection();
+            grid.Visible = true;
+            if (total != null)
+            {
+                total.Text = TAmt.ToString("#,##0");
+            }
+            return TAmt;
+        }
+
+        private void LoadBlockListGrid(JArray data)
+        {
+            LoadCodeAmountGrid(dgvBlock, data, txtBlockTotal);
+        }
+
+        private void LoadHotListGrid(JArray data)
+        {
+            LoadCodeAmountGrid(dgvHot, data, txtHotTotal);
+        }
+
+        private void LoadLedgerListGrid(JArray data)
+        {
+            double total = LoadCodeAmountGrid(dgvLedger, data, txtLedgerTotal);
+            double max = 0;
+            foreach (JObject o in data)
+            {
+                max = Math.Max(max, double.Parse(o["amount"].ToString()));
+            }
+            double alllimit = double.Parse(txtLimit.Text);
+            lblTotalPercent.Text = alllimit > 0 ? Math.Round(total / alllimit, 2) + " %" : "";
+            lblPercent.Text = max > 0 ? Math.Round(total / max, 2) + " %" : "";
+        }
+
+        private void LoadCurrentListGrid(JArray data)
+        {
+            dgvCurrent.Visible = false;
+            dgvCurrent.Rows.Clear();
+            double TAmt = 0;
+            foreach (JObject o in data)
+            {
+                DataGridViewRow row = dgvCurrent.Rows[dgvCurrent.Rows.Add()];
+                int r = dgvCurrent.Rows.Count;
+                row.DefaultCellStyle.BackColor = r % 2 == 1 ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
+                row.Cells["colCurrentSrNo"].Value = r;
+                row.Cells["colCurrentCode"].Value = o["code"].ToString();
+                row.Cells["colCurrentCodeDesc"].Value = D2Utility.GetDesc(o["code"].ToString());
+                row.Cells["colCurrentPrice"].Value = double.Parse(o["price"].ToString());
+                row.Cells["colCurrentAmount"].Value = double.Parse(o["amount"].ToString());
+                row.Cells["colCurrentCommission"].Value = double.Parse(o["commission"].ToString());
+                row.Cells["colCurrentFactor"].Value = double.Parse(o["factor"].ToString());
+                row.Cells["colCurrentUnkid"].Value = int.Parse(o["unkid"].ToString());
+                row.Cells["colCurrentAction"].Value = "X";
+                TAmt = TAmt + double.Parse(o["amount"].ToString());
+            }
+            EnsureVisibleRow(dgvCurrent, dgvCurrent.Rows.Count - 1);
+            dgvCurrent.ClearSelection();
+            dgvCurrent.Visible = true;
+            txtCurrentTotal.Text = TAmt.ToString("#,##0");
+        }
+
+        private void InitAvalBalance()
+        {
+            CusAvalBalance = (AgentAvalBalance == -1 || AgentAvalBalance > UserAvalBalance) ? UserAvalBalance : AgentAvalBalance;
+            if (CusAvalBalance == -1)
+            {
+                AvalBalance = 999999999999999;
+                lblBalance.Text = "";
+            }
+            else
+            {
+                AvalBalance = CusAvalBalance;
+                lblBalance.Text = "Limit : " + AvalBalance.ToString("#,##0");
+            }
+        }
+
+        private void ShowCustomerInfo()
+        {
+            lblUserUnit.Text = "Unit:" + customer.CustomerUnit.ToString();
+            txtCode.Enabled = true;
+            txtCode.Text = "";
+            txtCode.Focus();
         }
     }
 }

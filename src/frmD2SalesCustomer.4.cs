@@ -5,6 +5,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Drawing;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -279,7 +280,48 @@ namespace jalbeRix
 
         private void label3_Click(object sender, EventArgs e)
         {
-
+            if (Globals.LGFormat == 0)
+            {
+                if (Application.OpenForms.OfType<frm2DLedger>().Any())
+                {
+                    frm2dledger.Dimension = dimension;
+                    frm2dledger.Period = period;
+                    frm2dledger.PeriodType = PeriodType;
+                    frm2dledger.SarLedgerOnly = 0;
+                    frm2dledger.RefreshList();
+                }
+                else
+                {
+                    frm2dledger = new frm2DLedger();
+                    frm2dledger.DesktopLocation = new Point(Screen.PrimaryScreen.WorkingArea.Width - 1220, 0);
+                    frm2dledger.Dimension = dimension;
+                    frm2dledger.Period = period;
+                    frm2dledger.PeriodType = PeriodType;
+                    frm2dledger.SarLedgerOnly = 0;
+                    frm2dledger.Show();
+                }
+            }
+            else
+            {
+                if (Application.OpenForms.OfType<frm2DLedgerNew>().Any())
+                {
+                    frm2dldgernew.Dimension = dimension;
+                    frm2dldgernew.Period = period;
+                    frm2dldgernew.PeriodType = PeriodType;
+                    frm2dldgernew.SarLedgerOnly = 0;
+                    frm2dldgernew.RefreshList();
+                }
+                else
+                {
+                    frm2dldgernew = new frm2DLedgerNew();
+                    frm2dldgernew.DesktopLocation = new Point(Screen.PrimaryScreen.WorkingArea.Width - 566, 0);
+                    frm2dldgernew.Dimension = dimension;
+                    frm2dldgernew.Period = period;
+                    frm2dldgernew.PeriodType = PeriodType;
+                    frm2dldgernew.SarLedgerOnly = 0;
+                    frm2dldgernew.Show();
+                }
+            }
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -1221,6 +1263,171 @@ namespace jalbeRix
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        private bool SearchCode(string[] codes, string code)
+        {
+            foreach (string item in codes)
+            {
+                if (item == code)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private bool CheckInHotCodes(string code)
+        {
+            string[] codes = D2Utility.GetQty(code) == 1 ? new string[] { code } : D2Utility.GetDetail(code);
+            foreach (DataGridViewRow row in dgvHot.Rows)
+            {
+                if (SearchCode(codes, row.Cells["colHotCode"].Value.ToString()))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private double GetHotAmount(string code)
+        {
+            foreach (DataGridViewRow row in dgvHot.Rows)
+            {
+                if (row.Cells["colHotCode"].Value.ToString() == code)
+                {
+                    return double.Parse(row.Cells["colHotAmount"].Value.ToString());
+                }
+            }
+            return 0;
+        }
+
+        private double GetSalesAmountWithoutHot()
+        {
+            double totalAmount = 0;
+            foreach (DataGridViewRow row in dgvLedger.Rows)
+            {
+                if (!CheckInHotCodes(row.Cells["colLedgerCode"].Value.ToString()))
+                {
+                    totalAmount += double.Parse(row.Cells["colLedgerAmount"].Value.ToString());
+                }
+            }
+            return totalAmount;
+        }
+
+        private void LockControl(bool flag)
+        {
+            txtCode.Enabled = flag;
+        }
+
+        private void ClearForNewSave()
+        {
+            txtCode.Text = "";
+            txtCode.Enabled = true;
+            txtPrice.Enabled = false;
+            txtPrice.Text = "Price";
+            txtCurrentTotal.Text = "";
+            unkid = 0;
+            txtCode.Focus();
+            flagsave = false;
+            InputSMS = false;
+            dgvCurrent.Rows.Clear();
+            dgvCurrent.Cursor = Cursors.Default;
+            Cursor.Current = Cursors.Default;
+        }
+
+        private void PrepareFOrNextEntry()
+        {
+            txtCode.Enabled = true;
+            txtPrice.Enabled = false;
+            txtCode.Text = "";
+            txtCode.Focus();
+        }
+
+        private void cboCustomer_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void txtCode_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void txtCode_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Tab)
+            {
+                InputSMS = false;
+                txtCode.Text = D2Utility.GetReplaceCode(txtCode.Text.ToUpper().Replace(" ", ""));
+                if (D2Utility.CheckValidCode(txtCode.Text))
+                {
+                    if (CheckInHotCodes(txtCode.Text))
+                    {
+                        Sounds.PlayHot();
+                    }
+                    else
+                    {
+                        Sounds.PlayCorrect();
+                    }
+                    if (txtPrice.Text == "Price")
+                    {
+                        txtPrice.Text = "";
+                    }
+                    txtPrice.Enabled = true;
+                    txtPrice.Focus();
+                }
+                else
+                {
+                    Sounds.PlayIncorrect();
+                    txtCode.SelectAll();
+                    txtCode.Focus();
+                }
+                e.SuppressKeyPress = true;
+            }
+        }
+
+        private void txtCode_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            int key = e.KeyChar;
+            if (key == 82 || key == 114 || key == 47 || key == 43)
+            {
+                SendKeys.Send("{ENTER}");
+            }
+        }
+
+        private void txtPrice_TextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void txtPrice_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+            {
+                if (txtPrice.Text != "" && txtCode.Text != "" && General.IsNumeric(txtPrice.Text) && !flagsave)
+                {
+                    var t1 = SaveIt();
+                }
+                else
+                {
+                    txtPrice.Focus();
+                    txtPrice.SelectAll();
+                }
+                e.SuppressKeyPress = true;
+            }
+        }
+
+        private void txtPrice_Enter(object sender, EventArgs e)
+        {
+            if (txtPrice.Text == "Price")
+            {
+                txtPrice.Text = "";
+            }
+            txtPrice.Enabled = txtCode.Enabled;
+            txtPrice.SelectAll();
+        }
+
+        private void cmdLstRefresh_Click(object sender, EventArgs e)
+        {
+            Task R = LoadSalesListForCustomer();
         }
     }
 }

@@ -340,6 +340,7 @@ namespace jalbeRix
             this.dgvHot.RowHeadersWidth = 0x3e;
             this.dgvHot.Size = new Size(190, 0x236);
             this.dgvHot.TabIndex = 2;
+            this.dgvHot.CellContentClick += new DataGridViewCellEventHandler(this.dgvHot_CellContentClick);
             style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             this.colHotCode.DefaultCellStyle = style;
             this.colHotCode.HeaderText = "Hot";
@@ -485,6 +486,7 @@ namespace jalbeRix
             this.cmdChangePeriod.Click += new System.EventHandler(this.cmdChangePeriod_Click);
             this.imageList2.ImageStream = (ImageListStreamer)resources.GetObject("imageList2.ImageStream");
             this.imageList2.TransparentColor = Color.Transparent;
+            for (int i = 0; i < 18; i++) this.imageList2.Images.Add(new Bitmap(16, 16));
             this.imageList2.Images.SetKeyName(0, "media-floppy.png");
             this.imageList2.Images.SetKeyName(1, "cover6.png");
             this.imageList2.Images.SetKeyName(2, "delete1.png");
@@ -515,6 +517,7 @@ namespace jalbeRix
             this.button1.Click += new System.EventHandler(this.button1_Click);
             this.imageList1.ImageStream = (ImageListStreamer)resources.GetObject("imageList1.ImageStream");
             this.imageList1.TransparentColor = Color.Transparent;
+            for (int i = 0; i < 14; i++) this.imageList1.Images.Add(new Bitmap(16, 16));
             this.imageList1.Images.SetKeyName(0, "Agent3.png");
             this.imageList1.Images.SetKeyName(1, "cover4.png");
             this.imageList1.Images.SetKeyName(2, "receipt_printer.png");
@@ -1345,7 +1348,6 @@ namespace jalbeRix
             this.label4.Size = new Size(38, 24);
             this.label4.TabIndex = 0;
             this.label4.Text = "Over";
-            this.label4.Click += new System.EventHandler(this.label3_Click);
             this.panel25.Controls.Add(this.label11);
             this.panel25.Controls.Add(this.txtOverTotal);
             this.panel25.Dock = DockStyle.Fill;
@@ -1454,7 +1456,6 @@ namespace jalbeRix
             this.label5.Size = new Size(0x1b, 24);
             this.label5.TabIndex = 0;
             this.label5.Text = "Hit";
-            this.label5.Click += new System.EventHandler(this.label3_Click);
             this.panel26.Dock = DockStyle.Fill;
             this.panel26.Location = new Point(0, 0x25d);
             this.panel26.Margin = new Padding(0);

@@ -69,6 +69,8 @@ namespace jalbeRix
         List<CodePriceAmount> CurrentSalesList = new List<CodePriceAmount>();
 
         private int TransType = 0;
+        private frm2DLedger frm2dledger;
+        private frm2DLedgerNew frm2dldgernew;
 
 
         /// <summary>
@@ -477,6 +479,175 @@ namespace jalbeRix
             }
         }
 
+
+
+        private async Task<JToken> PostForList(string path, object parameter)
+        {
+            var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
+            var response = await Globals.httpClient.PostAsync(Globals.BaseURL + path, data);
+            response.EnsureSuccessStatusCode();
+            string resp = await response.Content.ReadAsStringAsync();
+            return resp == "" ? new JArray() : JToken.Parse(resp);
+        }
+
+        private async Task LoadHotList()
+        {
+            try
+            {
+                LoadHotListGrid((JArray)await PostForList("d2/getHotListForCustomerForAn", new { sellerunkid = User.Userunkid, period_id = period, dimension = dimension, Tuserunkid = User.UserTUserunkid }));
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+        }
+
+        private async Task LoadLedgerNumberList()
+        {
+            try
+            {
+                LoadLedgerListGrid((JArray)await PostForList("d2/getLedgerNumberViewByAdminForAn", new ParameterLedgerList { period = period }));
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+        }
+
+        private async Task LoadOverList()
+        {
+            try
+            {
+                LoadCodeAmountGrid(dgvOver, (JArray)await PostForList("d2/getOverListForAdminForAn", new ParameterOverList { period = period, limit = double.Parse(txtLimit.Text) }), txtOverTotal);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+        }
+
+        private async Task LoadHitList()
+        {
+            try
+            {
+                LoadCodeAmountGrid(dgvHit, (JArray)await PostForList("d2/getHitListForAdminForAn", new ParameterHotList { dimension = dimension, period = period }), null);
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+        }
+
+        private async Task LoadAdminLists()
+        {
+            try
+            {
+                JObject jobj = (JObject)await PostForList("d2/getCustomerLists", new { limit = double.Parse(txtLimit.Text), period, dimension, ag = User.UserTUserunkid, usr = User.Userunkid });
+                if (jobj.Count > 0)
+                {
+                    UserBalance = double.Parse(jobj["Balance"].ToString());
+                    UserSalesAmount = double.Parse(jobj["SalesAmount"].ToString());
+                    UserAvalBalance = double.Parse(jobj["UserAvalBalance"].ToString());
+                    AgentBalance = double.Parse(jobj["AgentBalance"].ToString());
+                    AgentSalesAmount = double.Parse(jobj["AgentSalesAmount"].ToString());
+                    AgentAvalBalance = double.Parse(jobj["AgentAvalBalance"].ToString());
+                    if (Globals.OpenBreak == 1)
+                    {
+                        txtLimit.Text = "0";
+                        limit = 0;
+                    }
+                    else
+                    {
+                        limit = double.Parse(jobj["Limit"].ToString());
+                        txtLimit.Text = limit.ToString("#,##0");
+                    }
+                    foreach (JObject o in JArray.Parse(jobj["UserData"].ToString()))
+                    {
+                        User.DebitUser = int.Parse(o["debituser"].ToString());
+                        User.UserCreditLimit = int.Parse(o["crlimit"].ToString());
+                    }
+                    LoadLedgerListGrid(JArray.Parse(jobj["LedgerData"].ToString()));
+                    LoadCodeAmountGrid(dgvOver, JArray.Parse(jobj["OverData"].ToString()), txtOverTotal);
+                    LoadHotListGrid(JArray.Parse(jobj["HotData"].ToString()));
+                    LoadBlockListGrid(JArray.Parse(jobj["BlockData"].ToString()));
+                    LoadCodeAmountGrid(dgvHit, JArray.Parse(jobj["HitData"].ToString()), null);
+                    InitAvalBalance();
+                }
+                Cursor.Current = Cursors.Default;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private async Task LoadSalesListForCustomer()
+        {
+            try
+            {
+                JArray rows = (JArray)await PostForList("d2/getListForCustomerForAn", new { sellerunkid = User.Userunkid, code = txtLstCode.Text, period_id = period, Tuserunkid = User.UserTUserunkid });
+                dgvLst.Visible = false;
+                dgvLst.Rows.Clear();
+                int i = 0, Qty = 0, cnt = 0;
+                double Amt = 0, TAmt = 0, codetotal = 0;
+                string prevrefno = "";
+                foreach (LstGridDetail row in rows.ToObject<List<LstGridDetail>>())
+                {
+                    i = i + 1;
+                    cnt = cnt + 1;
+                    if (prevrefno != "" && row.refno != prevrefno)
+                    {
+                        AddLstGridRefNoTotalRow(prevrefno, Qty, Amt);
+                        Qty = 0;
+                        Amt = 0;
+                        i = 1;
+                    }
+                    prevrefno = row.refno;
+                    DataGridViewRow rw = dgvLst.Rows[dgvLst.Rows.Add()];
+                    rw.DefaultCellStyle.BackColor = cnt % 2 == 1 ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
+                    rw.Cells[colLstSrNo.Index].Value = i;
+                    rw.Cells[colLstRefNo.Index].Value = row.refno;
+                    rw.Cells[colLstCode.Index].Value = D2Utility.GetDesc(row.code);
+                    rw.Cells[colLstPrice.Index].Value = row.price;
+                    rw.Cells[colLstAmount.Index].Value = row.amount;
+                    rw.Cells[colLstAgent.Index].Value = row.username;
+                    rw.Cells[colLstDate.Index].Value = row.transdate;
+                    rw.Cells[collstCommission.Index].Value = row.commission;
+                    rw.Cells[colLstFactor.Index].Value = row.factor;
+                    rw.Cells[colLstUnkid.Index].Value = row.unkid;
+                    rw.Cells[colLstUserUnkid.Index].Value = row.userunkid;
+                    rw.Cells[colLstRowid.Index].Value = row.rowid;
+                    TAmt = TAmt + row.amount;
+                    Amt = Amt + row.amount;
+                    codetotal = codetotal + row.price;
+                    Qty = Qty + 1;
+                }
+                if (rows.Count > 0)
+                {
+                    AddLstGridRefNoTotalRow(prevrefno, Qty, Amt);
+                    txtLstTotal.Text = TAmt.ToString("#,##0");
+                }
+                lblCodeTotal.Text = txtLstCode.Text;
+                txtCodeTotal.Text = codetotal.ToString("#,##0");
+                lblCodeTotal.Visible = txtLstCode.Text.Length > 0;
+                txtCodeTotal.Visible = txtLstCode.Text.Length > 0;
+                dgvLst.Visible = true;
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show(e.Message);
+            }
+        }
+
+        private void AddLstGridRefNoTotalRow(string refno, int qty, double amount)
+        {
+            DataGridViewRow rw = dgvLst.Rows[dgvLst.Rows.Add()];
+            rw.DefaultCellStyle.BackColor = Color.FromArgb(95, 180, 110);
+            rw.Cells[colLstRefNo.Index].Value = refno;
+            rw.Cells[colLstCode.Index].Value = "Total : ";
+            rw.Cells[colLstPrice.Index].Value = qty;
+            rw.Cells[colLstAmount.Index].Value = amount;
+        }
 
         #region Designer
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
