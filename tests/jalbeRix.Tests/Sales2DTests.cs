@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -67,6 +69,106 @@ namespace jalbeRix.Tests
                 DataGridView lst = Ui.Find<DataGridView>(f, "dgvLst");
                 Ui.WaitFor(() => lst.Rows.Count == 3);
                 Assert.Equal("900", Ui.Find<TextBox>(f, "txtLstTotal").Text);
+                f.Dispose();
+            }
+        }
+        /// <summary>The customer's 2D form as frmMainForAgent opens it.</summary>
+        private static frmD2SalesCustomer OpenCustomer(TestServer s)
+        {
+            s.SignIn("customer");
+            frmD2SalesCustomer f = new frmD2SalesCustomer();
+            f.dimension = 1;
+            f.PeriodType = 1;
+            f.NewChannel = 0;
+            f.Show();
+            Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtLimit").Text == "100,000" && Ui.Find<Label>(f, "lblUserUnit").Text != "Unit");
+            return f;
+        }
+
+        [Fact]
+        public void CustomerSavesASlipAndItsPrintedSlipReachesThePrinter()
+        {
+            string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            int before = Directory.Exists(pdf) ? Directory.GetFiles(pdf).Length : 0;
+            using (TestServer s = new TestServer())
+            {
+                frmD2SalesCustomer f = OpenCustomer(s);
+                Enter(f, "07", "300");
+                Enter(f, "45", "100");
+                DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
+                Ui.WaitFor(() => cur.Rows.Count == 2);
+                Assert.Equal(new[] { "07", "45" }, s.Store.Sales.Select(x => (string)x["code"]));
+                Assert.All(s.Store.Sales, x => Assert.Equal(3, (int)x["agentunkid"]));
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = true;
+                Ui.Find<Button>(f, "cmdSave").PerformClick();
+                Ui.WaitFor(() => cur.Rows.Count == 0);
+                Ui.WaitFor(() => Directory.Exists(pdf) && Directory.GetFiles(pdf).Length > before, 30000);
+                Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Ui.Find<Button>(f, "cmdLstRefresh").PerformClick();
+                Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtLstTotal").Text == "400");
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AgentDeletesASavedLine()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmD2SalesAgent f = OpenAgent(s);
+                Enter(f, "12", "500");
+                Enter(f, "13", "600");
+                DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
+                Ui.WaitFor(() => cur.Rows.Count == 2);
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(cur, new object[] { new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 1) });
+                Ui.WaitFor(() => cur.Rows.Count == 1);
+                Assert.Equal("12", (string)s.Store.Sales.Single()["code"]);
+                Assert.Equal("500", Ui.Find<TextBox>(f, "txtCurrentTotal").Text);
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void LedgerLabelOpensTheLedgerOfTheFormsPeriod()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmD2SalesAgent f = OpenAgent(s);
+                Enter(f, "12", "500");
+                Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                Ui.Find<Button>(f, "cmdRefreshAll").PerformClick();
+                DataGridView ledger = Ui.Find<DataGridView>(f, "dgvLedger");
+                Ui.WaitFor(() => ledger.Rows.Count == 1 && (string)ledger.Rows[0].Cells[0].Value == "12");
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<Label>(f, "label3"), new object[] { EventArgs.Empty });
+                frm2DLedger l = Application.OpenForms.OfType<frm2DLedger>().Single();
+                Assert.Equal((int)s.Store.Sales[0]["period"], l.Period);
+                Assert.Equal(1, l.Dimension);
+                l.Dispose();
+                f.Dispose();
+            }
+        }
+
+        [Fact]
+        public void RefusedLinesAreNotSaved()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.Store.Codes.Add(new JObject { ["kind"] = "fblock", ["dimension"] = 1, ["code"] = "55", ["amount"] = 0 });
+                frmD2SalesAgent f = OpenAgent(s);
+                Enter(f, "12", "100001");
+                Ui.WaitFor(() => boxes.Texts.Contains("Can't Save Over Limit!"));
+                Enter(f, "55", "100");
+                Ui.WaitFor(() => boxes.Texts.Contains("ထိပ်ပိတ်ဂဏန်းဖြစ်၍ မရတော့ပါ!"));
+                Enter(f, "1X9", "100");
+                Assert.False(Ui.Find<TextBox>(f, "txtPrice").Enabled);
+                s.Store.User(4)["crlimit"] = 500;
+                Enter(f, "33", "600");
+                Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtCode").Text == "");
+                Assert.Empty(s.Store.Sales);
+                Assert.Equal(0, Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count);
+                Assert.Equal(2, boxes.Texts.Count);
                 f.Dispose();
             }
         }
