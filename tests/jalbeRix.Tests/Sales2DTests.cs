@@ -172,5 +172,38 @@ namespace jalbeRix.Tests
                 f.Dispose();
             }
         }
+        [Fact]
+        public void LedgerCustomerBooksAWholeLedger()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("ledger");
+                frmD2SalesCustomer f = new frmD2SalesCustomer();
+                f.dimension = 1;
+                f.PeriodType = 1;
+                f.Show();
+                Ui.WaitFor(() => Ui.Find<Label>(f, "lblUserUnit").Text != "Unit");
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (a, b) =>
+                {
+                    frm2DLedgerInput d = Application.OpenForms.OfType<frm2DLedgerInput>().FirstOrDefault();
+                    if (d == null || !d.Visible)
+                        return;
+                    timer.Stop();
+                    DataGridView g = Ui.Find<DataGridView>(d, "dgv0");
+                    g.Rows[3].Cells["col1"].Value = "500";
+                    g.Rows[0].Cells["col0"].Value = "200";
+                    Ui.Find<Button>(d, "cmdSave").PerformClick();
+                };
+                timer.Start();
+                Ui.Find<Button>(f, "btnBook").PerformClick();
+                Assert.Empty(boxes.Texts);
+                Assert.Equal(new[] { "00", "13" }, s.Store.Sales.Select(x => (string)x["code"]).OrderBy(x => x));
+                Assert.All(s.Store.Sales, x => Assert.Equal(5, (int)x["userunkid"]));
+                Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtLedgerTotal").Text == "700");
+                f.Dispose();
+            }
+        }
     }
 }
