@@ -11,15 +11,15 @@ namespace jalbeRix.Server
         [Call("d2/getInitFormDataForAgent")]
         public object D2InitAgent(Body b)
         {
-            int dim = b.Int("dimension"), agent = b.Int("agentunkid"), user = b.Int("userunkid");
+            int dim = b.Int("dimension"), agent = b.Int("agentunkid");
             string nc = b.Str("NewChannel");
-            JObject pd = FindPeriod(dim, b.Int("PeriodType"), DateTime.Now, nc == "1" || nc.ToLower() == "true");
+            JObject pd = FindPeriod(dim, b.Int("PeriodType"), DateTime.Now, nc == "1" || nc.ToLower() == "true", Staff(store.User(agent)));
             int period = I(pd["period"]);
             return new JObject
             {
                 ["PeriodData"] = pd,
                 ["CurrentTime"] = DateTime.Now,
-                ["RefNo"] = NextRefNo(period, user > 0 ? user : agent),
+                ["RefNo"] = NextRefNo(period),
                 ["AgentAvalBalance"] = Bal6(agent, period)["UserAvalBalance"],
                 ["LedgerData"] = Ledger(period, s => Of(s, agent)),
                 ["HotData"] = Hot(period, dim),
