@@ -205,5 +205,47 @@ namespace jalbeRix.Tests
                 f.Dispose();
             }
         }
+        [Fact]
+        public void AgentEditsAListedLine()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmD2SalesAgent f = OpenAgent(s);
+                Enter(f, "12", "500");
+                Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                DataGridView lst = Ui.Find<DataGridView>(f, "dgvLst");
+                Ui.WaitFor(() => lst.Rows.Count == 2);
+                Exception err = null;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (a, b) =>
+                {
+                    frmEditNew d = Application.OpenForms.OfType<frmEditNew>().FirstOrDefault();
+                    if (d == null || !d.Visible)
+                        return;
+                    timer.Stop();
+                    try
+                    {
+                        TextBox code = Ui.Find<TextBox>(d, "txtCode");
+                        Ui.WaitFor(() => code.Text == "12");
+                        using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
+                        {
+                            code.Text = "21";
+                            Ui.Find<Button>(d, "cmdSave").PerformClick();
+                            Ui.WaitFor(() => boxes.Texts.Contains("Updated Successfully!"));
+                        }
+                    }
+                    catch (Exception ex) { err = ex; }
+                    d.Close();
+                };
+                timer.Start();
+                typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(lst, new object[] { new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                Assert.Null(err);
+                Assert.Equal("21", (string)s.Store.Sales.Single()["code"]);
+                Ui.WaitFor(() => (string)lst.Rows[0].Cells["colLstCode"].Value == D2Utility.GetDesc("21"));
+                f.Dispose();
+            }
+        }
     }
 }
