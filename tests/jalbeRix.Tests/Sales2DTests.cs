@@ -247,5 +247,26 @@ namespace jalbeRix.Tests
                 f.Dispose();
             }
         }
+        [Fact]
+        public void AgentChangesTheLimitAndSeesWhatIsOverIt()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmD2SalesAgent f = OpenAgent(s);
+                Enter(f, "12", "600");
+                Enter(f, "34", "300");
+                Ui.WaitFor(() => s.Store.Sales.Count == 2);
+                TextBox txtLimit = Ui.Find<TextBox>(f, "txtLimit");
+                txtLimit.Text = "500";
+                Key(txtLimit, Keys.Return);
+                DataGridView over = Ui.Find<DataGridView>(f, "dgvOver");
+                Ui.WaitFor(() => over.Rows.Count == 1);
+                Assert.Equal("12", over.Rows[0].Cells["colOverCode"].Value);
+                Assert.Equal(100.0, over.Rows[0].Cells["colOverAmount"].Value);
+                Assert.Equal(500, (double)s.Store.Config["D2ALIMIT"]);
+                Assert.Equal(500, Globals.D2ALIMIT);
+                f.Dispose();
+            }
+        }
     }
 }
