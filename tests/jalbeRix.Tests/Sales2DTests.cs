@@ -268,5 +268,34 @@ namespace jalbeRix.Tests
                 f.Dispose();
             }
         }
+        [Fact]
+        public void AgentSendsTheSlipToTheMembersPhone()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.Store.User(4)["phoneno"] = "09777000111";
+                frmD2SalesAgent f = OpenAgent(s);
+                Enter(f, "12", "500");
+                Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+                Ui.Find<CheckBox>(f, "chkSMS").Checked = true;
+                View.frmSelectSMSApps sms = null;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (a, b) =>
+                {
+                    sms = Application.OpenForms.OfType<View.frmSelectSMSApps>().FirstOrDefault();
+                    if (sms == null || !sms.Visible)
+                        return;
+                    timer.Stop();
+                    sms.Close();
+                };
+                timer.Start();
+                Ui.Find<Button>(f, "cmdSave").PerformClick();
+                Assert.Equal("09777000111", sms.MyPhoneNumber);
+                Assert.Contains("500", sms.MyMessage);
+                Assert.Equal(0, Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count);
+                f.Dispose();
+            }
+        }
     }
 }
