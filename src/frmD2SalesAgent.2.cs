@@ -1687,7 +1687,7 @@ namespace jalbeRix
 
         private void InputSMSProcess()
         {
-            frmSMSInputV2 frm = new frmSMSInputV2();
+            frmSMSInput frm = new frmSMSInput();
             string smsdata = frm.ShowDialog(cboCustomer.Text, dimension);
             if (smsdata != "")
             {
