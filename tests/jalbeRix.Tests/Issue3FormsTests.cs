@@ -406,5 +406,44 @@ namespace jalbeRix.Tests
                 Assert.Equal("#12-100\r\n#", gw.Sent[0].Value);
             }
         }
+    
+        /// <summary>
+        /// Debian's Mono runs a shell-executed URI as a program path under the working directory and
+        /// never hands it to xdg-open: the URIs the form opens are put there as starters of the
+        /// Telegram/Viber stand-in, which logs them.
+        /// </summary>
+        [Fact]
+        public void SelectSMSAppsOpensTelegramAndViberByURI()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), cwd = Environment.CurrentDirectory;
+            string messenger = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/Messengers/messenger.sh"));
+            foreach (string uri in new[] { "tg://resolve?phone=+959250000001", "viber://chat?number=09250000001" })
+            {
+                string starter = Path.Combine(dir, uri.Replace("//", "/"));
+                Directory.CreateDirectory(Path.GetDirectoryName(starter));
+                File.WriteAllText(starter, "#!/bin/sh\nexec '" + messenger + "' \"${0#" + dir + "/}\"\n");
+                Process.Start("chmod", "+x '" + starter + "'").WaitForExit();
+            }
+            string state = Environment.GetEnvironmentVariable("XDG_STATE_HOME");
+            Environment.SetEnvironmentVariable("XDG_STATE_HOME", dir);
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                using (var boxes = new Ui.MessageBoxes())
+                {
+                    Assert.Equal(DialogResult.OK, SelectApp("09 2500-00001", "cmdTelegram"));
+                    Assert.Equal(DialogResult.OK, SelectApp("09 2500-00001", "cmdViber"));
+                    Assert.Empty(boxes.Texts);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Environment.SetEnvironmentVariable("XDG_STATE_HOME", state);
+            }
+            string log = Path.Combine(dir, "jalbeRix-messengers.log");
+            Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
+            Assert.Equal(new[] { "tg://resolve?phone=+959250000001", "viber://chat?number=09250000001" }, File.ReadAllLines(log).Select(l => l.Substring(20)).OrderBy(l => l));
+        }
     }
 }
