@@ -192,7 +192,7 @@ namespace jalbeRix.Server
             });
         }
 
-        /// <summary>The sales of a closed period whose code matches its winning number: exactly (D) or in another digit order (Tut).</summary>
+        /// <summary>The sales of a closed period whose numbers hold its winning number: exactly (D) or in another digit order (Tut).</summary>
         private object WinList(Body b, bool exact)
         {
             JObject p = store.Period(b.Period());
@@ -201,7 +201,7 @@ namespace jalbeRix.Server
             int user = viewer == null || Type(viewer) == 3 || Type(viewer) == 5 ? 0 : b.UserId();
             string sorted = new string(win.OrderBy(c => c).ToArray());
             return HitRows(store.Sales.Where(r => win != "" && (int)r["period"] == b.Period() && OfOrAll(r, user)
-                && (exact ? (string)r["code"] == win : (string)r["code"] != win && new string(((string)r["code"]).OrderBy(c => c).ToArray()) == sorted)));
+                && Numbers((int)r["dimension"], (string)r["code"]).Any(n => exact ? n == win : n != win && new string(n.OrderBy(c => c).ToArray()) == sorted)));
         }
 
         [Call("admin/getDListForAn")]
@@ -231,8 +231,8 @@ namespace jalbeRix.Server
             DateTime day = DateTime.Parse(b.Str("TransDate"));
             return Ok(new
             {
-                Data = DaySales(b, dim, user).GroupBy(r => (string)r["code"]).OrderBy(g => g.Key)
-                    .Select(g => new { code = g.Key, adminamount = g.Sum(r => (double)r["amount"]) }),
+                Data = DaySales(b, dim, user).SelectMany(r => Numbers(dim, (string)r["code"]).Select(n => new { n, price = (double)r["price"] }))
+                    .GroupBy(x => x.n).OrderBy(g => g.Key).Select(g => new { code = g.Key, adminamount = g.Sum(x => x.price) }),
                 PeriodData = store.Periods.Where(p => (int)p["dimension"] == dim && ((DateTime)p["startdate"]).Date == day).Select(p => new { description = p["description"] }),
                 UserData = store.Users.Where(u => (int)u["unkid"] == user)
             });
