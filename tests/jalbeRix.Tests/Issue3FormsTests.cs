@@ -296,7 +296,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void SMSSendAllListsAnAgentsSlipsAndSendsTheTickedOnesBySMS()
+        public void SMSSendAllListsAnAgentsSlipsOfADimensionAndDatesAndSendsTheTickedOnesBySMS()
         {
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes())
@@ -308,6 +308,7 @@ namespace jalbeRix.Tests
                 Sale(s.Store, s.Store.OpenPeriod(1, 1), "1", 4, 3, "34", 2000);
                 Sale(s.Store, s.Store.OpenPeriod(3, 1), "2", 5, 3, "123", 500);
                 Sale(s.Store, s.Store.OpenPeriod(3, 1), "4", 1, 0, "777", 500);
+                Sale(s.Store, s.Store.OpenPeriod(1, 1), "9", 4, 3, "56", 100)["transdate"] = DateTime.Now.AddDays(-1);
                 frmSMSSendAll f = new frmSMSSendAll();
                 DataGridView slips = Ui.Find<DataGridView>(f, "dgvSlipList");
                 JArray agents = JArray.FromObject(new[] { new { unkid = 1, username = "Owner" }, new { unkid = 3, username = "Agent One" } });
@@ -327,6 +328,10 @@ namespace jalbeRix.Tests
                     Assert.Equal("3,150", Ui.Find<TextBox>(f, "txtLstTotal").Text);
                     Ui.Find<ComboBox>(f, "cboSLDimension").SelectedValue = 7;
                     Ui.WaitFor(() => slips.Rows.Count == 1);
+                    Ui.Find<DateTimePicker>(f, "dtpSLFromDate").Value = DateTime.Today.AddDays(-1);
+                    Ui.Find<Button>(f, "button1").PerformClick();
+                    Ui.WaitFor(() => slips.Rows.Count == 2);
+                    Assert.Equal("9", Cell(slips, 1, "colSlipNo"));
                     slips.Rows[0].Cells["colSlipCheck"].Value = true;
                     Assert.Equal("#12-1000\r\n34-2000\r\n#".Replace("\r\n", Environment.NewLine), Ui.Find<TextBox>(f, "txtSMS").Text);
                     picker.Start();
