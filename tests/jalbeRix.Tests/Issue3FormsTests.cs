@@ -296,7 +296,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void SMSSendAllListsAnAgentsSlipsAndSendsTheTickedOnesBySMS()
+        public void SMSSendAllListsAnAgentsSlipsOfADimensionAndDatesAndSendsTheTickedOnesBySMS()
         {
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes())
@@ -308,6 +308,7 @@ namespace jalbeRix.Tests
                 Sale(s.Store, s.Store.OpenPeriod(1, 1), "1", 4, 3, "34", 2000);
                 Sale(s.Store, s.Store.OpenPeriod(3, 1), "2", 5, 3, "123", 500);
                 Sale(s.Store, s.Store.OpenPeriod(3, 1), "4", 1, 0, "777", 500);
+                Sale(s.Store, s.Store.OpenPeriod(1, 1), "9", 4, 3, "56", 100)["transdate"] = DateTime.Now.AddDays(-1);
                 frmSMSSendAll f = new frmSMSSendAll();
                 DataGridView slips = Ui.Find<DataGridView>(f, "dgvSlipList");
                 JArray agents = JArray.FromObject(new[] { new { unkid = 1, username = "Owner" }, new { unkid = 3, username = "Agent One" } });
@@ -327,6 +328,10 @@ namespace jalbeRix.Tests
                     Assert.Equal("3,150", Ui.Find<TextBox>(f, "txtLstTotal").Text);
                     Ui.Find<ComboBox>(f, "cboSLDimension").SelectedValue = 7;
                     Ui.WaitFor(() => slips.Rows.Count == 1);
+                    Ui.Find<DateTimePicker>(f, "dtpSLFromDate").Value = DateTime.Today.AddDays(-1);
+                    Ui.Find<Button>(f, "button1").PerformClick();
+                    Ui.WaitFor(() => slips.Rows.Count == 2);
+                    Assert.Equal("9", Cell(slips, 1, "colSlipNo"));
                     slips.Rows[0].Cells["colSlipCheck"].Value = true;
                     Assert.Equal("#12-1000\r\n34-2000\r\n#".Replace("\r\n", Environment.NewLine), Ui.Find<TextBox>(f, "txtSMS").Text);
                     picker.Start();
@@ -405,6 +410,45 @@ namespace jalbeRix.Tests
                 Assert.Equal("09250000001", gw.Sent.Single().Key);
                 Assert.Equal("#12-100\r\n#", gw.Sent[0].Value);
             }
+        }
+    
+        /// <summary>
+        /// Debian's Mono runs a shell-executed URI as a program path under the working directory and
+        /// never hands it to xdg-open: the URIs the form opens are put there as starters of the
+        /// Telegram/Viber stand-in, which logs them.
+        /// </summary>
+        [Fact]
+        public void SelectSMSAppsOpensTelegramAndViberByURI()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), cwd = Environment.CurrentDirectory;
+            string messenger = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/Messengers/messenger.sh"));
+            foreach (string uri in new[] { "tg://resolve?phone=+959250000001", "viber://chat?number=09250000001" })
+            {
+                string starter = Path.Combine(dir, uri.Replace("//", "/"));
+                Directory.CreateDirectory(Path.GetDirectoryName(starter));
+                File.WriteAllText(starter, "#!/bin/sh\nexec '" + messenger + "' \"${0#" + dir + "/}\"\n");
+                Process.Start("chmod", "+x '" + starter + "'").WaitForExit();
+            }
+            string state = Environment.GetEnvironmentVariable("XDG_STATE_HOME");
+            Environment.SetEnvironmentVariable("XDG_STATE_HOME", dir);
+            Environment.CurrentDirectory = dir;
+            try
+            {
+                using (var boxes = new Ui.MessageBoxes())
+                {
+                    Assert.Equal(DialogResult.OK, SelectApp("09 2500-00001", "cmdTelegram"));
+                    Assert.Equal(DialogResult.OK, SelectApp("09 2500-00001", "cmdViber"));
+                    Assert.Empty(boxes.Texts);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = cwd;
+                Environment.SetEnvironmentVariable("XDG_STATE_HOME", state);
+            }
+            string log = Path.Combine(dir, "jalbeRix-messengers.log");
+            Ui.WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 2);
+            Assert.Equal(new[] { "tg://resolve?phone=+959250000001", "viber://chat?number=09250000001" }, File.ReadAllLines(log).Select(l => l.Substring(20)).OrderBy(l => l));
         }
     }
 }
