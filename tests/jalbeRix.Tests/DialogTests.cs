@@ -140,7 +140,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void BlockDialogBlocksA3DNumberAndRefusesAWrongOne()
+        public void BlockDialogBlocksA3DNumberThatASaveThenRefusesAndRefusesAWrongOne()
         {
             using (TestServer s = new TestServer())
             {
@@ -158,6 +158,10 @@ namespace jalbeRix.Tests
                     Assert.NotNull(Rule(s.Store, "block", 3, "123"));
                     Assert.Single(s.Store.Codes);
                 });
+                int period = (int)s.Store.OpenPeriod(3, 1)["unkid"];
+                string save = s.Api.Handle("d3/SaveForAgentForAn", "{userunkid:4,agentunkid:3,period:" + period + ",refno:'',code:'123',price:'100',username:'Agent One'}");
+                Assert.Equal("FBlock", (string)JObject.Parse(save)["Result"]);
+                Assert.Empty(s.Store.Sales);
             }
         }
 
@@ -181,11 +185,11 @@ namespace jalbeRix.Tests
                     {
                         code.Text = "65";
                         Ui.Find<Button>(f, "cmdSave").PerformClick();
-                        Ui.WaitFor(() => boxes.Texts.Contains("Block"));
+                        Ui.WaitFor(() => boxes.Texts.Contains("FBlock"));
                         s.Store.Period(period)["status"] = 1;
                         code.Text = "57";
                         Ui.Find<Button>(f, "cmdSave").PerformClick();
-                        Ui.WaitFor(() => boxes.Texts.Contains("Closed"));
+                        Ui.WaitFor(() => boxes.Texts.Contains("PeriodClosed"));
                     }
                 });
                 Assert.Equal("56", (string)line["code"]);
@@ -208,6 +212,78 @@ namespace jalbeRix.Tests
             Assert.Equal(frm.ClientRectangle, frm.reportViewer1.Bounds);
             Assert.Contains("Title: Ledger", frm.reportViewer1.LocalReport.RenderLines());
             frm.Dispose();
+        }
+
+        [Fact]
+        public void ReprintVoucherPrintsTheChosenSlipOfTheChosenUserAgain()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("agent");
+                int period = TwoSlips(s.Store);
+                string pdfs = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+                DateTime since = DateTime.Now.AddSeconds(-1);
+                frmReprintVoucher f = new frmReprintVoucher();
+                Modal(f, () => f.ShowDialog(Members, period, 1, 4, "2D 12:01", 1, Globals.httpClient), () =>
+                {
+                    DataGridView slips = Ui.Find<DataGridView>(f, "dgvSlipList");
+                    Ui.WaitFor(() => slips.Rows.Count == 2);
+                    Assert.Equal(800.0, slips.Rows[0].Cells["colSlipAmount"].Value);
+                    ClickRow(slips, 0);
+                    DataGridView lines = Ui.Find<DataGridView>(f, "dgvDetail");
+                    Ui.WaitFor(() => lines.Rows.Count == 2);
+                    Ui.Find<Button>(f, "cmdPrint").PerformClick();
+                    Ui.Find<ComboBox>(f, "cboLstCustomer").SelectedValue = 5;
+                    Ui.WaitFor(() => slips.Rows.Count == 1 && lines.Rows.Count == 0);
+                    Assert.Equal("1003", slips.Rows[0].Cells["colSlipNo"].Value);
+                });
+                Ui.WaitFor(() => System.IO.Directory.Exists(pdfs) && System.IO.Directory.GetFiles(pdfs, "*.pdf")
+                    .Any(p => System.IO.File.GetLastWriteTime(p) >= since && Text(p).Contains("voucherno: 1001") && System.Text.RegularExpressions.Regex.IsMatch(Text(p), @"34\s+300")), 30000);
+            }
+        }
+
+        private static string Text(string pdf)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string t = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return t;
+        }
+
+        [Fact]
+        public void EditChangesAndDeletesTheLinesOfAnOpenPeriodSlip()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                int period = TwoSlips(s.Store);
+                JObject line = s.Store.Sales.Single(r => (string)r["code"] == "34");
+                frmEdit f = new frmEdit();
+                int result = 0;
+                Modal(f, () => result = f.ShowDialog("1001", period, 1, 4, "Customer", DateTime.Today.ToString("dd/MM/yyyy"), (string)line["rowid"], Members, 0, 0), () =>
+                {
+                    DataGridView g = Ui.Find<DataGridView>(f, "dgvLst");
+                    TextBox code = Ui.Find<TextBox>(f, "txtCode");
+                    Ui.WaitFor(() => g.Rows.Count == 2);
+                    Assert.Equal("34", code.Text);
+                    Assert.Equal("300", Ui.Find<TextBox>(f, "txtPrice").Text);
+                    code.Text = "43";
+                    Ui.Find<TextBox>(f, "txtPrice").Text = "400";
+                    using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
+                    {
+                        Ui.Find<Button>(f, "cmdSave").PerformClick();
+                        Ui.WaitFor(() => boxes.Texts.Contains("Updated Successfully!"));
+                        Assert.Equal("43", (string)line["code"]);
+                        Assert.Equal(400, (double)line["amount"]);
+                        Assert.Equal("900", Ui.Find<TextBox>(f, "txtCurrentTotal").Text);
+                        ClickCell(g, "colAction", Column(g, "colCode").IndexOf("12"));
+                        Ui.WaitFor(() => g.Rows.Count == 1);
+                    }
+                    Assert.DoesNotContain(s.Store.Sales, r => (string)r["code"] == "12");
+                    Assert.Equal(3, s.Store.Sales.Count);
+                });
+                Assert.Equal(1, result);
+            }
         }
 
         [Fact]

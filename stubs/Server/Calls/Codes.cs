@@ -42,45 +42,44 @@ namespace jalbeRix.Server
             store.Codes.RemoveAll(c => IsRule(c, b) && (string)c["code"] == b.Str("code"));
             return Ok();
         }
+
         /// <summary>{period, userunkid}: the user's slips of the period, {refno, transdate, amount}, for reprint and SMS.</summary>
         [Call("admin/getRefNoListForAn")]
         public object RefNoList(Body b)
         {
-            return store.Sales.Where(r => (int)r["period"] == b.Period() && (int)r["userunkid"] == b.Int("userunkid"))
+            return SalesOf(b.Period()).Where(r => I(r["userunkid"]) == b.Int("userunkid"))
                 .GroupBy(r => (string)r["refno"])
-                .Select(g => new { refno = g.Key, transdate = g.First()["transdate"], amount = g.Sum(r => (double)r["amount"]) }).ToList();
-        }
-
-        private List<JObject> SlipLines(Body b)
-        {
-            return store.Sales.Where(r => (int)r["period"] == b.Period() && (int)r["userunkid"] == b.Int("userunkid") && (string)r["refno"] == b.Str("refno")).ToList();
+                .Select(g => new { refno = g.Key, transdate = g.First()["transdate"], amount = g.Sum(r => D(r["amount"])) }).ToList();
         }
 
         /// <summary>{userunkid, refno, period}: the lines of one slip of an open period, for frmEdit.</summary>
         [Call("admin/getEditListForAn")]
         public object EditList(Body b)
         {
-            return Ok(new { data = SlipLines(b) });
+            return Ok(new { data = List(b.Period(), r => I(r["userunkid"]) == b.Int("userunkid") && (string)r["refno"] == b.Str("refno")) });
         }
 
         /// <summary>
-        /// {unkid, code, price}: a line of a slip of an open period gets a new code and price; its
-        /// amount keeps its proportion to the price. The slip's lines come back as Data.
+        /// {unkid, code, price}: a line of a slip of an open period gets a new code and price, after
+        /// the save's rules on a code; the slip's lines come back as Data.
         /// </summary>
         [Call("admin/EditTransactionForAn")]
         public object EditTransaction(Body b)
         {
-            JObject r = store.Sales.FirstOrDefault(x => (int)x["unkid"] == b.Int("unkid"));
-            JObject p = r == null ? null : store.Period((int)r["period"]);
-            if (p == null || (int)p["status"] != 0)
-                return Fail("Closed");
-            if (store.Codes.Any(c => (string)c["kind"] == "block" && (int)c["dimension"] == (int)r["dimension"] && (string)c["code"] == b.Str("code")))
-                return Fail("Block");
-            double price = b.Dbl("price");
-            r["amount"] = (double)r["price"] == 0 ? price : (double)r["amount"] * price / (double)r["price"];
-            r["price"] = price;
-            r["code"] = b.Str("code");
-            return Ok(new { Data = SlipLines(b) });
+            JObject r = store.Sales.FirstOrDefault(x => I(x["unkid"]) == b.Int("unkid"));
+            if (r == null || Closed(Flags(I(r["period"]))))
+                return Fail("PeriodClosed");
+            int dim = I(r["dimension"]);
+            string code = b.Str("code").Trim().ToUpper();
+            List<string> nums = Numbers(dim, code);
+            if (nums.Count == 0)
+                return Fail("Invalid");
+            if (CodeList(dim, "block", "fblock").Any(c => (string)c["code"] == code || nums.Contains((string)c["code"])))
+                return Fail("FBlock");
+            r["code"] = code;
+            r["price"] = b.Dbl("price");
+            r["amount"] = b.Dbl("price") * nums.Count;
+            return Ok(new { Data = List(I(r["period"]), x => I(x["userunkid"]) == I(r["userunkid"]) && (string)x["refno"] == (string)r["refno"]) });
         }
     }
 }
