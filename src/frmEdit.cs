@@ -241,10 +241,18 @@ namespace jalbeRix
                     LoadListGrid(JArray.Parse(ret["Data"].ToString()));
                     MessageBox.Show("Updated Successfully!");
                 }
+                else if (ret["Result"].ToString() == "FBlock")
+                {
+                    MessageBox.Show("ထိပ်ပိတ်ဂဏန်းဖြစ်၍ မရတော့ပါ!", "Message");
+                    Sounds.PlayOver();
+                }
+                else if (ret["Result"].ToString() == "PeriodClosed")
+                {
+                    MessageBox.Show("လုပ်ငန်းပိတ်သိမ်းပြီးဖြစ်ပါသဖြင့် ထိုး၍မရနိုင်တော့ပါ။ ကျေးဇူးတင်ပါသည်။", "အကြောင်းကြားစာ");
+                }
                 else
                 {
                     Sounds.PlayIncorrect();
-                    MessageBox.Show(ret["Result"].ToString(), "Message");
                 }
             }
             catch (Exception ex)

@@ -185,11 +185,11 @@ namespace jalbeRix.Tests
                     {
                         code.Text = "65";
                         Ui.Find<Button>(f, "cmdSave").PerformClick();
-                        Ui.WaitFor(() => boxes.Texts.Contains("FBlock"));
+                        Ui.WaitFor(() => boxes.Texts.Contains("ထိပ်ပိတ်ဂဏန်းဖြစ်၍ မရတော့ပါ!"));
                         s.Store.Period(period)["status"] = 1;
                         code.Text = "57";
                         Ui.Find<Button>(f, "cmdSave").PerformClick();
-                        Ui.WaitFor(() => boxes.Texts.Contains("PeriodClosed"));
+                        Ui.WaitFor(() => boxes.Texts.Any(t => t.StartsWith("လုပ်ငန်းပိတ်သိမ်း", StringComparison.Ordinal)));
                     }
                 });
                 Assert.Equal("56", (string)line["code"]);
