@@ -287,6 +287,32 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
+        public void SMSSendSendsTheChosenSlipAsTextToTheUsersPhone()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("agent");
+                int period = TwoSlips(s.Store);
+                frmSMSSend f = new frmSMSSend();
+                using (Closer<frmSelectSMSApps> apps = new Closer<frmSelectSMSApps>())
+                    Modal(f, () => f.ShowDialog(Members, period, 1, 1, 4, Globals.httpClient), () =>
+                    {
+                        DataGridView slips = Ui.Find<DataGridView>(f, "dgvSlipList");
+                        Ui.WaitFor(() => slips.Rows.Count == 2);
+                        ClickRow(slips, 1);
+                        TextBox sms = Ui.Find<TextBox>(f, "txtSMS");
+                        Ui.WaitFor(() => sms.Text != "");
+                        Assert.Contains("No: 1002", sms.Text);
+                        Assert.Contains("#56-100", sms.Text);
+                        Ui.Find<Button>(f, "cmdSend").PerformClick();
+                        Ui.WaitFor(() => apps.Seen.Count == 1);
+                        Assert.Equal(sms.Text, apps.Seen[0].MyMessage);
+                        Assert.Equal((string)s.Store.User(4)["phoneno"], apps.Seen[0].MyPhoneNumber);
+                    });
+            }
+        }
+
+        [Fact]
         public void SaveResultDialogListsTheRefusedRows()
         {
             frmSaveResultDialog diag = new frmSaveResultDialog();
