@@ -90,6 +90,9 @@ namespace jalbeRix
             try
             {
                 ClearSlip();
+                dgvSlipList.Rows.Clear();
+                // The caller's "All" entry (0) is not among the users: nothing is listed until one is chosen.
+                if (cboLstCustomer.SelectedValue == null) { return; }
                 JObject parameter = JObject.FromObject(new
                 {
                     period = period,

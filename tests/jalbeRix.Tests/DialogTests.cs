@@ -215,7 +215,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void ReprintVoucherPrintsTheChosenSlipOfTheChosenUserAgain()
+        public void ReprintVoucherPrintsTheChosenSlipOfTheChosenUserAgainAndWaitsForAUserWhenOpenedWithAll()
         {
             using (TestServer s = new TestServer())
             {
@@ -224,9 +224,13 @@ namespace jalbeRix.Tests
                 string pdfs = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
                 DateTime since = DateTime.Now.AddSeconds(-1);
                 frmReprintVoucher f = new frmReprintVoucher();
-                Modal(f, () => f.ShowDialog(Members, period, 1, 4, "2D 12:01", 1, Globals.httpClient), () =>
+                using (var boxes = new Ui.MessageBoxes())
+                    Modal(f, () => f.ShowDialog(Members, period, 1, 0, "2D 12:01", 1, Globals.httpClient), () =>
                 {
                     DataGridView slips = Ui.Find<DataGridView>(f, "dgvSlipList");
+                    Assert.Empty(boxes.Texts);
+                    Assert.Equal(0, slips.Rows.Count);
+                    Ui.Find<ComboBox>(f, "cboLstCustomer").SelectedValue = 4;
                     Ui.WaitFor(() => slips.Rows.Count == 2);
                     Assert.Equal(800.0, slips.Rows[0].Cells["colSlipAmount"].Value);
                     ClickRow(slips, 0);
