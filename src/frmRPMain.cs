@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -14,6 +15,135 @@ namespace jalbeRix
 {
     public partial class frmRPMain : System.Windows.Forms.Form
     {
+        private int SelUserunkid = 0;
+        private string SelUserName = "";
+        private double SelAmount = 0;
+        private string SelTransID = "";
+        private string SelAccNo = "";
+        private string SelRowID = "";
+        private string SelPayType = "";
+        private string SelAccName = "";
+        private string SelRemark = "";
+
+        public frmRPMain()
+        {
+            InitializeComponent();
+        }
+
+        private async void frmRPMain_Load(object sender, EventArgs e)
+        {
+            General.SetFormIcon(this);
+            cboCBType.SelectedIndex = 0;
+            try
+            {
+                JObject ret = await Post("user/getUserListForAn", new { userunkid = User.Userunkid });
+                if (ret["Result"].ToString() == "Success")
+                {
+                    List<ComboUser> users = JsonConvert.DeserializeObject<List<ComboUser>>(ret["Data"].ToString());
+                    users.Insert(0, new ComboUser { unkid = 0, username = "All" });
+                    cboCBCustomer.DataSource = users;
+                    cboCBCustomer.ValueMember = "unkid";
+                    cboCBCustomer.DisplayMember = "username";
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            await RefreshTopUpList();
+            await RefreshPayTypeList();
+        }
+
+        private async Task<JObject> Post(string path, object parameter)
+        {
+            var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
+            var response = await Globals.httpClient.PostAsync(Globals.BaseURL + path, data);
+            return JObject.Parse(await response.Content.ReadAsStringAsync());
+        }
+
+        /// <summary>The top-up requests (first tab) or the withdraw requests (second tab).</summary>
+        private async Task RefreshTopUpList()
+        {
+            try
+            {
+                JObject ret = await Post("usercredit/getTopUpListForAn", new { transtype = tabControl1.SelectedIndex == 0 ? 1 : 2, userunkid = User.Userunkid });
+                if (ret["Result"].ToString() == "Success")
+                {
+                    dgvTrans.Rows.Clear();
+                    double tot = 0;
+                    foreach (JObject r in JArray.Parse(ret["Data"].ToString()))
+                    {
+                        double amt = double.Parse(r["amount"].ToString());
+                        int status = int.Parse(r["status"].ToString());
+                        if (status == 1) tot += amt;
+                        int i = dgvTrans.Rows.Add(r["rowid"].ToString(), r["userunkid"].ToString(), status, r["transdate"].ToString(), r["username"].ToString(), amt,
+                            r["transid"].ToString(), r["paytype"].ToString(), r["accname"].ToString(), r["accno"].ToString(), r["remark"].ToString());
+                        dgvTrans.Rows[i].DefaultCellStyle.ForeColor = status == 0 ? Color.Black : status == 1 ? Color.Blue : Color.Red;
+                    }
+                    txtTTotal.Text = tot.ToString("#,##0");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private async Task RefreshPayTypeList()
+        {
+            try
+            {
+                JObject ret = await Post("usercredit/getPayTypeListForAn", new { userunkid = User.Userunkid });
+                if (ret["Result"].ToString() == "Success")
+                {
+                    dgvAcc.Rows.Clear();
+                    foreach (JObject r in JArray.Parse(ret["Data"].ToString()))
+                    {
+                        dgvAcc.Rows.Add(r["unkid"].ToString(), r["paytype"].ToString(), r["accname"].ToString(), r["accno"].ToString(), r["status"].ToString() == "1" ? "Yes" : "No");
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        /// <summary>status 1 approves the right-clicked request (booked as cash), 2 cancels it.</summary>
+        private async Task SetTopUpStatus(int status)
+        {
+            if (MessageBox.Show(SelUserName + " : " + SelAmount.ToString("#,##0") + " (" + SelPayType + " " + SelAccNo + ")", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            try
+            {
+                JObject ret = await Post(status == 1 ? "usercredit/approveTopUpForAn" : "usercredit/cancelTopUpForAn", new { rowid = SelRowID, status, user = User.UserName });
+                if (ret["Result"].ToString() == "Success")
+                {
+                    MessageBox.Show("Updated Successfully!");
+                }
+                await RefreshTopUpList();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void approvedToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            _ = SetTopUpStatus(1);
+        }
+
+        private void cancelToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            _ = SetTopUpStatus(2);
+        }
+
+        private void cmdCBSearch_Click(object sender, EventArgs e)
+        {
+            _ = LoadCBList();
+        }
+
         #region Report Sec
 
         /// <summary>

@@ -490,10 +490,10 @@ namespace jalbeRix
         {
             try
             {
-                // The request body is the JSON of an fh object built from the data type key and
+                // The request body is the JSON of an object built from the data type key and
                 // the value. The key is the only thing in the body that says which setting is
                 // changed.
-                string para = JsonConvert.SerializeObject(JObject.FromObject(new fh<string, double>(datatype, value)));
+                string para = JsonConvert.SerializeObject(JObject.FromObject(new { datatype, value }));
                 StringContent stringContent = new StringContent(para, Encoding.UTF8, "application/json");
                 string url = Globals.BaseURL + "config/UpdateSystemCacheDataByTypeForAn";
                 HttpResponseMessage response = await Globals.httpClient.PostAsync(url, (HttpContent)stringContent);
@@ -526,7 +526,7 @@ namespace jalbeRix
         {
             try
             {
-                string para = JsonConvert.SerializeObject(JObject.FromObject(new fh<string, double>(datatype, value)));
+                string para = JsonConvert.SerializeObject(JObject.FromObject(new { datatype, value }));
                 StringContent stringContent = new StringContent(para, Encoding.UTF8, "application/json");
                 string url = Globals.BaseURL + "config/UpdateUserD33DataForAn";
                 HttpResponseMessage response = await Globals.httpClient.PostAsync(url, (HttpContent)stringContent);

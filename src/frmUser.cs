@@ -12,6 +12,22 @@ namespace jalbeRix
 {
     public partial class frmUser : Form
     {
+        public int Unkid = 0;
+        double UserBalance = 0;
+        bool isLoading = false;
+
+        public frmUser()
+        {
+            InitializeComponent();
+        }
+
+        private async void frmUser_Load(object sender, EventArgs e)
+        {
+            General.SetFormIcon(this);
+            isLoading = true;
+            await ReadInfo();
+            isLoading = false;
+        }
         private async Task Save()
         {
             try
@@ -453,7 +469,7 @@ namespace jalbeRix
                         cboAgent.ValueMember = "unkid";
                         cboAgent.DisplayMember = "username";
 
-                        cboSarAgent.DataSource = comboLstUsers;
+                        cboSarAgent.DataSource = new List<ComboUser>(comboLstUsers);
                         cboSarAgent.ValueMember = "unkid";
                         cboSarAgent.DisplayMember = "username";
                         SetDatatoScreen(jarr);

@@ -104,6 +104,8 @@ namespace jalbeRix.Server
 
         public Body(JObject json) { this.json = json; }
 
+        public JObject Raw { get { return json; } }
+
         public JToken Get(params string[] names)
         {
             foreach (string n in names)
