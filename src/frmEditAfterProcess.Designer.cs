@@ -143,7 +143,6 @@ namespace jalbeRix
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
-            this.imageList1.Images.AddRange(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Repeat<System.Drawing.Image>(global::jalbeRix.Properties.Resources._2d, 13)));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             for (int i = 0; i < 13; i++) this.imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageList1.Images.SetKeyName(0, "delete1.png");
