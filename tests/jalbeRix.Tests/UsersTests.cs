@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -7,10 +8,18 @@ using Xunit;
 
 namespace jalbeRix.Tests
 {
-    public class UsersTests
+    public class UsersTests : IDisposable
     {
+        private readonly List<Form> dialogs = new List<Form>();
+
+        /// <summary>The dialogs the tests answered: a closed modal form is not disposed by itself.</summary>
+        public void Dispose()
+        {
+            dialogs.ForEach(f => f.Dispose());
+        }
+
         /// <summary>Acts on a modal form once its opener has shown it.</summary>
-        private static void WhenOpen<T>(Action<T> act) where T : Form
+        private void WhenOpen<T>(Action<T> act) where T : Form
         {
             Timer t = new Timer { Interval = 50 };
             int seen = 0;
@@ -20,6 +29,7 @@ namespace jalbeRix.Tests
                 if (f == null || ++seen < 3) return;
                 t.Stop();
                 t.Dispose();
+                dialogs.Add(f);
                 act(f);
             };
             t.Start();
@@ -160,6 +170,7 @@ namespace jalbeRix.Tests
             {
                 s.SignIn("owner");
                 frmCashReceived c = new frmCashReceived();
+                dialogs.Add(c);
                 int result = -1;
                 WhenOpen<frmCashReceived>(x =>
                 {
@@ -175,7 +186,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void StatementShowsSalesPrizeAndSlipsAndMendsAClosedSlip()
+        public void StatementShowsSalesPrizeTheDListAndSlipsAndMendsAClosedSlip()
         {
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes())
@@ -191,6 +202,16 @@ namespace jalbeRix.Tests
                 DataGridViewRow row = dgv.Rows[0];
                 Assert.Equal("Agent One", row.Cells["colUserName"].Value);
                 Assert.Equal(new[] { "1,000", "100", "80,000", "-79,100" }, new[] { "colSales", "colCommission", "colHit", "colNet" }.Select(c => (string)row.Cells[c].Value));
+                string won = null;
+                WhenOpen<frmShowDTList>(d =>
+                {
+                    DataGridView sl = Ui.Find<DataGridView>(d, "dgvSL");
+                    Ui.WaitFor(() => sl.Rows.Count > 0);
+                    won = (string)sl.Rows[0].Cells["colSLCode"].Value;
+                    d.Close();
+                });
+                Raise(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(dgv.Columns["colHit"].Index, 0));
+                Assert.Equal("12", won);
                 Raise(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(dgv.Columns["colUserName"].Index, 0));
                 DataGridView slips = Ui.Find<DataGridView>(f, "dgvSlip");
                 Ui.WaitFor(() => slips.Rows.Count == 1);
