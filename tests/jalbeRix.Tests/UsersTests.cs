@@ -62,15 +62,15 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void UserListAddsANewUserThroughFrmUser()
+        public void AgentListsHisMembersAndAddsOneThroughFrmUser()
         {
             using (TestServer s = new TestServer())
             {
-                s.SignIn("owner");
+                s.SignIn("agent");
                 frmUserList list = new frmUserList();
                 list.Show();
                 DataGridView dgv = Ui.Find<DataGridView>(list, "dgvList");
-                Ui.WaitFor(() => dgv.Rows.Count == 7);
+                Ui.WaitFor(() => dgv.Rows.Count == 2);
                 WhenOpen<frmUser>(u =>
                 {
                     Ui.WaitFor(() => Ui.Find<TextBox>(u, "txtD2ACommission").Text == "0");
@@ -80,10 +80,11 @@ namespace jalbeRix.Tests
                     Ui.Find<Button>(u, "cmdSave").PerformClick();
                 });
                 Ui.Find<Button>(list, "cmdNew").PerformClick();
-                Ui.WaitFor(() => dgv.Rows.Count == 8);
+                Ui.WaitFor(() => dgv.Rows.Count == 3);
                 JObject added = s.Store.Users.Single(x => (string)x["loginid"] == "newone");
                 Assert.Equal("pw", (string)added["password"]);
                 Assert.Equal(1, (int)added["usertypeunkid"]);
+                Assert.Equal(3, (int)added["Tuserunkid"]);
                 Assert.Contains(dgv.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["colUserName"].Value == "New One");
                 list.Dispose();
             }

@@ -78,6 +78,7 @@ namespace jalbeRix.Server
             ["agent"] = "Tuserunkid", ["tut"] = "ctype", ["D2prize"] = "TD2", ["D3prize"] = "TD3", ["D3newcommission"] = "d3newcommission"
         };
 
+        /// <summary>Adds (Operation "Add") or updates a user under the row's key names; an agent's new user is his member.</summary>
         [Call("user/SaveForAn")]
         public object SaveUser(Body b)
         {
@@ -101,6 +102,9 @@ namespace jalbeRix.Server
                 double d;
                 u[k] = k.EndsWith("Time") || k == "phoneno" || k == "loginid" || k == "password" || k == "username" || !double.TryParse(p.Value.ToString(), out d) ? p.Value : (JToken)d;
             }
+            JObject by = store.Users.FirstOrDefault(x => (string)x["username"] == b.Str("cashinname"));
+            if (I(by?["usertypeunkid"]) == 2 && I(u["Tuserunkid"]) == 0)
+                u["Tuserunkid"] = by["unkid"];
             return Ok(new { unkid = u["unkid"] });
         }
 
