@@ -344,12 +344,8 @@ namespace jalbeRix
                 {
                     Task print = PrepareForPrint(RefNo, cboCustomer.Text);
                 }
-                int agent = customer.Unkid;
                 ClearForNewSave();
-                customer.Unkid = agent;
-                txtCode.Enabled = true;
-                txtCode.Text = "";
-                txtCode.Focus();
+                cboCustomer_SelectedIndexChanged(null, null);
             }
         }
 
