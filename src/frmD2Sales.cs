@@ -80,8 +80,8 @@ namespace jalbeRix
 
         /// <summary>
         /// The period of the channel and its lists, then the agents. Entry stays open from the
-        /// start time to the admin end time while the period is not closed; with no current
-        /// period the form closes.
+        /// start time to the admin end time while the period is current ("c") and not closed; a
+        /// past period ("a") is shown without entry; with no period the form closes.
         /// </summary>
         private async Task GetInitFormData()
         {
@@ -99,7 +99,7 @@ namespace jalbeRix
                 {
                     JObject PeriodData = JObject.Parse(jdata["PeriodData"].ToString());
                     periodtype = PeriodData["ptype"].ToString();
-                    if (periodtype != "c")
+                    if (periodtype != "c" && periodtype != "a")
                     {
                         Close();
                         return;
@@ -115,7 +115,7 @@ namespace jalbeRix
                     frmD2SalesCover.FillCodeGrid(dgvHot, JArray.Parse(jdata["HotData"].ToString()));
 
                     DateTime CurTime = DateTime.Now;
-                    if (CurTime >= PeriodStartTime && CurTime <= PeriodAdminEndTime && PeriodStatus == 0)
+                    if (periodtype == "c" && CurTime >= PeriodStartTime && CurTime <= PeriodAdminEndTime && PeriodStatus == 0)
                     {
                         if (!tabControl1.TabPages.Contains(tabEntry))
                         {

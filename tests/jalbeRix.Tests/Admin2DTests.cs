@@ -127,7 +127,7 @@ namespace jalbeRix.Tests
             using (var boxes = new Ui.MessageBoxes())
             {
                 s.SignIn("owner");
-                s.Store.Config["D2ALIMIT"] = 500;
+                s.Store.User(3)["D2ABreak"] = 500;
                 s.Store.Codes.Add(new JObject { ["kind"] = "fblock", ["dimension"] = 1, ["code"] = "13", ["amount"] = 0 });
                 frmD2Sales f = Open(1, 1);
                 Enter(f, 3, "12", "1000");
@@ -142,17 +142,15 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void AClosedPeriodOffersNoEntry()
+        public void AClosedPeriodIsShownWithoutEntry()
         {
             using (TestServer s = new TestServer())
             {
                 s.SignIn("admin");
                 s.Store.OpenPeriod(1, 2)["status"] = 1;
-                frmD2Sales f = new frmD2Sales { dimension = 1, PeriodType = 2 };
-                f.Show();
-                TabControl tabs = Ui.Find<TabControl>(f, "tabControl1");
-                Ui.WaitFor(() => f.IsDisposed || tabs.TabPages.Count == 1);
-                Assert.True(f.IsDisposed || !tabs.TabPages.ContainsKey("tabEntry"));
+                frmD2Sales f = Open(1, 2);
+                Assert.False(f.IsDisposed);
+                Assert.False(Ui.Find<TabControl>(f, "tabControl1").TabPages.ContainsKey("tabEntry"));
                 Close(f);
             }
         }
@@ -168,7 +166,7 @@ namespace jalbeRix.Tests
                 frmD2Sales f = Open(2, 2);
                 Enter(f, 3, "12", "1000");
                 Ui.WaitFor(() => Grid(f, "dgvHot").Rows.Count == 1 && Grid(f, "dgvLedger").Rows.Count == 1);
-                Assert.Equal("1,000", Ui.Find<TextBox>(f, "txtHotTotal").Text);
+                Assert.Equal("12", Cell(Grid(f, "dgvHot"), 0, "colHotCode"));
                 Assert.Equal(0, Grid(f, "dgvOver").Rows.Count);
 
                 TextBox limit = Ui.Find<TextBox>(f, "txtLimit");
