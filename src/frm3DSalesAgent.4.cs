@@ -784,7 +784,7 @@ namespace jalbeRix
             rw.Cells[colLstAmount.Index].Value = rowdata.amount;
             rw.Cells[colLstAgent.Index].Value = rowdata.username;
             rw.Cells[colLstDate.Index].Value = rowdata.transdate;
-            rw.Cells[colLstCommission.Index].Value = rowdata.commission;
+            rw.Cells[collstCommission.Index].Value = rowdata.commission;
             rw.Cells[colLstFactor.Index].Value = rowdata.factor;
             rw.Cells[colLstUnkid.Index].Value = rowdata.unkid;
             rw.Cells[colLstUserUnkid.Index].Value = rowdata.userunkid;

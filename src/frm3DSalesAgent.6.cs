@@ -19,7 +19,7 @@ namespace jalbeRix
 
         private void button5_Click(object sender, EventArgs e)
         {
-            frm3DSalesCover frm = new frm3DSalesCover();
+            frmD2SalesCover frm = new frmD2SalesCover();
             frm.dimension = dimension;
             frm.Show();
         }

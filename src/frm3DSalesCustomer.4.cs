@@ -11,7 +11,7 @@ using Console = System.Console;
 
 namespace jalbeRix
 {
-    public partial class frm3D2SalesCustomer : Form
+    public partial class frm3DSalesCustomer : Form
     {
         private void button3_Click(object sender, EventArgs e)
         {

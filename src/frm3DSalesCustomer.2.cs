@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 
 namespace jalbeRix
 {
-    public partial class frm3D2SalesCustomer : Form
+    public partial class frm3DSalesCustomer : Form
     {
         /// <summary>
         /// Public so a caller can set it before the form is shown. It is sent to the server and
@@ -250,7 +250,7 @@ namespace jalbeRix
                 return 0;
             }
         }
-        public frm3D2SalesCustomer()
+        public frm3DSalesCustomer()
         {
             InitializeComponent();
         }

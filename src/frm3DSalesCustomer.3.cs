@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 namespace jalbeRix
 {
-	public partial class frm3D2SalesCustomer : Form
+	public partial class frm3DSalesCustomer : Form
 	{
 		#region Button Events
 		// ------- Button Events -----------
