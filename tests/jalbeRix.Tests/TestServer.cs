@@ -20,6 +20,18 @@ namespace jalbeRix.Tests
     {
         public readonly ApiServer Api;
 
+        /// <summary>
+        /// The sales forms count down in the Windows zone "Myanmar Standard Time"; Mono looks a zone
+        /// id up as a file name under TZDIR.
+        /// </summary>
+        static TestServer()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "jalbeRix-zoneinfo");
+            Directory.CreateDirectory(dir);
+            File.Copy("/usr/share/zoneinfo/Asia/Yangon", Path.Combine(dir, "Myanmar Standard Time"), true);
+            Environment.SetEnvironmentVariable("TZDIR", dir);
+        }
+
         public TestServer()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
