@@ -208,19 +208,8 @@ namespace jalbeRix
         {
             try
             {
-                int ag = 0;
-                int usr = 0;
-
-                if (User.UserType == UserType.Agent)
-                {
-                    ag = User.Userunkid;
-                    usr = User.Userunkid;
-                }
-                else
-                {
-                    ag = User.UserTUserunkid;
-                    usr = User.Userunkid;
-                }
+                int ag = User.UserTUserunkid;
+                int usr = User.Userunkid;
 
                 var parameter = JObject.FromObject(new
                 {
@@ -234,15 +223,7 @@ namespace jalbeRix
                 var para = JsonConvert.SerializeObject(parameter);
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
 
-                String url = "";
-                if (User.UserType == UserType.Agent)
-                {
-                    url = Globals.BaseURL + "d3/getAgentLists";
-                }
-                else
-                {
-                    url = Globals.BaseURL + "d3/getCustomerLists";
-                }
+                String url = Globals.BaseURL + "d3/getCustomerLists";
 
                 Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
                 Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -685,15 +666,7 @@ namespace jalbeRix
                     return;
                 }
                 string cusname = txtRemark.Text;
-                int agent = 0;
-                if (User.UserType == UserType.Agent)
-                {
-                    agent = User.Userunkid;
-                }
-                else
-                {
-                    agent = customer.AgentUnkid;
-                }
+                int agent = customer.AgentUnkid;
 
                 int TransType = 0;
                 if (dimension == 6)
@@ -801,15 +774,7 @@ namespace jalbeRix
                 flagsave = true;
                 cmdSave.Enabled = false;
                 string cusname = txtRemark.Text;
-                int agent = 0;
-                if (User.UserType == UserType.Agent)
-                {
-                    agent = User.Userunkid;
-                }
-                else
-                {
-                    agent = customer.AgentUnkid;
-                }
+                int agent = customer.AgentUnkid;
 
                 string url = Globals.BaseURL + "d3/SaveByBatchForAgentForAn";
                 ParameterSales2DSave parameter = new ParameterSales2DSave();
@@ -1007,15 +972,7 @@ namespace jalbeRix
                 Cursor.Current = Cursors.WaitCursor;
 
                 string cusname = txtRemark.Text;
-                int agent = 0;
-                if (User.UserType == UserType.Agent)
-                {
-                    agent = User.Userunkid;
-                }
-                else
-                {
-                    agent = customer.AgentUnkid;
-                }
+                int agent = customer.AgentUnkid;
                 Guid sID = new Guid("00000000-0000-0000-0000-000000000000");
                 int TransType = (int)TransactionType.SMS;
                 int uunkid = User.Userunkid;
@@ -1169,48 +1126,10 @@ namespace jalbeRix
             }
         }
 
-        private void cboCustomer_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            try
-            {
-                if (IsLoading == false)
-                {
-                    if (cboCustomer.Items.Count > 0)
-                    {
-                        int selectedid = User.Userunkid;
-                        if (selectedid != 0)
-                        {
-                            customer = new Customer();
-                            LockControl(false);
-                            Task L = GetCustomerInfo();
-
-                        }
-                    }
-                }
-            }
-            catch (Exception)
-            {
-
-            }
-
-        }
-
-        private void txtCode_TextChanged(object sender, EventArgs e)
-        {
-
-        }
-
         private void txtCode_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Tab)
             {
-                int selectedid = User.Userunkid;
-                if (selectedid == 0)
-                {
-                    MessageBox.Show("Choose Member!");
-                    cboCustomer.Focus();
-                    return;
-                }
                 if (RefNo == "")
                 {
                     Task TR = GetCustomerInfo();
@@ -1298,11 +1217,6 @@ namespace jalbeRix
                 }
                 e.SuppressKeyPress = true;
             }
-        }
-
-        private void txtPrice_TextChanged(object sender, EventArgs e)
-        {
-
         }
 
     }

@@ -829,7 +829,6 @@ namespace jalbeRix
             this.cboCustomer.Size = new Size(0x2a, 0x22);
             this.cboCustomer.TabIndex = 0;
             this.cboCustomer.Visible = false;
-            this.cboCustomer.SelectedIndexChanged += new System.EventHandler(this.cboCustomer_SelectedIndexChanged);
             this.chkPrintVoucher.AutoSize = true;
             this.chkPrintVoucher.Font = new Font("Pyidaungsu", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.chkPrintVoucher.Location = new Point(0x9a, 0x2d);
@@ -857,7 +856,6 @@ namespace jalbeRix
             this.txtCode.TabIndex = 0;
             this.txtCode.Tag = "Code";
             this.txtCode.Text = "Code";
-            this.txtCode.TextChanged += new System.EventHandler(this.txtCode_TextChanged);
             this.txtCode.KeyDown += new KeyEventHandler(this.txtCode_KeyDown);
             this.txtCode.KeyPress += new KeyPressEventHandler(this.txtCode_KeyPress);
             this.txtPrice.Font = new Font("Pyidaungsu", 9.75f, FontStyle.Bold, GraphicsUnit.Point, 0);
@@ -867,7 +865,6 @@ namespace jalbeRix
             this.txtPrice.TabIndex = 1;
             this.txtPrice.Tag = "Price";
             this.txtPrice.Text = "Price";
-            this.txtPrice.TextChanged += new System.EventHandler(this.txtPrice_TextChanged);
             this.txtPrice.Enter += new System.EventHandler(this.txtPrice_Enter);
             this.txtPrice.KeyDown += new KeyEventHandler(this.txtPrice_KeyDown);
             this.txtPrice.KeyPress += new KeyPressEventHandler(this.txtPrice_KeyPress);

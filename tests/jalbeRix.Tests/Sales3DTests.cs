@@ -11,20 +11,30 @@ namespace jalbeRix.Tests
     /// <summary>3D sales as frmMainForAgent opens them: frm3DSalesAgent, frm3DSalesCustomer and frm3DLedgerInput.</summary>
     public class Sales3DTests
     {
-        private static frm3DSalesAgent OpenAgent(int dimension = 3)
+        /// <summary>
+        /// Shows the form as its opener does. The stand-in answers only once Load has run: Mono
+        /// may pump messages inside Load, and a reply handled there would be undone by the rest of it.
+        /// </summary>
+        private static void Show(TestServer s, Form f)
+        {
+            lock (s.Store)
+                f.Show();
+        }
+
+        private static frm3DSalesAgent OpenAgent(TestServer s, int dimension = 3)
         {
             frm3DSalesAgent f = new frm3DSalesAgent();
             f.dimension = dimension;
-            f.Show();
+            Show(s, f);
             Ui.WaitFor(() => Ui.Find<ComboBox>(f, "cboCustomer").Items.Count > 0);
             return f;
         }
 
-        private static frm3DSalesCustomer OpenCustomer()
+        private static frm3DSalesCustomer OpenCustomer(TestServer s)
         {
             frm3DSalesCustomer f = new frm3DSalesCustomer();
             f.dimension = 3;
-            f.Show();
+            Show(s, f);
             Ui.WaitFor(() => Ui.Find<TabPage>(f, "tabEntry").Text.Contains("("));
             return f;
         }
@@ -71,9 +81,10 @@ namespace jalbeRix.Tests
         public void AgentSavesLinesOneByOneForAMember(int dimension, int transtype)
         {
             using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
             {
                 s.SignIn("agent");
-                frm3DSalesAgent f = OpenAgent(dimension);
+                frm3DSalesAgent f = OpenAgent(s, dimension);
                 SellAndWait(s, f, "123", "500");
                 SellAndWait(s, f, "456", "300");
                 Assert.Equal(new[] { "123", "456" }, Column(Ui.Find<DataGridView>(f, "dgvCurrent"), "colCurrentCode"));
@@ -101,7 +112,7 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 s.SignIn("agent");
-                frm3DSalesAgent f = OpenAgent();
+                frm3DSalesAgent f = OpenAgent(s);
                 SellAndWait(s, f, "123", "500");
                 Assert.True(Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked);
                 Ui.Find<Button>(f, "cmdSave").PerformClick();
@@ -123,7 +134,7 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 s.SignIn("agent");
-                frm3DSalesAgent f = OpenAgent();
+                frm3DSalesAgent f = OpenAgent(s);
                 SellAndWait(s, f, "123", "500");
                 SellAndWait(s, f, "456", "300");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
@@ -143,7 +154,7 @@ namespace jalbeRix.Tests
                 s.Store.Codes.Add(new JObject { ["kind"] = "hot", ["dimension"] = 3, ["code"] = "777", ["amount"] = 1000 });
                 s.Store.Codes.Add(new JObject { ["kind"] = "block", ["dimension"] = 3, ["code"] = "666", ["amount"] = 0 });
                 s.SignIn("agent");
-                frm3DSalesAgent f = OpenAgent();
+                frm3DSalesAgent f = OpenAgent(s);
                 Assert.Equal(new[] { "777" }, Column(Ui.Find<DataGridView>(f, "dgvHot"), "colHotCode"));
                 Assert.Equal(new[] { "666" }, Column(Ui.Find<DataGridView>(f, "dgvBlock"), "colBlockCode"));
                 SellAndWait(s, f, "123", "500");
@@ -174,7 +185,7 @@ namespace jalbeRix.Tests
                 s.Store.User(4)["crlimit"] = 1000;
                 s.Store.Codes.Add(new JObject { ["kind"] = "block", ["dimension"] = 3, ["code"] = "666", ["amount"] = 0 });
                 s.SignIn("agent");
-                frm3DSalesAgent f = OpenAgent();
+                frm3DSalesAgent f = OpenAgent(s);
                 TextBox code = Ui.Find<TextBox>(f, "txtCode");
                 code.Enabled = true;
                 Enter(code, "123");
@@ -208,7 +219,7 @@ namespace jalbeRix.Tests
                 s.SignIn("agent");
                 frm3DSalesAgent f = new frm3DSalesAgent();
                 f.dimension = 3;
-                f.Show();
+                Show(s, f);
                 Ui.WaitFor(() => boxes.Texts.Count == 1);
                 Assert.Contains("ခဏရပ်", boxes.Texts[0]);
                 Assert.DoesNotContain(Ui.Find<TabControl>(f, "tabControl1").TabPages.Cast<TabPage>(), p => p.Name == "tabEntry");
@@ -222,7 +233,7 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 s.SignIn("customer");
-                frm3DSalesCustomer f = OpenCustomer();
+                frm3DSalesCustomer f = OpenCustomer(s);
                 SellAndWait(s, f, "123", "500");
                 SellAndWait(s, f, "321", "200");
                 Assert.All(s.Store.Sales, x =>
@@ -246,7 +257,7 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 s.SignIn("customer");
-                frm3DSalesCustomer f = OpenCustomer();
+                frm3DSalesCustomer f = OpenCustomer(s);
                 SellAndWait(s, f, "123", "500");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
                 Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 0));
@@ -262,7 +273,7 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 s.SignIn("ledger");
-                frm3DSalesCustomer f = OpenCustomer();
+                frm3DSalesCustomer f = OpenCustomer(s);
                 Button book = Ui.Find<Button>(f, "btnBook");
                 Assert.True(book.Visible);
                 var t = new Timer { Interval = 50 };

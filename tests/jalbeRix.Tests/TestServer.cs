@@ -22,7 +22,7 @@ namespace jalbeRix.Tests
 
         /// <summary>
         /// The sales forms count down in the Windows zone "Myanmar Standard Time"; Mono looks a zone
-        /// id up as a file name under TZDIR.
+        /// id up as a file name under TZDIR. And they play sounds.
         /// </summary>
         static TestServer()
         {
@@ -30,6 +30,10 @@ namespace jalbeRix.Tests
             Directory.CreateDirectory(dir);
             File.Copy("/usr/share/zoneinfo/Asia/Yangon", Path.Combine(dir, "Myanmar Standard Time"), true);
             Environment.SetEnvironmentVariable("TZDIR", dir);
+            // Without a sound card each sound leaves threads behind; a null device plays at once.
+            string alsa = Path.Combine(dir, "alsa.conf");
+            File.WriteAllText(alsa, "pcm.!default { type null }\nctl.!default { type null }\n");
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
         }
 
         public TestServer()
