@@ -228,6 +228,40 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
+        public void AgentOpensTheCoverAnd3D2And3D3Screens()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("agent");
+                frm3DSalesAgent f = OpenAgent(s);
+                Ui.Find<Button>(f, "button5").PerformClick();
+                frmD2SalesCover cover = Application.OpenForms.OfType<frmD2SalesCover>().Single();
+                Assert.Equal(3, cover.dimension);
+                Assert.True(Ui.Find<Button>(f, "cmdD32").Visible);
+                Ui.Find<Button>(f, "cmdD32").PerformClick();
+                Form d32 = Application.OpenForms.OfType<frm3D2SalesAgentV2>().Single();
+                bool d33 = false;
+                var t = new Timer { Interval = 50 };
+                t.Tick += (o, e) =>
+                {
+                    foreach (Form x in Application.OpenForms.OfType<frm3D3SalesAgent>().ToList())
+                    {
+                        d33 = true;
+                        x.Close();
+                    }
+                };
+                t.Start();
+                Ui.Find<Button>(f, "cmdD33").PerformClick();
+                t.Stop();
+                Assert.True(d33);
+                cover.Close();
+                d32.Close();
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void CustomerSavesOwnLinesAndListsThem()
         {
             using (TestServer s = new TestServer())
