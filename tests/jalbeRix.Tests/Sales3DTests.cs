@@ -129,6 +129,35 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
+        public void AgentEntersAnSMS()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("agent");
+                frm3DSalesAgent f = OpenAgent(s);
+                Ui.Find<ComboBox>(f, "cboCustomer").SelectedValue = 4;
+                Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtCode").Enabled);
+                var t = new Timer { Interval = 50 };
+                t.Tick += (o, e) =>
+                {
+                    frmSMSInput sms = Application.OpenForms.OfType<frmSMSInput>().FirstOrDefault();
+                    if (sms == null || !sms.Visible) return;
+                    t.Stop();
+                    Ui.Find<TextBox>(sms, "txtSMS").Text = "#123-500\r\n456-300#";
+                    Ui.Find<Button>(sms, "cmdSMSInput").PerformClick();
+                };
+                t.Start();
+                Ui.Find<Button>(f, "button6").PerformClick();
+                DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
+                Ui.WaitFor(() => cur.Rows.Count == 2);
+                Assert.Equal(new[] { "123:500", "456:300" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).OrderBy(x => x).ToArray());
+                Assert.All(s.Store.Sales, x => Assert.Equal(4, (int)x["userunkid"]));
+                f.Close();
+            }
+        }
+
+        [Fact]
         public void AgentDeletesASavedLine()
         {
             using (TestServer s = new TestServer())
