@@ -28,6 +28,8 @@ namespace jalbeRix
         /// </summary>
         private void InitializeComponent()
         {
+            this.button4 = new System.Windows.Forms.Button();
+            this.button5 = new System.Windows.Forms.Button();
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frm3D3Sales));
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle13 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -159,40 +161,11 @@ namespace jalbeRix
             // 
             this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList2.Images.SetKeyName(0, "media-floppy.png");
-            this.imageList2.Images.SetKeyName(1, "cover6.png");
-            this.imageList2.Images.SetKeyName(2, "delete1.png");
-            this.imageList2.Images.SetKeyName(3, "exit1.png");
-            this.imageList2.Images.SetKeyName(4, "hot3.png");
-            this.imageList2.Images.SetKeyName(5, "MyAccount3.png");
-            this.imageList2.Images.SetKeyName(6, "refresh1.png");
-            this.imageList2.Images.SetKeyName(7, "refresh3.png");
-            this.imageList2.Images.SetKeyName(8, "refresh4.png");
-            this.imageList2.Images.SetKeyName(9, "search.png");
-            this.imageList2.Images.SetKeyName(10, "view-refresh.png");
-            this.imageList2.Images.SetKeyName(11, "help-browser.png");
-            this.imageList2.Images.SetKeyName(12, "receipt_printer.png");
-            this.imageList2.Images.SetKeyName(13, "sms8.png");
-            this.imageList2.Images.SetKeyName(14, "sms6.png");
             // 
             // imageList1
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName(0, "Agent3.png");
-            this.imageList1.Images.SetKeyName(1, "cover4.png");
-            this.imageList1.Images.SetKeyName(2, "receipt_printer.png");
-            this.imageList1.Images.SetKeyName(3, "delete1.png");
-            this.imageList1.Images.SetKeyName(4, "log4.png");
-            this.imageList1.Images.SetKeyName(5, "refresh2.png");
-            this.imageList1.Images.SetKeyName(6, "sms6.png");
-            this.imageList1.Images.SetKeyName(7, "search.png");
-            this.imageList1.Images.SetKeyName(8, "save2.png");
-            this.imageList1.Images.SetKeyName(9, "hot3.png");
-            this.imageList1.Images.SetKeyName(10, "cover6.png");
-            this.imageList1.Images.SetKeyName(11, "refresh4.png");
-            this.imageList1.Images.SetKeyName(12, "media-floppy.png");
-            this.imageList1.Images.SetKeyName(13, "help-browser.png");
             // 
             // timer1
             // 
@@ -221,7 +194,6 @@ namespace jalbeRix
             // 
             this.button1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(240)))), ((int)(((byte)(255)))));
             this.button1.Font = new System.Drawing.Font("Pyidaungsu", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.ImageIndex = 13;
             this.button1.ImageList = this.imageList1;
             this.button1.Location = new System.Drawing.Point(674, 9);
             this.button1.Name = "button1";
@@ -428,6 +400,8 @@ namespace jalbeRix
             // panel10
             // 
             this.panel10.BackColor = System.Drawing.SystemColors.Control;
+            this.panel10.Controls.Add(this.button5);
+            this.panel10.Controls.Add(this.button4);
             this.panel10.Controls.Add(this.label3);
             this.panel10.Controls.Add(this.cmdRefreshAll);
             this.panel10.Controls.Add(this.lblPercent);
@@ -456,7 +430,6 @@ namespace jalbeRix
             this.cmdRefreshAll.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(240)))), ((int)(((byte)(255)))));
             this.cmdRefreshAll.Font = new System.Drawing.Font("Pyidaungsu", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmdRefreshAll.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.cmdRefreshAll.ImageIndex = 10;
             this.cmdRefreshAll.ImageList = this.imageList2;
             this.cmdRefreshAll.Location = new System.Drawing.Point(77, 6);
             this.cmdRefreshAll.Name = "cmdRefreshAll";
@@ -719,7 +692,6 @@ namespace jalbeRix
             // 
             this.button6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(240)))), ((int)(((byte)(255)))));
             this.button6.Font = new System.Drawing.Font("Pyidaungsu", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button6.ImageIndex = 13;
             this.button6.ImageList = this.imageList2;
             this.button6.Location = new System.Drawing.Point(433, 2);
             this.button6.Name = "button6";
@@ -782,7 +754,6 @@ namespace jalbeRix
             // 
             this.cmdSave.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(240)))), ((int)(((byte)(255)))));
             this.cmdSave.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.cmdSave.ImageIndex = 0;
             this.cmdSave.ImageList = this.imageList2;
             this.cmdSave.Location = new System.Drawing.Point(373, 38);
             this.cmdSave.Name = "cmdSave";
@@ -1073,7 +1044,6 @@ namespace jalbeRix
             // 
             this.button7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(240)))), ((int)(((byte)(255)))));
             this.button7.Font = new System.Drawing.Font("Pyidaungsu", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button7.ImageIndex = 14;
             this.button7.ImageList = this.imageList2;
             this.button7.Location = new System.Drawing.Point(371, 8);
             this.button7.Name = "button7";
@@ -1086,7 +1056,6 @@ namespace jalbeRix
             // 
             this.button2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(240)))), ((int)(((byte)(255)))));
             this.button2.Font = new System.Drawing.Font("Pyidaungsu", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button2.ImageIndex = 12;
             this.button2.ImageList = this.imageList2;
             this.button2.Location = new System.Drawing.Point(327, 8);
             this.button2.Name = "button2";
@@ -1107,7 +1076,6 @@ namespace jalbeRix
             // cmdLstRefresh
             // 
             this.cmdLstRefresh.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(241)))), ((int)(((byte)(240)))), ((int)(((byte)(255)))));
-            this.cmdLstRefresh.ImageIndex = 10;
             this.cmdLstRefresh.ImageList = this.imageList2;
             this.cmdLstRefresh.Location = new System.Drawing.Point(283, 8);
             this.cmdLstRefresh.Name = "cmdLstRefresh";
@@ -1182,6 +1150,26 @@ namespace jalbeRix
             this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel1.Size = new System.Drawing.Size(720, 701);
             this.tableLayoutPanel1.TabIndex = 0;
+            // 
+            // button4
+            // 
+            this.button4.Font = new System.Drawing.Font("Pyidaungsu", 9.75F, System.Drawing.FontStyle.Bold);
+            this.button4.Location = new System.Drawing.Point(185, 4);
+            this.button4.Size = new System.Drawing.Size(60, 33);
+            this.button4.Text = "Hot";
+            this.button4.UseVisualStyleBackColor = true;
+            this.button4.Click += new System.EventHandler(this.button4_Click);
+            this.button4.Name = "button4";
+            // 
+            // button5
+            // 
+            this.button5.Font = new System.Drawing.Font("Pyidaungsu", 9.75F, System.Drawing.FontStyle.Bold);
+            this.button5.Location = new System.Drawing.Point(250, 4);
+            this.button5.Size = new System.Drawing.Size(70, 33);
+            this.button5.Text = "Cover";
+            this.button5.UseVisualStyleBackColor = true;
+            this.button5.Click += new System.EventHandler(this.button5_Click);
+            this.button5.Name = "button5";
             // 
             // frm3D3Sales
             // 
@@ -1325,5 +1313,7 @@ namespace jalbeRix
         private System.Windows.Forms.DataGridViewTextBoxColumn colLstRowid;
         private System.Windows.Forms.ComboBox cboAgentMember;
         private System.Windows.Forms.ComboBox cboAgentCustomer;
+        private System.Windows.Forms.Button button4;
+        private System.Windows.Forms.Button button5;
     }
 }

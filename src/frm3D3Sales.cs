@@ -2119,6 +2119,7 @@ namespace jalbeRix
 
         private void label3_Click(object sender, EventArgs e)
         {
+            frm3DLedger.ShowBeside(dimension, period);
         }
 
         private void button2_Click(object sender, EventArgs e)
@@ -2244,7 +2245,9 @@ namespace jalbeRix
 
         private void button5_Click(object sender, EventArgs e)
         {
-
+            frmD2SalesCover frm = new frmD2SalesCover();
+            frm.dimension = dimension;
+            frm.Show();
         }
 
         private void txtLimit_TextChanged(object sender, EventArgs e)
