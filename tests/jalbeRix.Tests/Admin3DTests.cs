@@ -26,6 +26,36 @@ namespace jalbeRix.Tests
             Key(Ui.Find<TextBox>(f, "txtPrice"), price);
         }
 
+        private static void Sale(TestServer s, int dim, int user, int agent, string code, double price)
+        {
+            s.Store.Sales.Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["unkid"] = s.Store.NextId(), ["rowid"] = Guid.NewGuid().ToString("N"), ["refno"] = "1",
+                ["period"] = s.Store.OpenPeriod(dim, 1)["unkid"], ["dimension"] = dim, ["periodtype"] = 1,
+                ["userunkid"] = user, ["agentunkid"] = agent, ["code"] = code, ["price"] = price, ["amount"] = price,
+                ["commission"] = 0, ["factor"] = 0, ["transdate"] = DateTime.Now,
+            });
+        }
+
+        [Fact]
+        public void AgentSeesThe3D2LedgerOfHisMembers()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("agent");
+                Sale(s, 4, 4, 3, "123", 700);
+                Sale(s, 3, 4, 3, "456", 900);
+                frm3D2SalesAgentV2 f = new frm3D2SalesAgentV2();
+                f.Show();
+                DataGridView led = Ui.Find<DataGridView>(f, "dgvLedger");
+                Ui.WaitFor(() => led.Rows.Count > 0);
+                Assert.Equal("123", led.Rows[0].Cells["colLedgerCode"].Value);
+                Assert.Equal(700.0, led.Rows[0].Cells["colLedgerAmount"].Value);
+                Assert.Equal(1, led.Rows.Count);
+                f.Close();
+            }
+        }
+
         [Fact]
         public void CustomerSaves3D2Lines()
         {
