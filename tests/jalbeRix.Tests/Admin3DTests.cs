@@ -37,6 +37,83 @@ namespace jalbeRix.Tests
             });
         }
 
+        private static frm3DSales OpenAdmin(int dimension)
+        {
+            frm3DSales f = new frm3DSales();
+            f.dimension = dimension;
+            f.Show();
+            ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
+            Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+            agents.SelectedValue = 3;
+            return f;
+        }
+
+        /// <summary>Closes the first T that opens modal, after looking at it.</summary>
+        private static Timer OnDialog<T>(Action<T> look) where T : Form
+        {
+            var t = new Timer { Interval = 50 };
+            t.Tick += (o, e) =>
+            {
+                T d = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (d == null) return;
+                t.Stop();
+                look(d);
+                d.Close();
+            };
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void AdminSells3DForAnAgentAndSeesTheLedger()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                frm3DSales f = OpenAdmin(3);
+                Enter(f, "123", "1000");
+                Enter(f, "123R", "200");
+                Assert.Equal("2,200", Ui.Find<TextBox>(f, "txtCurrentTotal").Text);
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+                Ui.Find<Button>(f, "cmdSave").PerformClick();
+                DataGridView led = Ui.Find<DataGridView>(f, "dgvLedger");
+                Ui.WaitFor(() => led.Rows.Count > 0);
+                Assert.Equal(new[] { "123:1000", "123R:200" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
+                Assert.All(s.Store.Sales, x => Assert.Equal(3, (int)x["userunkid"]));
+                Assert.Equal(0, Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count);
+                Globals.LGFormat = 0;
+                Ui.Find<Label>(f, "label3").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Ui.Find<Label>(f, "label3"), new object[] { EventArgs.Empty });
+                frm3DLedger l = Application.OpenForms.OfType<frm3DLedger>().Single();
+                DataGridView g = Ui.Find<DataGridView>(l, "dgv");
+                Ui.WaitFor(() => g.Rows.Count == 100 && g.Rows[23].Cells["colf1"].Value != null);
+                Assert.Equal("1,200", g.Rows[23].Cells["col1"].Value);
+                Assert.Equal("200", g.Rows[32].Cells["col1"].Value);
+                l.Close();
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void RefusedLinesOfABatchAreShown()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                s.Store.Codes.Add(new Newtonsoft.Json.Linq.JObject { ["kind"] = "block", ["dimension"] = 3, ["code"] = "777", ["amount"] = 0 });
+                frm3DSales f = OpenAdmin(3);
+                Enter(f, "777", "1000");
+                Enter(f, "456", "500");
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+                Newtonsoft.Json.Linq.JArray refused = null;
+                OnDialog<frmSaveResultDialog>(d => refused = d.myArray);
+                Ui.Find<Button>(f, "cmdSave").PerformClick();
+                Ui.WaitFor(() => refused != null);
+                Assert.Equal("777", (string)refused.Single()["code"]);
+                Assert.Equal("456", (string)s.Store.Sales.Single()["code"]);
+                f.Close();
+            }
+        }
+
         [Fact]
         public void AgentSeesThe3D2LedgerOfHisMembers()
         {
