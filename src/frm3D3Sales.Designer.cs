@@ -400,8 +400,8 @@ namespace jalbeRix
             // panel10
             // 
             this.panel10.BackColor = System.Drawing.SystemColors.Control;
-            this.panel10.Controls.Add(this.button5);
-            this.panel10.Controls.Add(this.button4);
+            this.panel23.Controls.Add(this.button5);
+            this.panel23.Controls.Add(this.button4);
             this.panel10.Controls.Add(this.label3);
             this.panel10.Controls.Add(this.cmdRefreshAll);
             this.panel10.Controls.Add(this.lblPercent);
@@ -1153,9 +1153,9 @@ namespace jalbeRix
             // 
             // button4
             // 
-            this.button4.Font = new System.Drawing.Font("Pyidaungsu", 9.75F, System.Drawing.FontStyle.Bold);
-            this.button4.Location = new System.Drawing.Point(185, 4);
-            this.button4.Size = new System.Drawing.Size(60, 33);
+            this.button4.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
+            this.button4.Location = new System.Drawing.Point(373, 2);
+            this.button4.Size = new System.Drawing.Size(58, 32);
             this.button4.Text = "Hot";
             this.button4.UseVisualStyleBackColor = true;
             this.button4.Click += new System.EventHandler(this.button4_Click);
@@ -1163,9 +1163,9 @@ namespace jalbeRix
             // 
             // button5
             // 
-            this.button5.Font = new System.Drawing.Font("Pyidaungsu", 9.75F, System.Drawing.FontStyle.Bold);
-            this.button5.Location = new System.Drawing.Point(250, 4);
-            this.button5.Size = new System.Drawing.Size(70, 33);
+            this.button5.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
+            this.button5.Location = new System.Drawing.Point(226, 2);
+            this.button5.Size = new System.Drawing.Size(72, 32);
             this.button5.Text = "Cover";
             this.button5.UseVisualStyleBackColor = true;
             this.button5.Click += new System.EventHandler(this.button5_Click);

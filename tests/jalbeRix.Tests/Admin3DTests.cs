@@ -18,6 +18,17 @@ namespace jalbeRix.Tests
             m.Invoke(t, new object[] { new KeyEventArgs(key) });
         }
 
+        /// <summary>Closes the form and lets its pending replies land while message boxes are answered.</summary>
+        private static void Done(Form f)
+        {
+            using (new Ui.MessageBoxes())
+            {
+                f.Close();
+                var sw = System.Diagnostics.Stopwatch.StartNew();
+                Ui.WaitFor(() => sw.ElapsedMilliseconds > 800);
+            }
+        }
+
         private static void Enter(Form f, string code, string price)
         {
             TextBox c = Ui.Find<TextBox>(f, "txtCode");
@@ -88,8 +99,8 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => g.Rows.Count == 100 && g.Rows[23].Cells["colf1"].Value != null);
                 Assert.Equal("1,200", g.Rows[23].Cells["col1"].Value);
                 Assert.Equal("200", g.Rows[32].Cells["col1"].Value);
-                l.Close();
-                f.Close();
+                Done(l);
+                Done(f);
             }
         }
 
@@ -110,7 +121,44 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => refused != null);
                 Assert.Equal("777", (string)refused.Single()["code"]);
                 Assert.Equal("456", (string)s.Store.Sales.Single()["code"]);
-                f.Close();
+                Done(f);
+            }
+        }
+
+        private static void SaveFor(Form f, int agent, string code, string price)
+        {
+            ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
+            Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+            agents.SelectedValue = agent;
+            Enter(f, code, price);
+            Ui.WaitFor(() => Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count == 1);
+            Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+            Ui.Find<Button>(f, "cmdSave").PerformClick();
+        }
+
+        [Fact]
+        public void AdminSells3D2And3D3FromThe3DForm()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("owner");
+                frm3DSales f = OpenAdmin(3);
+                Ui.Find<Button>(f, "cmdD32").PerformClick();
+                frm3D2Sales d32 = Application.OpenForms.OfType<frm3D2Sales>().Single();
+                SaveFor(d32, 3, "123", "1000");
+                Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                Assert.Equal(4, (int)s.Store.Sales[0]["dimension"]);
+                Done(d32);
+                OnDialog<frm3D3Sales>(d33 =>
+                {
+                    SaveFor(d33, 3, "45*", "500");
+                    Ui.WaitFor(() => s.Store.Sales.Count == 2);
+                });
+                Ui.Find<Button>(f, "cmdD33").PerformClick();
+                Assert.Equal("45*", (string)s.Store.Sales[1]["code"]);
+                Assert.Equal(5, (int)s.Store.Sales[1]["dimension"]);
+                Done(f);
             }
         }
 
@@ -129,7 +177,7 @@ namespace jalbeRix.Tests
                 Assert.Equal("123", led.Rows[0].Cells["colLedgerCode"].Value);
                 Assert.Equal(700.0, led.Rows[0].Cells["colLedgerAmount"].Value);
                 Assert.Equal(1, led.Rows.Count);
-                f.Close();
+                Done(f);
             }
         }
 
@@ -150,7 +198,7 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => cur.Rows.Count == 2);
                 Assert.Equal(new[] { "123:1000", "456:2000" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
                 Assert.All(s.Store.Sales, x => Assert.Equal(4, (int)x["dimension"]));
-                f.Close();
+                Done(f);
             }
         }
     }
