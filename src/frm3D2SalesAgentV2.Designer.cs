@@ -538,6 +538,7 @@ namespace jalbeRix
             this.txtLimit.Font = new Font("Pyidaungsu", 12f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.txtLimit.Location = new Point(0x2a3, 8);
             this.txtLimit.Name = "txtLimit";
+            this.txtLimit.Text = "0";
             this.txtLimit.Size = new Size(80, 0x23);
             this.txtLimit.TabIndex = 2;
             this.txtLimit.TextAlign = HorizontalAlignment.Right;

@@ -352,6 +352,8 @@ namespace jalbeRix
             {
                 ParameterAdminList parameter = new ParameterAdminList { dimension = dimension, period = period, limit = double.Parse(txtLimit.Text) };
                 List<LedgerGridDetail> ledger = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(await Post("d3/getLedgerListByAdminForAn", parameter));
+                if (IsDisposed)
+                    return;
                 dgvLedger.Rows.Clear();
                 double total = 0, max = 0;
                 foreach (LedgerGridDetail row in ledger)
@@ -379,6 +381,8 @@ namespace jalbeRix
                 int agent = cboLstCustomer.SelectedValue == null ? 0 : int.Parse(cboLstCustomer.SelectedValue.ToString());
                 JObject parameter = JObject.FromObject(new { period, code = txtLstCode.Text, aguserunkid = agent, loginuserunkid = 0 });
                 List<LstGridDetail> rows = JsonConvert.DeserializeObject<List<LstGridDetail>>(await Post("d3/getListForAgentForAn", parameter)) ?? new List<LstGridDetail>();
+                if (IsDisposed)
+                    return;
                 dgvLst.Rows.Clear();
                 double total = 0;
                 int i = 0;

@@ -25,7 +25,7 @@ namespace jalbeRix.Tests
             {
                 f.Close();
                 var sw = System.Diagnostics.Stopwatch.StartNew();
-                Ui.WaitFor(() => sw.ElapsedMilliseconds > 800);
+                Ui.WaitFor(() => sw.ElapsedMilliseconds > 1500);
             }
         }
 
@@ -191,7 +191,7 @@ namespace jalbeRix.Tests
                 frm3D2SalesAgent f = new frm3D2SalesAgent();
                 f.Show();
                 Ui.WaitFor(() => Ui.Find<ComboBox>(f, "cboCustomer").Items.Count > 0);
-                Ui.WaitFor(() => Ui.Find<Label>(f, "lblUserUnit").Text == "Unit:1");
+                Ui.WaitFor(() => Ui.Find<Label>(f, "lblUserUnit").Text == "Unit:1" && Ui.Find<Label>(f, "lblCountDownTimer").Text != "");
                 Enter(f, "123", "1000");
                 Enter(f, "456", "2000");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
