@@ -1,0 +1,205 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace jalbeRix.Tests
+{
+    /// <summary>
+    /// The admin 3D forms, the 3D2 and 3D3 forms of admins, agents and customers, and the 3D
+    /// ledgers, each opened as its opener opens it.
+    /// </summary>
+    public class Admin3DTests
+    {
+        private static void Key(Control t, string text, Keys key = Keys.Return)
+        {
+            t.Text = text;
+            var m = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            m.Invoke(t, new object[] { new KeyEventArgs(key) });
+        }
+
+        /// <summary>Closes the form and lets its pending replies land while message boxes are answered.</summary>
+        private static void Done(Form f)
+        {
+            using (new Ui.MessageBoxes())
+            {
+                f.Close();
+                var sw = System.Diagnostics.Stopwatch.StartNew();
+                Ui.WaitFor(() => sw.ElapsedMilliseconds > 1500);
+            }
+        }
+
+        private static void Enter(Form f, string code, string price)
+        {
+            TextBox c = Ui.Find<TextBox>(f, "txtCode");
+            Ui.WaitFor(() => c.Enabled);
+            Key(c, code);
+            Key(Ui.Find<TextBox>(f, "txtPrice"), price);
+        }
+
+        private static void Sale(TestServer s, int dim, int user, int agent, string code, double price)
+        {
+            s.Store.Sales.Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["unkid"] = s.Store.NextId(), ["rowid"] = Guid.NewGuid().ToString("N"), ["refno"] = "1",
+                ["period"] = s.Store.OpenPeriod(dim, 1)["unkid"], ["dimension"] = dim, ["periodtype"] = 1,
+                ["userunkid"] = user, ["agentunkid"] = agent, ["code"] = code, ["price"] = price, ["amount"] = price,
+                ["commission"] = 0, ["factor"] = 0, ["transdate"] = DateTime.Now,
+            });
+        }
+
+        private static frm3DSales OpenAdmin(int dimension)
+        {
+            frm3DSales f = new frm3DSales();
+            f.dimension = dimension;
+            f.Show();
+            ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
+            Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+            agents.SelectedValue = 3;
+            return f;
+        }
+
+        /// <summary>Closes the first T that opens modal, after looking at it.</summary>
+        private static Timer OnDialog<T>(Action<T> look) where T : Form
+        {
+            var t = new Timer { Interval = 50 };
+            t.Tick += (o, e) =>
+            {
+                T d = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (d == null) return;
+                t.Stop();
+                look(d);
+                d.Close();
+            };
+            t.Start();
+            return t;
+        }
+
+        [Fact]
+        public void AdminSells3DForAnAgentAndSeesTheLedger()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                frm3DSales f = OpenAdmin(3);
+                Enter(f, "123", "1000");
+                Enter(f, "123R", "200");
+                Assert.Equal("2,200", Ui.Find<TextBox>(f, "txtCurrentTotal").Text);
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+                Ui.Find<Button>(f, "cmdSave").PerformClick();
+                DataGridView led = Ui.Find<DataGridView>(f, "dgvLedger");
+                Ui.WaitFor(() => led.Rows.Count > 0);
+                Assert.Equal(new[] { "123:1000", "123R:200" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
+                Assert.All(s.Store.Sales, x => Assert.Equal(3, (int)x["userunkid"]));
+                Assert.Equal(0, Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count);
+                Globals.LGFormat = 0;
+                Ui.Find<Label>(f, "label3").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Ui.Find<Label>(f, "label3"), new object[] { EventArgs.Empty });
+                frm3DLedger l = Application.OpenForms.OfType<frm3DLedger>().Single();
+                DataGridView g = Ui.Find<DataGridView>(l, "dgv");
+                Ui.WaitFor(() => g.Rows.Count == 100 && g.Rows[23].Cells["colf1"].Value != null);
+                Assert.Equal("1,200", g.Rows[23].Cells["col1"].Value);
+                Assert.Equal("200", g.Rows[32].Cells["col1"].Value);
+                Done(l);
+                Done(f);
+            }
+        }
+
+        [Fact]
+        public void RefusedLinesOfABatchAreShown()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                s.Store.Codes.Add(new Newtonsoft.Json.Linq.JObject { ["kind"] = "block", ["dimension"] = 3, ["code"] = "777", ["amount"] = 0 });
+                frm3DSales f = OpenAdmin(3);
+                Enter(f, "777", "1000");
+                Enter(f, "456", "500");
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+                Newtonsoft.Json.Linq.JArray refused = null;
+                OnDialog<frmSaveResultDialog>(d => refused = d.myArray);
+                Ui.Find<Button>(f, "cmdSave").PerformClick();
+                Ui.WaitFor(() => refused != null);
+                Assert.Equal("777", (string)refused.Single()["code"]);
+                Assert.Equal("456", (string)s.Store.Sales.Single()["code"]);
+                Done(f);
+            }
+        }
+
+        private static void SaveFor(Form f, int agent, string code, string price)
+        {
+            ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
+            Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+            agents.SelectedValue = agent;
+            Enter(f, code, price);
+            Ui.WaitFor(() => Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count == 1);
+            Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+            Ui.Find<Button>(f, "cmdSave").PerformClick();
+        }
+
+        [Fact]
+        public void AdminSells3D2And3D3FromThe3DForm()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("owner");
+                frm3DSales f = OpenAdmin(3);
+                Ui.Find<Button>(f, "cmdD32").PerformClick();
+                frm3D2Sales d32 = Application.OpenForms.OfType<frm3D2Sales>().Single();
+                SaveFor(d32, 3, "123", "1000");
+                Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                Assert.Equal(4, (int)s.Store.Sales[0]["dimension"]);
+                Done(d32);
+                OnDialog<frm3D3Sales>(d33 =>
+                {
+                    SaveFor(d33, 3, "45*", "500");
+                    Ui.WaitFor(() => s.Store.Sales.Count == 2);
+                });
+                Ui.Find<Button>(f, "cmdD33").PerformClick();
+                Assert.Equal("45*", (string)s.Store.Sales[1]["code"]);
+                Assert.Equal(5, (int)s.Store.Sales[1]["dimension"]);
+                Done(f);
+            }
+        }
+
+        [Fact]
+        public void AgentSeesThe3D2LedgerOfHisMembers()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("agent");
+                Sale(s, 4, 4, 3, "123", 700);
+                Sale(s, 3, 4, 3, "456", 900);
+                frm3D2SalesAgentV2 f = new frm3D2SalesAgentV2();
+                f.Show();
+                DataGridView led = Ui.Find<DataGridView>(f, "dgvLedger");
+                Ui.WaitFor(() => led.Rows.Count > 0);
+                Assert.Equal("123", led.Rows[0].Cells["colLedgerCode"].Value);
+                Assert.Equal(700.0, led.Rows[0].Cells["colLedgerAmount"].Value);
+                Assert.Equal(1, led.Rows.Count);
+                Done(f);
+            }
+        }
+
+        [Fact]
+        public void CustomerSaves3D2Lines()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
+            {
+                s.SignIn("customer");
+                frm3D2SalesAgent f = new frm3D2SalesAgent();
+                f.Show();
+                Ui.WaitFor(() => Ui.Find<ComboBox>(f, "cboCustomer").Items.Count > 0);
+                Ui.WaitFor(() => Ui.Find<Label>(f, "lblUserUnit").Text == "Unit:1" && Ui.Find<Label>(f, "lblCountDownTimer").Text != "");
+                Enter(f, "123", "1000");
+                Enter(f, "456", "2000");
+                DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
+                Ui.WaitFor(() => cur.Rows.Count == 2);
+                Assert.Equal(new[] { "123:1000", "456:2000" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
+                Assert.All(s.Store.Sales, x => Assert.Equal(4, (int)x["dimension"]));
+                Done(f);
+            }
+        }
+    }
+}
