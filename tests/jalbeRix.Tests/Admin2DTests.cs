@@ -9,18 +9,6 @@ namespace jalbeRix.Tests
 {
     public class Admin2DTests
     {
-        /// <summary>
-        /// The cover form reads the clock as "Myanmar Standard Time", a Windows zone id; Mono finds
-        /// zones by file name under TZDIR.
-        /// </summary>
-        static Admin2DTests()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "jalbeRix-tz");
-            System.IO.Directory.CreateDirectory(dir);
-            System.IO.File.Copy("/usr/share/zoneinfo/Asia/Yangon", System.IO.Path.Combine(dir, "Myanmar Standard Time"), true);
-            Environment.SetEnvironmentVariable("TZDIR", dir);
-        }
-
         private static void Raise(Control c, string on, EventArgs e)
         {
             c.GetType().GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });

@@ -10,14 +10,6 @@ namespace jalbeRix.Tests
 {
     public class Sales2DTests
     {
-        static Sales2DTests()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "jalbeRix-zoneinfo");
-            System.IO.Directory.CreateDirectory(dir);
-            System.IO.File.Copy("/usr/share/zoneinfo/Asia/Yangon", System.IO.Path.Combine(dir, "Myanmar Standard Time"), true);
-            Environment.SetEnvironmentVariable("TZDIR", dir);
-        }
-
         private static void Key(Control c, Keys k)
         {
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(k) });

@@ -20,22 +20,7 @@ namespace jalbeRix.Tests
     public sealed class TestServer : IDisposable
     {
         public readonly ApiServer Api;
-
-        /// <summary>
-        /// The sales forms count down in the Windows zone "Myanmar Standard Time"; Mono looks a zone
-        /// id up as a file name under TZDIR. And they play sounds.
-        /// </summary>
-        static TestServer()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "jalbeRix-zoneinfo");
-            Directory.CreateDirectory(dir);
-            File.Copy("/usr/share/zoneinfo/Asia/Yangon", Path.Combine(dir, "Myanmar Standard Time"), true);
-            Environment.SetEnvironmentVariable("TZDIR", dir);
-            // Without a sound card each sound leaves threads behind; a null device plays at once.
-            string alsa = Path.Combine(dir, "alsa.conf");
-            File.WriteAllText(alsa, "pcm.!default { type null }\nctl.!default { type null }\n");
-            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
-        }
+        private readonly Ui.MessageBoxes strays;
 
         public TestServer()
         {
@@ -52,6 +37,8 @@ namespace jalbeRix.Tests
             Globals.BaseURL = Api.Prefix;
             if (Globals.httpClient == null)
                 Globals.httpClient = new HttpClient();
+            // Closes the message boxes that no test's own closer is there for.
+            strays = new Ui.MessageBoxes();
         }
 
         public Store Store { get { return Api.Store; } }
@@ -69,8 +56,21 @@ namespace jalbeRix.Tests
             }
         }
 
+        /// <summary>
+        /// Closes the test's forms, and lets the replies still on their way arrive while the server
+        /// answers, so that none of them shows its box in the next test.
+        /// </summary>
         public void Dispose()
         {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name != "MessageBoxForm").ToList())
+                f.Dispose();
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < 300)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            strays.Dispose();
             Api.Stop();
         }
     }
@@ -106,13 +106,21 @@ namespace jalbeRix.Tests
             private readonly HashSet<Form> seen = new HashSet<Form>();
             private readonly System.Threading.Timer timer;
 
+            /// <summary>The closers in use; only the newest answers.</summary>
+            private static readonly List<MessageBoxes> active = new List<MessageBoxes>();
+
             public MessageBoxes()
             {
+                lock (active)
+                    active.Add(this);
                 timer = new System.Threading.Timer(_ => Tick(), null, 50, 50);
             }
 
             private void Tick()
             {
+                lock (active)
+                    if (active.LastOrDefault() != this)
+                        return;
                 List<Form> boxes;
                 try
                 {
@@ -150,6 +158,8 @@ namespace jalbeRix.Tests
             public void Dispose()
             {
                 timer.Dispose();
+                lock (active)
+                    active.Remove(this);
             }
         }
     }
