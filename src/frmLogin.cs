@@ -63,8 +63,10 @@ namespace jalbeRix
                 Globals.Token = ret["Token"].ToString();
                 Globals.vc = ret["vc"].ToString();
                 Globals.MyTitle = " - " + User.UserName;
-                // Closing this form would end the program (Program.Main), so it only hides.
+                // Closing this form would end the program (Program.Main), so it only hides; the main
+                // menu ends the program when it closes.
                 Hide();
+                MainMenu().Show();
             }
             catch (Exception ex)
             {
@@ -73,6 +75,22 @@ namespace jalbeRix
             finally
             {
                 cmdOK.Enabled = true;
+            }
+        }
+
+        /// <summary>The main menu of the signed-in user's type.</summary>
+        private static Form MainMenu()
+        {
+            switch (User.UserType)
+            {
+                case UserType.Owner:
+                    return new frmMain();
+                case UserType.Admin:
+                    return new frmMainForAdmin();
+                case UserType.SharedPartner:
+                    return new frmMainSharePartner();
+                default:
+                    return new frmMainForAgent();
             }
         }
 

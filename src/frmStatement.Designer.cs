@@ -27,6 +27,7 @@ namespace jalbeRix
             this.dtpDate = new System.Windows.Forms.DateTimePicker();
             this.cmdSearch = new System.Windows.Forms.Button();
             this.cmdCredit = new System.Windows.Forms.Button();
+            this.cmdSMS = new System.Windows.Forms.Button();
             this.colSRefNo = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colSRowID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colSUserUnkid = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -57,6 +58,7 @@ namespace jalbeRix
             // panel1
             // 
             this.panel1.Controls.Add(this.cmdCredit);
+            this.panel1.Controls.Add(this.cmdSMS);
             this.panel1.Controls.Add(this.cmdSearch);
             this.panel1.Controls.Add(this.dtpDate);
             this.panel1.Name = "panel1";
@@ -88,6 +90,15 @@ namespace jalbeRix
             this.cmdCredit.Text = "ကြွေးစာရင်း";
             this.cmdCredit.UseVisualStyleBackColor = true;
             this.cmdCredit.Click += new System.EventHandler(this.cmdCredit_Click);
+            // 
+            // cmdSMS
+            // 
+            this.cmdSMS.Location = new System.Drawing.Point(377, 6);
+            this.cmdSMS.Name = "cmdSMS";
+            this.cmdSMS.Size = new System.Drawing.Size(80, 30);
+            this.cmdSMS.Text = "SMS";
+            this.cmdSMS.UseVisualStyleBackColor = true;
+            this.cmdSMS.Click += new System.EventHandler(this.cmdSMS_Click);
             // 
             // dgvSlip
             // 
@@ -312,6 +323,7 @@ namespace jalbeRix
         private System.Windows.Forms.DateTimePicker dtpDate;
         private System.Windows.Forms.Button cmdSearch;
         private System.Windows.Forms.Button cmdCredit;
+        private System.Windows.Forms.Button cmdSMS;
         private System.Windows.Forms.DataGridViewTextBoxColumn colSRefNo;
         private System.Windows.Forms.DataGridViewTextBoxColumn colSRowID;
         private System.Windows.Forms.DataGridViewTextBoxColumn colSUserUnkid;

@@ -26,6 +26,7 @@ namespace jalbeRix
         {
             General.SetFormIcon(this);
             cmdCredit.Visible = ViewType != 2;
+            cmdSMS.Visible = ViewType == 0;
             _ = LoadList();
         }
 
@@ -92,6 +93,24 @@ namespace jalbeRix
             frmCreditMenu frm = new frmCreditMenu();
             frm.client = Globals.httpClient;
             frm.Show();
+        }
+
+        /// <summary>The slips of an agent (the selected row's user) to send again by SMS.</summary>
+        private async void cmdSMS_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                var response = await Globals.httpClient.GetAsync(Globals.BaseURL + "admin/getAdminComboCustomerListWithAll");
+                response.EnsureSuccessStatusCode();
+                JArray agents = JArray.Parse(await response.Content.ReadAsStringAsync());
+                int agent = dgvList.CurrentRow == null ? 0 : int.Parse(dgvList.CurrentRow.Cells[colUserUnkid.Index].Value.ToString());
+                frmSMSSendAll frm = new frmSMSSendAll();
+                frm.ShowDialog(agents, agent);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
         }
 
         /// <summary>The D or Tut cell opens that period's winning / tut entries of the user; any other cell lists his slips.</summary>

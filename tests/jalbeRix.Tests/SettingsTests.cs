@@ -259,9 +259,11 @@ namespace jalbeRix.Tests
                 gateway.Prefixes.Add("http://127.0.0.1:" + port + "/");
                 gateway.Start();
                 var request = gateway.GetContextAsync();
+                s.SignIn("owner");
+                // The main menu sets the gateway from the server's settings; this test's one replaces it.
+                Ui.WaitFor(() => SMSSetting.Port == "5081");
                 SMSSetting.IPAddress = "127.0.0.1";
                 SMSSetting.Port = port.ToString();
-                s.SignIn("owner");
                 frmConfig f = OpenConfig();
                 Ui.Find<TextBox>(f, "txtPhoneNo").Text = "09123456";
                 Ui.Find<TextBox>(f, "txtMessage").Text = "Test 1";

@@ -1,0 +1,111 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace jalbeRix.Tests
+{
+    /// <summary>Each user type signs in through frmLogin to its own main menu.</summary>
+    public class MainMenuTests
+    {
+        /// <summary>Signs in, waits for the menu's period and slip settings, and returns the menu.</summary>
+        private static T SignInTo<T>(TestServer s, string login) where T : Form
+        {
+            Globals.PeriodD2A = 0;
+            PrinterSetting.SlipHeader = "";
+            s.SignIn(login);
+            T menu = Application.OpenForms.OfType<T>().Single();
+            Ui.WaitFor(() => Globals.PeriodD2A == (int)s.Store.OpenPeriod(1, 1)["unkid"] && PrinterSetting.SlipHeader == "jalbeRix");
+            return menu;
+        }
+
+        /// <summary>Clicks a button whose screen opens modally, and returns that screen's type once it shows.</summary>
+        private static Form OpensModal(Button b)
+        {
+            Form shown = null;
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += (o, e) =>
+            {
+                shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (shown == null)
+                    return;
+                t.Stop();
+                shown.Close();
+            };
+            t.Start();
+            b.PerformClick();
+            t.Dispose();
+            return shown;
+        }
+
+        /// <summary>Closing the menu signs the user out; the program then ends.</summary>
+        private static void SignsOut(TestServer s, Form menu)
+        {
+            menu.Close();
+            Ui.WaitFor(() => s.Store.Log.Contains("logout " + User.Userunkid));
+        }
+
+        [Fact]
+        public void OwnerMenuOpensTheUserList()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmMain menu = SignInTo<frmMain>(s, "owner");
+                Ui.Find<Button>(menu, "cmdUser").PerformClick();
+                Ui.WaitFor(() => Application.OpenForms.OfType<frmUserList>().Any());
+                SignsOut(s, menu);
+            }
+        }
+
+        [Fact]
+        public void AdminMenuOpensTheClosing()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmMainForAdmin menu = SignInTo<frmMainForAdmin>(s, "admin");
+                Ui.Find<Button>(menu, "cmdProcess").PerformClick();
+                Ui.WaitFor(() => Application.OpenForms.OfType<frmShowPeriod>().Any());
+                SignsOut(s, menu);
+            }
+        }
+
+        [Fact]
+        public void AgentMenuOpensTheAgents2DSales()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmMainForAgent menu = SignInTo<frmMainForAgent>(s, "agent");
+                frmD2SalesAgent sales = OpensModal(Ui.Find<Button>(menu, "cmd2DA")) as frmD2SalesAgent;
+                Assert.NotNull(sales);
+                Assert.Equal(1, sales.dimension);
+                Assert.Equal(1, sales.PeriodType);
+                SignsOut(s, menu);
+            }
+        }
+
+        [Fact]
+        public void CustomerMenuOpensTheCustomers3DSales()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmMainForAgent menu = SignInTo<frmMainForAgent>(s, "customer");
+                frm3DSalesCustomer sales = OpensModal(Ui.Find<Button>(menu, "cmd3D")) as frm3DSalesCustomer;
+                Assert.NotNull(sales);
+                Assert.Equal(3, sales.dimension);
+                SignsOut(s, menu);
+            }
+        }
+
+        [Fact]
+        public void SharePartnerMenuOpensThe2DLedger()
+        {
+            using (TestServer s = new TestServer())
+            {
+                frmMainSharePartner menu = SignInTo<frmMainSharePartner>(s, "partner");
+                Ui.Find<Button>(menu, "cmd2DA").PerformClick();
+                Ui.WaitFor(() => Application.OpenForms.OfType<frm2DLedger>().Any(f => f.Period == Globals.PeriodD2A));
+                SignsOut(s, menu);
+            }
+        }
+    }
+}
