@@ -56,10 +56,10 @@ namespace jalbeRix
             return Enum.IsDefined(typeof(SlipPrinterPaperSize), ps) ? (SlipPrinterPaperSize)ps : SlipPrinterPaperSize.p2_2inch;
         }
 
-        /// <summary>Drops the pending server calls before the program leaves without signing out.</summary>
+        /// <summary>Marks the end of the program as an emergency one (exit code 1); the caller then exits.</summary>
         public static void EmergencyExit()
         {
-            Globals.httpClient?.CancelPendingRequests();
+            Environment.ExitCode = 1;
         }
 
         /// <summary>A local number 09… in its international form +959…, without spaces or dashes.</summary>

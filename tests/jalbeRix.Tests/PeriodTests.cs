@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -71,6 +72,49 @@ namespace jalbeRix.Tests
                 Assert.Equal(1, (int)period["isover"]);
                 Assert.Equal("Hit: 1  500", Ui.Find<Label>(f, "lblResult").Text);
                 f.Close();
+            }
+        }
+        [Fact]
+        public void ASaleIsRefusedOnceItsPeriodIsClosed()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("agent");
+                frmD2SalesAgent f = new frmD2SalesAgent();
+                f.dimension = 1;
+                f.PeriodType = 1;
+                f.NewChannel = 0;
+                f.Show();
+                ComboBox cbo = Ui.Find<ComboBox>(f, "cboCustomer");
+                Ui.WaitFor(() => cbo.Items.Count > 1);
+                cbo.SelectedValue = 4;
+                TextBox txtCode = Ui.Find<TextBox>(f, "txtCode"), txtPrice = Ui.Find<TextBox>(f, "txtPrice");
+                Ui.WaitFor(() => txtCode.Enabled);
+                // The owner closes the period (frmPeriodList) while the agent's screen is open.
+                s.Store.OpenPeriod(1, 1)["status"] = 1;
+                txtCode.Text = "12";
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(txtCode, new object[] { new KeyEventArgs(Keys.Return) });
+                txtPrice.Text = "500";
+                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(txtPrice, new object[] { new KeyEventArgs(Keys.Return) });
+                Ui.WaitFor(() => boxes.Texts.Count > 0);
+                Assert.Empty(s.Store.Sales);
+                f.Dispose();
+            }
+        }
+        [Fact]
+        public void TheOwnersEmergencyButtonSuspendsThePeriodsAndLocksTheUsers()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("owner");
+                frmMain menu = Application.OpenForms.OfType<frmMain>().Single();
+                Ui.Find<Button>(menu, "button1").PerformClick();
+                Ui.WaitFor(() => s.Store.Periods.All(p => (int)p["suspend"] == 1));
+                Assert.Equal(1, (int)s.Store.User(3)["lockstatus"]);
+                Assert.Equal(1, Environment.ExitCode);
+                Environment.ExitCode = 0;
             }
         }
     }
