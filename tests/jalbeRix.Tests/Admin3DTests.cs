@@ -105,6 +105,25 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
+        public void AdminsSavedSlipIsPrinted()
+        {
+            string pdfs = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            System.IO.Directory.CreateDirectory(pdfs);
+            int before = System.IO.Directory.GetFiles(pdfs).Length;
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                frm3DSales f = OpenAdmin(3);
+                Enter(f, "123", "1000");
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = true;
+                Ui.Find<Button>(f, "cmdSave").PerformClick();
+                Ui.WaitFor(() => System.IO.Directory.GetFiles(pdfs).Length > before, 30000);
+
+                Done(f);
+            }
+        }
+
+        [Fact]
         public void RefusedLinesOfABatchAreShown()
         {
             using (TestServer s = new TestServer())
