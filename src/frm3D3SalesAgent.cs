@@ -20,7 +20,7 @@ namespace jalbeRix
         /// SMS, reprint and edit dialogs.
         /// </summary>
         public const int dimension = 5;
-        private System.DateTime PeriodStartTime, PeriodEndTime, PeriodAdminEndTime,PeriodStartDate, PeriodEndDate;
+        private System.DateTime PeriodStartTime, PeriodEndTime, PeriodStartDate, PeriodEndDate;
         /// <summary>
         /// Holds the full user rows from the server. Agent and member lookups read this cache, not
         /// the combos.
@@ -56,8 +56,8 @@ namespace jalbeRix
         }
 
         /// <summary>
-        /// IsLoading is set before the combos are bound and is cleared by LoadComboCustomerForAdmin
-        /// only on a Success reply. Until then, customer changes are ignored.
+        /// IsLoading is set before the combos are bound and is cleared by LoadComboCustomer
+        /// once they are bound. Until then, customer changes are ignored.
         /// </summary>
         private void frmD2Sales_Load(object sender, EventArgs e)
         {
@@ -72,30 +72,12 @@ namespace jalbeRix
             lblTitle.Text = "သုံးလုံး အထိုင်၊ အပါ၊ အတွဲ";
             this.Text = "သုံးလုံး အထိုင်၊ အပါ၊ အတွဲ";
             txtLimit.Text = string.Format("{0:#,0}", Globals.D32LIMIT);
-            // Admins and owners do not see commission and factor in the entry grid; other users
-            // do.
-            if (User.UserType == UserType.Admin || User.UserType == UserType.Owner)
-            {
-                dgvCurrent.Columns["colCurrentCommission"].Visible = false;
-                dgvCurrent.Columns["colCurrentFactor"].Visible = false;
-            }
-            else
-            {
-                dgvCurrent.Columns["colCurrentCommission"].Visible = true;
-                dgvCurrent.Columns["colCurrentFactor"].Visible = true;
-            }
-            
             ClearForNewSave();
             // Both calls run without await. GetPeriodInfo loads the ledger itself once period is
             // known.
             Task task = LoadComboCustomer();
             Task gpi = GetPeriodInfo();
 
-        }
-        private void LoadList()
-        {
-           
-            Task LoadLedger = LoadAdminLists();
         }
         private async Task LoadComboCustomer()
         {
@@ -181,7 +163,6 @@ namespace jalbeRix
                     PeriodEndDate = DateTime.Parse(jobj["PeriodEndDate"].ToString());
                     PeriodStartTime = DateTime.Parse(jobj["PeriodStartTime"].ToString());
                     PeriodEndTime = DateTime.Parse(jobj["PeriodEndTime"].ToString());
-                    PeriodAdminEndTime = DateTime.Parse(jobj["PeriodAdminEndTime"].ToString());
                     // Period times are compared with the current time in Myanmar Standard Time,
                     // not the machine's zone. FindSystemTimeZoneById throws if that zone is
                     // missing; the catch then only shows the error, and LockControl is skipped.
@@ -189,19 +170,18 @@ namespace jalbeRix
                     lblTitle.Text = "သုံးလုံး အထိုင်၊ အပါ၊ အတွဲ (" + perioddesc + ") ကြိမ်";
                     this.Text = "သုံးလုံး အထိုင်၊ အပါ၊ အတွဲ (" + perioddesc + ") ကြိမ်";
                     PeriodStatus = Int32.Parse(jobj["PeriodStatus"].ToString());
-                    //admin can access in AdminEndTime
-                    if (CurTime >= PeriodStartTime && CurTime <= PeriodAdminEndTime && PeriodStatus == 0)
+                    if (CurTime >= PeriodStartTime && CurTime <= PeriodEndTime && PeriodStatus == 0)
                     {
-                        // Entry stays open from PeriodStartTime through PeriodAdminEndTime
+                        // Entry stays open from PeriodStartTime through PeriodEndTime
                         // inclusive, and only while PeriodStatus is 0. Only this branch starts the
                         // countdown timer.
                         timer1.Enabled = true;
                         isOperationTime = true;
                         isb4OperationTime = false;
                     }
-                    else if(CurTime > PeriodAdminEndTime || PeriodStatus == 1)
+                    else if(CurTime > PeriodEndTime || PeriodStatus == 1)
                     {
-                        // Once past the admin end time, or with PeriodStatus 1, the Entry tab is
+                        // Once past the end time, or with PeriodStatus 1, the Entry tab is
                         // removed. Listing and ledger remain.
                         isOperationTime = false;
                         isb4OperationTime = false;
@@ -234,7 +214,6 @@ namespace jalbeRix
                     PeriodEndDate = DateTime.Parse(jobj["PeriodEndDate"].ToString());
                     PeriodStartTime = DateTime.Parse(jobj["PeriodStartTime"].ToString());
                     PeriodEndTime = DateTime.Parse(jobj["PeriodEndTime"].ToString());
-                    PeriodAdminEndTime = DateTime.Parse(jobj["PeriodAdminEndTime"].ToString());
                     DateTime CurTime = DateTime.Now;
                     lblTitle.Text = "သုံးလုံး (" + perioddesc + ") ကြိမ်";
                     this.Text = "သုံးလုံး (" + perioddesc + ") ကြိမ်";
@@ -251,8 +230,7 @@ namespace jalbeRix
                     timer1.Enabled = false;
                 }
 
-                // Code entry stays disabled until a customer is picked; GetCustomerData and
-                // GetCustomerInfo enable it.
+                // Code entry stays disabled until a customer is picked; GetCustomerInfo enables it.
                 LockControl(false);
                 Cursor.Current = Cursors.Default;
 
@@ -601,9 +579,8 @@ namespace jalbeRix
             }
         }
         /// <summary>
-        /// Loads the slips for the listing customer and code filter. For an agent, the member
-        /// filter from cboAgentCustomer is sent, where 0 is "ALL Member"; otherwise agentunkid is
-        /// 0.
+        /// Loads the slips for the listing customer and code filter; customer 0 ("All Member") lists
+        /// every member of the signed-in agent.
         /// </summary>
         private async Task LoadSalesList()
         {
@@ -758,69 +735,7 @@ namespace jalbeRix
         }
         
         /// <summary>
-        /// Shows the raw server reply for the customer in the entry combo.
-        /// </summary>
-        private async Task RefreshRenNo()
-        {
-            try
-            {
-                ParameterSalesList parameter = new ParameterSalesList();
-                parameter.userunkid = int.Parse(cboCustomer.SelectedValue.ToString());
-                parameter.period = period;
-                parameter.code = "";
-
-                string para = JsonConvert.SerializeObject(parameter);
-                var data = new StringContent(para, Encoding.UTF8, "application/json");
-                string url = Globals.BaseURL + "d32/getNewRefNoForAn";
-                
-                Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
-                Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                HttpResponseMessage response = Globals.httpClient.PostAsync(url, data).Result;
-                response.EnsureSuccessStatusCode();
-                string resp = await response.Content.ReadAsStringAsync();
-                MessageBox.Show(resp.ToString());
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-        }
-        /// <summary>
-        /// Shows the raw server reply. The customer id comes from the listing combo, and D2ABreak
-        /// is always 0.
-        /// </summary>
-        private async Task getCodeAvalAmounts()
-        {
-            try
-            {
-                ParametergetCodeAvalAmount parameter = new ParametergetCodeAvalAmount();
-                parameter.dimension = dimension;
-                parameter.period = period;
-                parameter.MBA = Globals.MBA;
-                parameter.D2ABreak = 0;
-                parameter.userunkid = int.Parse(cboLstCustomer.SelectedValue.ToString());
-                parameter.agentunit = customer.CustomerUnit;
-                parameter.mainunit = Globals.UNIT;
-                parameter.code = txtCode.Text;
-
-                string para = JsonConvert.SerializeObject(parameter);
-                var data = new StringContent(para, Encoding.UTF8, "application/json");
-                string url = Globals.BaseURL + "d32/getCodeAvalAmountForAn";                
-
-                Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
-                Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                HttpResponseMessage response = Globals.httpClient.PostAsync(url, data).Result;
-                response.EnsureSuccessStatusCode();
-                string resp = await response.Content.ReadAsStringAsync();
-                MessageBox.Show(resp.ToString());
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-        }
-        /// <summary>
-        /// Fills the ledger from getLedgerListForAdmin data and sets the total and ratios.
+        /// Fills the ledger from the LedgerData of getAgentLists or getCustomerLists and sets the total and ratios.
         /// lblTotalPercent is total / limit rounded to 2 places, so 2,500 over a limit of 10,000
         /// shows "0.25 %". lblPercent is total / largest amount, so amounts 100 and 300 show "1.33
         /// %". A limit of 0, or no positive amount, leaves the matching label blank.
@@ -915,32 +830,7 @@ namespace jalbeRix
             txtPrice.Focus();
         }
 
-        /// <summary>
-        /// AgentUnkid, CreditLimit, PhoneNo and CustomerMBA are not reset here.
-        /// </summary>
-        private void InitCustomer()
-        {
-            customer.Unkid = 0;
-            customer.Commission = 0;
-            customer.Factor = 0;
-            customer.CustomerUnit = 0;
-            customer.CustomerLimit = 0;
-            customer.CustomerPercent = 0;
-            customer.PrintVoucher = 0;
-            customer.SendSMS = 0;
-            customer.CustomerSalesAmount = 0;
-            customer.CustomerBalance = 0;
-            customer.DebitUser = 0;
-            customer.Atai = 0;
-            customer.Atwal = 0;
-            customer.Apar = 0;
-            customer.D3NewCommission = 0;
-        }
 
-        private void txtPrice_TextChanged(object sender, EventArgs e)
-        {
-            
-        }
         /// <summary>
         /// Only the code box is toggled; the price box follows it through txtPrice_Enter.
         /// </summary>
@@ -950,14 +840,6 @@ namespace jalbeRix
         }
 
 
-        private void UpdateCommissionInCurrentList()
-        {
-            foreach (DataGridViewRow row2 in dgvCurrent.Rows)
-            {
-                row2.Cells["colCurrentCommission"].Value = customer.Commission;
-                row2.Cells["colCurrentFactor"].Value = customer.Factor;
-            }
-        }
         /// <summary>
         /// Ignored while IsLoading, because binding the combo fires this event. An id of 0 is
         /// skipped, and errors are swallowed.
@@ -993,10 +875,6 @@ namespace jalbeRix
         }
       
         
-        private void txtCode_TextChanged(object sender, EventArgs e)
-        {
-            
-        }
 
         /// <summary>
         /// The code is upper-cased and stripped of spaces before validation, and the cleaned text
@@ -1454,25 +1332,6 @@ namespace jalbeRix
             
         }
 
-        /// <summary>
-        /// Returns the ledger amount of the first row with this code, or 0 when none matches.
-        /// </summary>
-        private double GetSalesAmount(string code)
-        {
-            double Amt = 0;
-            foreach (DataGridViewRow row in dgvLedger.Rows)
-            {
-                string dcode = row.Cells["colLedgerCode"].Value.ToString();
-                double damt = double.Parse(row.Cells["colLedgerAmount"].Value.ToString());
-               
-                if (dcode == code)
-                {
-                    Amt = damt;
-                    break;
-                }
-            }
-            return Amt;
-        }
 
         
         
@@ -1540,9 +1399,6 @@ namespace jalbeRix
             
         }
 
-        private void cmdPrintVoucher_Click(object sender, EventArgs e)
-        {
-        }
 
         private void timer1_Tick(object sender, EventArgs e)
         {
@@ -1552,7 +1408,7 @@ namespace jalbeRix
         }
 
         /// <summary>
-        /// Counts down to PeriodAdminEndTime in Myanmar Standard Time on every timer tick (1000
+        /// Counts down to PeriodEndTime in Myanmar Standard Time on every timer tick (1000
         /// ms). Parts that are zero or negative show as "00", and days appear only when positive.
         /// For example, 1 day 2 h 3 min 4 s gives "01 Days :02 : 03 : 04".
         /// </summary>
@@ -1560,7 +1416,7 @@ namespace jalbeRix
         {
             DateTime CurTime = TimeZoneInfo.ConvertTime(DateTime.Now, TimeZoneInfo.FindSystemTimeZoneById("Myanmar Standard Time"));
 
-            TimeSpan difference = PeriodAdminEndTime.Subtract(CurTime);
+            TimeSpan difference = PeriodEndTime.Subtract(CurTime);
 
             int days = difference.Days;
             int hours = difference.Hours;
@@ -1601,10 +1457,6 @@ namespace jalbeRix
             return timerstr;
         }
 
-        private void label3_Click(object sender, EventArgs e)
-        {
-            frm3DLedger.ShowBeside(dimension, period);
-        }
 
         private void button2_Click(object sender, EventArgs e)
         {
@@ -1649,7 +1501,7 @@ namespace jalbeRix
 
         private void button6_Click(object sender, EventArgs e)
         {
-            if(cboCustomer.Text != "Select Agent")
+            if(cboCustomer.Text != "Select Member")
             {
                 frmSMSInput diag = new frmSMSInput();
                 string smsdata = diag.ShowDialog(cboCustomer.Text,dimension);
@@ -1736,10 +1588,6 @@ namespace jalbeRix
 
 
 
-        private void dgvHot_CellContentClick(object sender, DataGridViewCellEventArgs e)
-        {
-            
-        }
 
 
         /// <summary>

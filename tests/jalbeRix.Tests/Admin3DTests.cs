@@ -163,6 +163,31 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
+        public void AgentSaves3D3LinesFromThe3DForm()
+        {
+            using (TestServer s = new TestServer())
+            using (var boxes = new Ui.MessageBoxes())
+            {
+                s.SignIn("agent");
+                frm3DSalesAgent f = new frm3DSalesAgent();
+                f.dimension = 3;
+                f.Show();
+                OnDialog<frm3D3SalesAgent>(d33 =>
+                {
+                    SaveFor(d33, 4, "45*", "500");
+                    Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                });
+                Ui.WaitFor(() => Ui.Find<Button>(f, "cmdD33").Visible);
+                Ui.Find<Button>(f, "cmdD33").PerformClick();
+                Assert.Equal("45*", (string)s.Store.Sales[0]["code"]);
+                Assert.Equal(5, (int)s.Store.Sales[0]["dimension"]);
+                Assert.Equal(4, (int)s.Store.Sales[0]["userunkid"]);
+                Assert.Equal(3, (int)s.Store.Sales[0]["agentunkid"]);
+                Done(f);
+            }
+        }
+
+        [Fact]
         public void AgentSeesThe3D2LedgerOfHisMembers()
         {
             using (TestServer s = new TestServer())
