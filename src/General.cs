@@ -1,9 +1,13 @@
 using System;
 using System.Drawing;
+using System.Net.Http;
+using System.Net.Http.Headers;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace jalbeRix
@@ -27,6 +31,17 @@ namespace jalbeRix
         public static string Left(string s, int n)
         {
             return Strings.Left(s, n);
+        }
+
+        /// <summary>Posts the parameter as JSON to a call of the server and returns the reply's body; a failed status throws.</summary>
+        public static async Task<string> PostForList(string path, object parameter)
+        {
+            var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
+            Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
+            Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            HttpResponseMessage response = await Globals.httpClient.PostAsync(Globals.BaseURL + path, data);
+            response.EnsureSuccessStatusCode();
+            return await response.Content.ReadAsStringAsync();
         }
 
         public static bool IsEven(int i)

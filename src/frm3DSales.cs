@@ -56,16 +56,6 @@ namespace jalbeRix
             Task gpi = GetPeriodInfo();
         }
 
-        private async Task<string> Post(string path, object parameter)
-        {
-            var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
-            Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
-            Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            var response = await Globals.httpClient.PostAsync(Globals.BaseURL + path, data);
-            response.EnsureSuccessStatusCode();
-            return await response.Content.ReadAsStringAsync();
-        }
-
         /// <summary>
         /// The agents to sell for (Entry, "Select Agent" first), the listing filter (List) and
         /// their user rows, which give each agent's 3D rates.
@@ -106,7 +96,7 @@ namespace jalbeRix
             try
             {
                 ParameterCurrentPeriod parameter = new ParameterCurrentPeriod { dimension = dimension, curtime = DateTime.Now };
-                JObject jobj = JObject.Parse(await Post("d3/getCurrentPeriodForAn", parameter));
+                JObject jobj = JObject.Parse(await General.PostForList("d3/getCurrentPeriodForAn", parameter));
                 if (jobj["ptype"].ToString() == "c" || jobj["ptype"].ToString() == "a")
                 {
                     period = int.Parse(jobj["period"].ToString());
@@ -291,7 +281,7 @@ namespace jalbeRix
                     printstatus = chkPrintVoucher.Checked ? 1 : 0,
                     smsstatus = chkSMS.Checked ? 1 : 0,
                 };
-                JObject ret = JObject.Parse(await Post("d3/SaveByBatchForAgentForAn", parameter));
+                JObject ret = JObject.Parse(await General.PostForList("d3/SaveByBatchForAgentForAn", parameter));
                 string refno = ret["refno"].ToString();
                 if (chkPrintVoucher.Checked)
                 {
@@ -319,7 +309,7 @@ namespace jalbeRix
             try
             {
                 ParameterPrintData parameter = new ParameterPrintData { period = period, refno = refno, userunkid = user };
-                PrintVoucher(JArray.Parse(await Post("d3/getDataForPrintForAn", parameter)), refno, cusname);
+                PrintVoucher(JArray.Parse(await General.PostForList("d3/getDataForPrintForAn", parameter)), refno, cusname);
             }
             catch (Exception ex)
             {
@@ -351,7 +341,7 @@ namespace jalbeRix
             try
             {
                 ParameterAdminList parameter = new ParameterAdminList { dimension = dimension, period = period, limit = double.Parse(txtLimit.Text) };
-                List<LedgerGridDetail> ledger = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(await Post("d3/getLedgerListByAdminForAn", parameter));
+                List<LedgerGridDetail> ledger = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(await General.PostForList("d3/getLedgerListByAdminForAn", parameter));
                 if (IsDisposed)
                     return;
                 dgvLedger.Rows.Clear();
@@ -380,7 +370,7 @@ namespace jalbeRix
             {
                 int agent = cboLstCustomer.SelectedValue == null ? 0 : int.Parse(cboLstCustomer.SelectedValue.ToString());
                 JObject parameter = JObject.FromObject(new { period, code = txtLstCode.Text, aguserunkid = agent, loginuserunkid = 0 });
-                List<LstGridDetail> rows = JsonConvert.DeserializeObject<List<LstGridDetail>>(await Post("d3/getListForAgentForAn", parameter)) ?? new List<LstGridDetail>();
+                List<LstGridDetail> rows = JsonConvert.DeserializeObject<List<LstGridDetail>>(await General.PostForList("d3/getListForAgentForAn", parameter)) ?? new List<LstGridDetail>();
                 if (IsDisposed)
                     return;
                 dgvLst.Rows.Clear();
@@ -495,7 +485,7 @@ namespace jalbeRix
                 if (MessageBox.Show("ပြင်ရန်သေချာပါသလား", "", MessageBoxButtons.YesNo) != DialogResult.Yes)
                     return;
                 ParameterUpdateLimit parameter = new ParameterUpdateLimit { dimension = dimension, limit = double.Parse(txtLimit.Text) };
-                JObject ret = JObject.Parse(await Post("config/d3limitUpdateForAn", parameter));
+                JObject ret = JObject.Parse(await General.PostForList("config/d3limitUpdateForAn", parameter));
                 if (ret["Result"].ToString() == "Success")
                 {
                     Globals.D3LIMIT = parameter.limit;

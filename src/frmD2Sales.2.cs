@@ -21,7 +21,7 @@ namespace jalbeRix
                 parameter.periodtype = PeriodType;
                 parameter.period = period;
                 parameter.limit = double.Parse(txtLimit.Text);
-                JObject jobj = JObject.Parse(await frmD2SalesCover.PostForList("d2/getAdminListsForAn", parameter));
+                JObject jobj = JObject.Parse(await General.PostForList("d2/getAdminListsForAn", parameter));
                 if (jobj.Count > 0)
                 {
                     txtLimit.Text = double.Parse(jobj["Limit"].ToString()).ToString("#,##0");
@@ -42,7 +42,7 @@ namespace jalbeRix
             ParameterHotList parameter = new ParameterHotList();
             parameter.dimension = dimension;
             parameter.period = period;
-            JArray data = JArray.Parse(await frmD2SalesCover.PostForList("d2/getHitListForAdminForAn", parameter));
+            JArray data = JArray.Parse(await General.PostForList("d2/getHitListForAdminForAn", parameter));
             dgvHit.Rows.Clear();
             foreach (JObject row in data)
             {
@@ -86,7 +86,7 @@ namespace jalbeRix
                     ? new[] { "d2a", "d2ab", "d211", "d212", "d213", "d214", "d215", "d216" }
                     : new[] { "d2b", "d2bb" };
                 string name = names[Math.Max(1, Math.Min(PeriodType, names.Length)) - 1];
-                JObject ret = JObject.Parse(await frmD2SalesCover.PostForList("config/" + name + "limitUpdateForAn", new
+                JObject ret = JObject.Parse(await General.PostForList("config/" + name + "limitUpdateForAn", new
                 {
                     limit01 = double.Parse(txtLimit.Text)
                 }));
@@ -215,7 +215,7 @@ namespace jalbeRix
             {
                 int usr = int.Parse(cboLstCustomer.SelectedValue.ToString());
                 int ausr = cboAgentCustomer.Visible ? int.Parse(cboAgentCustomer.SelectedValue.ToString()) : 0;
-                string resp = await frmD2SalesCover.PostForList("d2/getListForAdminForAn", new
+                string resp = await General.PostForList("d2/getListForAdminForAn", new
                 {
                     userunkid = usr,
                     agentunkid = ausr,
@@ -272,7 +272,7 @@ namespace jalbeRix
             {
                 int userid = int.Parse(cboLstCustomer.SelectedValue.ToString());
                 DateTime CurDate = DateTime.Now;
-                JObject ret = JObject.Parse(await frmD2SalesCover.PostForList("admin/getLedgerNumberViewListByCustomer", new
+                JObject ret = JObject.Parse(await General.PostForList("admin/getLedgerNumberViewListByCustomer", new
                 {
                     dimension = dimension,
                     periodtype = PeriodType,

@@ -89,7 +89,7 @@ namespace jalbeRix
             {
                 IsLoading = true;
                 Cursor.Current = Cursors.WaitCursor;
-                JObject jdata = JObject.Parse(await frmD2SalesCover.PostForList("d2/getInitFormDataForAdmin", new
+                JObject jdata = JObject.Parse(await General.PostForList("d2/getInitFormDataForAdmin", new
                 {
                     dimension = this.dimension,
                     newchannel = this.NewChannel,
@@ -227,7 +227,7 @@ namespace jalbeRix
             try
             {
                 flagsave = true;
-                JObject ret = JObject.Parse(await frmD2SalesCover.PostForList("d2/SaveForAn", new
+                JObject ret = JObject.Parse(await General.PostForList("d2/SaveForAn", new
                 {
                     unkid = 0,
                     Userunkid = customer.Unkid,
@@ -314,7 +314,7 @@ namespace jalbeRix
                 return;
             try
             {
-                JObject ret = JObject.Parse(await frmD2SalesCover.PostForList("d2/deleteForAn", new
+                JObject ret = JObject.Parse(await General.PostForList("d2/deleteForAn", new
                 {
                     unkid = int.Parse(dgvCurrent.Rows[e.RowIndex].Tag.ToString()),
                     dimension = dimension,
@@ -370,7 +370,7 @@ namespace jalbeRix
                 parameter.period = period;
                 parameter.userunkid = customer.Unkid;
                 parameter.refno = refno;
-                JArray data = JArray.Parse(await frmD2SalesCover.PostForList("/d2/getDataForPrintForAn", parameter));
+                JArray data = JArray.Parse(await General.PostForList("/d2/getDataForPrintForAn", parameter));
                 LocalReport rpt = new LocalReport();
                 double PageWidth = PrinterSetting.SlipPaperSize == SlipPrinterPaperSize.p2_2inch ? 2.2 : 3.5;
                 rpt.ReportPath = PageWidth == 2.2 ? "r001.rdlc" : "r002.rdlc";

@@ -27,16 +27,6 @@ namespace jalbeRix
             cboCustomer.SelectAll();
         }
 
-        internal static async Task<string> PostForList(string path, object parameter)
-        {
-            var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
-            Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
-            Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-            HttpResponseMessage response = await Globals.httpClient.PostAsync(Globals.BaseURL + path, data);
-            response.EnsureSuccessStatusCode();
-            return await response.Content.ReadAsStringAsync();
-        }
-
         private async Task LoadAdminLists()
         {
             try
@@ -46,7 +36,7 @@ namespace jalbeRix
                 parameter.periodtype = PeriodType;
                 parameter.period = period;
                 parameter.limit = double.Parse(txtLimit.Text);
-                JObject jobj = JObject.Parse(await PostForList("d2/getAdminListsForAn", parameter));
+                JObject jobj = JObject.Parse(await General.PostForList("d2/getAdminListsForAn", parameter));
                 if (jobj.Count > 0)
                 {
                     txtLimit.Text = double.Parse(jobj["Limit"].ToString()).ToString("#,##0");
@@ -68,7 +58,7 @@ namespace jalbeRix
                 ParameterHotList parameter = new ParameterHotList();
                 parameter.dimension = dimension;
                 parameter.period = period;
-                LoadHotListGrid(JArray.Parse(await PostForList("d2/getHotListForAdminForAn", parameter)));
+                LoadHotListGrid(JArray.Parse(await General.PostForList("d2/getHotListForAdminForAn", parameter)));
             }
             catch (Exception ex)
             {
@@ -82,7 +72,7 @@ namespace jalbeRix
             {
                 ParameterLedgerList parameter = new ParameterLedgerList();
                 parameter.period = period;
-                LoadLedgerListGrid(JArray.Parse(await PostForList("d2/getLedgerNumberViewByAdminForAn", parameter)));
+                LoadLedgerListGrid(JArray.Parse(await General.PostForList("d2/getLedgerNumberViewByAdminForAn", parameter)));
             }
             catch (Exception ex)
             {
@@ -97,7 +87,7 @@ namespace jalbeRix
                 ParameterOverList parameter = new ParameterOverList();
                 parameter.period = period;
                 parameter.limit = double.Parse(txtLimit.Text);
-                LoadOverListGrid(JArray.Parse(await PostForList("d2/getOverListForAdminForAn", parameter)));
+                LoadOverListGrid(JArray.Parse(await General.PostForList("d2/getOverListForAdminForAn", parameter)));
             }
             catch (Exception ex)
             {
@@ -119,7 +109,7 @@ namespace jalbeRix
                 {
                     ausr = int.Parse(cboAgentCustomer.SelectedValue.ToString());
                 }
-                string resp = await PostForList("d2/getListForAdminForAn", new
+                string resp = await General.PostForList("d2/getListForAdminForAn", new
                 {
                     userunkid = usr,
                     agentunkid = ausr,

@@ -483,10 +483,7 @@ namespace jalbeRix
 
         private async Task<JToken> PostForList(string path, object parameter)
         {
-            var data = new StringContent(JsonConvert.SerializeObject(parameter), Encoding.UTF8, "application/json");
-            var response = await Globals.httpClient.PostAsync(Globals.BaseURL + path, data);
-            response.EnsureSuccessStatusCode();
-            string resp = await response.Content.ReadAsStringAsync();
+            string resp = await General.PostForList(path, parameter);
             return resp == "" ? new JArray() : JToken.Parse(resp);
         }
 

@@ -82,19 +82,11 @@ namespace jalbeRix
             }
         }
 
-        private async Task<JObject> Post(string call, object parameter)
-        {
-            var data = new StringContent(JsonConvert.SerializeObject(JObject.FromObject(parameter)), Encoding.UTF8, "application/json");
-            var response = await Globals.httpClient.PostAsync(Globals.BaseURL + call, data);
-            response.EnsureSuccessStatusCode();
-            return JObject.Parse(await response.Content.ReadAsStringAsync());
-        }
-
         private async Task LoadList()
         {
             try
             {
-                JObject ret = await Post("config/getPeriodListForAn", new { dimension = Dimension() });
+                JObject ret = JObject.Parse(await General.PostForList("config/getPeriodListForAn", new { dimension = Dimension() }));
                 dgvPeriod.Rows.Clear();
                 if (ret["Result"].ToString() == "Success")
                 {
@@ -126,7 +118,7 @@ namespace jalbeRix
             }
             try
             {
-                JObject ret = await Post("config/openPeriodForAn", new
+                JObject ret = JObject.Parse(await General.PostForList("config/openPeriodForAn", new
                 {
                     dimension = Dimension(),
                     periodtype = int.Parse(cboPeriodType.SelectedValue.ToString()),
@@ -136,7 +128,7 @@ namespace jalbeRix
                     adminendtime = day + dtpAdminEndTime.Value.TimeOfDay,
                     user = User.UserName,
                     host = Environment.MachineName
-                });
+                }));
                 if (ret["Result"].ToString() == "Success")
                     await LoadList();
             }
@@ -152,14 +144,14 @@ namespace jalbeRix
             try
             {
                 JToken p = (JToken)dgvPeriod.CurrentRow.Tag;
-                JObject ret = await Post("config/changePeriodStatusForAn", new
+                JObject ret = JObject.Parse(await General.PostForList("config/changePeriodStatusForAn", new
                 {
                     period = int.Parse(p["unkid"].ToString()),
                     status,
                     suspend,
                     user = User.UserName,
                     host = Environment.MachineName
-                });
+                }));
                 if (ret["Result"].ToString() == "Success")
                     await LoadList();
             }

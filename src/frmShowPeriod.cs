@@ -26,19 +26,11 @@ namespace jalbeRix
             Task t2 = LoadProcessList();
         }
 
-        private async Task<JObject> Post(string call, object parameter)
-        {
-            var data = new StringContent(JsonConvert.SerializeObject(JObject.FromObject(parameter)), Encoding.UTF8, "application/json");
-            var response = await Globals.httpClient.PostAsync(Globals.BaseURL + call, data);
-            response.EnsureSuccessStatusCode();
-            return JObject.Parse(await response.Content.ReadAsStringAsync());
-        }
-
         private async Task LoadList()
         {
             try
             {
-                JObject ret = await Post("config/getPeriodListForAn", new { dimension = 0 });
+                JObject ret = JObject.Parse(await General.PostForList("config/getPeriodListForAn", new { dimension = 0 }));
                 dgvPeriod.Rows.Clear();
                 if (ret["Result"].ToString() == "Success")
                 {
@@ -60,7 +52,7 @@ namespace jalbeRix
         {
             try
             {
-                JObject ret = await Post("admin/ShowSystemProcessList", new { uunkid = User.Userunkid });
+                JObject ret = JObject.Parse(await General.PostForList("admin/ShowSystemProcessList", new { uunkid = User.Userunkid }));
                 dgvProcess.Rows.Clear();
                 if (ret["Result"].ToString() == "Success")
                 {
@@ -93,13 +85,13 @@ namespace jalbeRix
             try
             {
                 cmdProcess.Enabled = false;
-                JObject ret = await Post("admin/RunClosingProcessForAn", new
+                JObject ret = JObject.Parse(await General.PostForList("admin/RunClosingProcessForAn", new
                 {
                     period = int.Parse(dgvPeriod.CurrentRow.Cells[colUnkid.Index].Value.ToString()),
                     winno,
                     user = User.UserName,
                     host = Environment.MachineName
-                });
+                }));
                 if (ret["Result"].ToString() == "Success")
                 {
                     lblResult.Text = "Hit: " + ret["HitCount"] + "  " + double.Parse(ret["HitAmount"].ToString()).ToString("#,##0");
