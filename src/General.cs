@@ -113,8 +113,11 @@ namespace jalbeRix
             return sb.ToString();
         }
 
-        /// <summary>The ledger grid's codes with an amount as "code-amount" lines under the header.</summary>
-        public static string PrepareSMSForLedger(DataGridView dgvLedger, string header, string title)
+        /// <summary>
+        /// The ledger grid's codes with an amount as "code-amount" lines under the header; with
+        /// over above 0 only what each code has over it.
+        /// </summary>
+        public static string PrepareSMSForLedger(DataGridView dgvLedger, string header, string title, double over = 0)
         {
             StringBuilder sb = new StringBuilder();
             sb.AppendLine(title);
@@ -124,8 +127,9 @@ namespace jalbeRix
             foreach (DataGridViewRow rw in dgvLedger.Rows)
             {
                 double amt;
-                if (rw.Cells["colLedgerAmount"].Value == null || !double.TryParse(rw.Cells["colLedgerAmount"].Value.ToString(), out amt) || amt == 0)
+                if (rw.Cells["colLedgerAmount"].Value == null || !double.TryParse(rw.Cells["colLedgerAmount"].Value.ToString(), out amt) || amt == 0 || (over > 0 && amt <= over))
                     continue;
+                amt -= over;
                 total += amt;
                 sb.AppendLine(rw.Cells["colLedgerCode"].Value + "-" + amt.ToString("0"));
             }

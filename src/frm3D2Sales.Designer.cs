@@ -870,7 +870,7 @@ namespace jalbeRix
             this.tableLayoutPanel9.Margin = new System.Windows.Forms.Padding(0);
             this.tableLayoutPanel9.Name = "tableLayoutPanel9";
             this.tableLayoutPanel9.RowCount = 3;
-            this.tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 115F));
             this.tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 35F));
             this.tableLayoutPanel9.Size = new System.Drawing.Size(490, 602);
@@ -1049,7 +1049,7 @@ namespace jalbeRix
             this.panel7.Location = new System.Drawing.Point(0, 0);
             this.panel7.Margin = new System.Windows.Forms.Padding(0);
             this.panel7.Name = "panel7";
-            this.panel7.Size = new System.Drawing.Size(490, 80);
+            this.panel7.Size = new System.Drawing.Size(490, 115);
             this.panel7.TabIndex = 1;
             // 
             // cboAgentCustomer
@@ -1207,8 +1207,8 @@ namespace jalbeRix
             // 
             this.cmdSMSLedger.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
             this.cmdSMSLedger.UseVisualStyleBackColor = true;
-            this.cmdSMSLedger.Location = new System.Drawing.Point(5, 46);
-            this.cmdSMSLedger.Size = new System.Drawing.Size(75, 30);
+            this.cmdSMSLedger.Location = new System.Drawing.Point(5, 80);
+            this.cmdSMSLedger.Size = new System.Drawing.Size(75, 32);
             this.cmdSMSLedger.Text = "SMS Lgr";
             this.cmdSMSLedger.Click += new System.EventHandler(this.cmdSMSLedger_Click);
             this.cmdSMSLedger.Name = "cmdSMSLedger";
@@ -1217,8 +1217,8 @@ namespace jalbeRix
             // 
             this.button10.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
             this.button10.UseVisualStyleBackColor = true;
-            this.button10.Location = new System.Drawing.Point(82, 46);
-            this.button10.Size = new System.Drawing.Size(75, 30);
+            this.button10.Location = new System.Drawing.Point(82, 80);
+            this.button10.Size = new System.Drawing.Size(75, 32);
             this.button10.Text = "Over SMS";
             this.button10.Click += new System.EventHandler(this.button10_Click);
             this.button10.Name = "button10";
@@ -1227,8 +1227,8 @@ namespace jalbeRix
             // 
             this.button3.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
             this.button3.UseVisualStyleBackColor = true;
-            this.button3.Location = new System.Drawing.Point(159, 46);
-            this.button3.Size = new System.Drawing.Size(75, 30);
+            this.button3.Location = new System.Drawing.Point(159, 80);
+            this.button3.Size = new System.Drawing.Size(75, 32);
             this.button3.Text = "Lgr 2C";
             this.button3.Click += new System.EventHandler(this.button3_Click_1);
             this.button3.Name = "button3";
@@ -1237,8 +1237,8 @@ namespace jalbeRix
             // 
             this.btnLgr2.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
             this.btnLgr2.UseVisualStyleBackColor = true;
-            this.btnLgr2.Location = new System.Drawing.Point(236, 46);
-            this.btnLgr2.Size = new System.Drawing.Size(75, 30);
+            this.btnLgr2.Location = new System.Drawing.Point(236, 80);
+            this.btnLgr2.Size = new System.Drawing.Size(75, 32);
             this.btnLgr2.Text = "User 2C";
             this.btnLgr2.Click += new System.EventHandler(this.btnLgr2_Click);
             this.btnLgr2.Name = "btnLgr2";
@@ -1247,8 +1247,8 @@ namespace jalbeRix
             // 
             this.button11.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
             this.button11.UseVisualStyleBackColor = true;
-            this.button11.Location = new System.Drawing.Point(313, 46);
-            this.button11.Size = new System.Drawing.Size(55, 30);
+            this.button11.Location = new System.Drawing.Point(313, 80);
+            this.button11.Size = new System.Drawing.Size(55, 32);
             this.button11.Text = "Lgr";
             this.button11.Click += new System.EventHandler(this.button11_Click);
             this.button11.Name = "button11";
@@ -1257,8 +1257,8 @@ namespace jalbeRix
             // 
             this.button12.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
             this.button12.UseVisualStyleBackColor = true;
-            this.button12.Location = new System.Drawing.Point(370, 46);
-            this.button12.Size = new System.Drawing.Size(55, 30);
+            this.button12.Location = new System.Drawing.Point(370, 80);
+            this.button12.Size = new System.Drawing.Size(55, 32);
             this.button12.Text = "User";
             this.button12.Click += new System.EventHandler(this.button12_Click);
             this.button12.Name = "button12";
@@ -1267,8 +1267,8 @@ namespace jalbeRix
             // 
             this.cmdSalesAmountReport.Font = new System.Drawing.Font("Pyidaungsu", 9F, System.Drawing.FontStyle.Bold);
             this.cmdSalesAmountReport.UseVisualStyleBackColor = true;
-            this.cmdSalesAmountReport.Location = new System.Drawing.Point(427, 46);
-            this.cmdSalesAmountReport.Size = new System.Drawing.Size(60, 30);
+            this.cmdSalesAmountReport.Location = new System.Drawing.Point(427, 80);
+            this.cmdSalesAmountReport.Size = new System.Drawing.Size(60, 32);
             this.cmdSalesAmountReport.Text = "Sales";
             this.cmdSalesAmountReport.Click += new System.EventHandler(this.cmdSalesAmountReport_Click);
             this.cmdSalesAmountReport.Name = "cmdSalesAmountReport";

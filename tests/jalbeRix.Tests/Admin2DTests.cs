@@ -216,6 +216,20 @@ namespace jalbeRix.Tests
                 Ui.Find<TabControl>(c, "tabControl1").SelectedTab = Ui.Find<TabPage>(c, "tabPage2");
                 Ui.WaitFor(() => Grid(c, "dgvLst").Rows.Count == 2);
                 Assert.Equal("1,000", Ui.Find<TextBox>(c, "txtLstTotal").Text);
+                string sms = null;
+                Timer t = new Timer { Interval = 50 };
+                t.Tick += (o, e) =>
+                {
+                    frmSMSLedger d = Application.OpenForms.OfType<frmSMSLedger>().FirstOrDefault(x => x.Visible);
+                    if (d == null) return;
+                    t.Stop();
+                    sms = Ui.Find<TextBox>(d, "txtSMS").Text;
+                    d.Close();
+                };
+                t.Start();
+                Ui.Find<Button>(c, "cmdLedgerSMS").PerformClick();
+                Ui.WaitFor(() => sms != null);
+                Assert.Contains("12-1000", sms);
                 Close(c);
             }
         }

@@ -48,6 +48,12 @@ namespace jalbeRix.Tests
             });
         }
 
+        private static void ClickRow(DataGridView g)
+        {
+            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(g, new object[] { new DataGridViewCellEventArgs(0, 0) });
+        }
+
         private static frm3DSales OpenAdmin(int dimension)
         {
             frm3DSales f = new frm3DSales();
@@ -202,6 +208,98 @@ namespace jalbeRix.Tests
                 Assert.Equal(5, (int)s.Store.Sales[0]["dimension"]);
                 Assert.Equal(4, (int)s.Store.Sales[0]["userunkid"]);
                 Assert.Equal(3, (int)s.Store.Sales[0]["agentunkid"]);
+                Done(f);
+            }
+        }
+
+        [Theory]
+        [InlineData(3)]
+        [InlineData(4)]
+        [InlineData(5)]
+        public void AdminEditsReprintsAndSendsAListedSlip(int dimension)
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                s.Store.User(3)["phoneno"] = "09777000111";
+                Sale(s, dimension, 3, 3, dimension == 5 ? "12*" : "123", 1000);
+                Form f = dimension == 3 ? new frm3DSales { dimension = 3 } : dimension == 4 ? (Form)new frm3D2Sales() : new frm3D3Sales();
+                f.Show();
+                ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
+                Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+                Ui.Find<ComboBox>(f, "cboLstCustomer").SelectedValue = 3;
+                Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                DataGridView lst = Ui.Find<DataGridView>(f, "dgvLst");
+                Ui.WaitFor(() => lst.Rows.Count == 2);
+                OnDialog<frmEdit>(d =>
+                {
+                    TextBox price = Ui.Find<TextBox>(d, "txtPrice");
+                    Ui.WaitFor(() => price.Text == "1000");
+                    price.Text = "1500";
+                    using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
+                    {
+                        Ui.Find<Button>(d, "cmdSave").PerformClick();
+                        Ui.WaitFor(() => boxes.Texts.Contains("Updated Successfully!"));
+                    }
+                });
+                typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(lst, new object[] { new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                Assert.Equal(1500, (double)s.Store.Sales.Single()["amount"]);
+                Ui.WaitFor(() => (double)lst.Rows[0].Cells["colLstAmount"].Value == 1500);
+                string pdfs = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+                System.IO.Directory.CreateDirectory(pdfs);
+                int printed = System.IO.Directory.GetFiles(pdfs).Length;
+                OnDialog<frmReprintVoucher>(d =>
+                {
+                    DataGridView slips = Ui.Find<DataGridView>(d, "dgvSlipList");
+                    Ui.WaitFor(() => slips.Rows.Count == 1);
+                    ClickRow(slips);
+                    Ui.WaitFor(() => Ui.Find<DataGridView>(d, "dgvDetail").Rows.Count == 1);
+                    Ui.Find<Button>(d, "cmdPrint").PerformClick();
+                });
+                Ui.Find<Button>(f, "button2").PerformClick();
+                Ui.WaitFor(() => System.IO.Directory.GetFiles(pdfs).Length > printed, 30000);
+                View.frmSelectSMSApps apps = null;
+                OnDialog<frmSMSSend>(d =>
+                {
+                    DataGridView slips = Ui.Find<DataGridView>(d, "dgvSlipList");
+                    Ui.WaitFor(() => slips.Rows.Count == 1);
+                    ClickRow(slips);
+                    TextBox sms = Ui.Find<TextBox>(d, "txtSMS");
+                    Ui.WaitFor(() => sms.Text != "");
+                    OnDialog<View.frmSelectSMSApps>(a => apps = a);
+                    Ui.Find<Button>(d, "cmdSend").PerformClick();
+                });
+                Ui.Find<Button>(f, "button7").PerformClick();
+                Assert.Equal("09777000111", apps.MyPhoneNumber);
+                Assert.Contains("1500", apps.MyMessage);
+                Done(f);
+            }
+        }
+
+        [Fact]
+        public void Admin3D2SendsTheLedgerAndWhatIsOverTheLimit()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                Sale(s, 4, 3, 3, "123", 1000);
+                Sale(s, 4, 3, 3, "456", 300);
+                frm3D2Sales f = new frm3D2Sales();
+                f.Show();
+                Ui.WaitFor(() => f.Text.Contains("(") && Ui.Find<DataGridView>(f, "dgvLedger").Rows.Count == 2);
+                Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Ui.Find<TextBox>(f, "txtLimit").Text = "500";
+                string[] sms = null;
+                OnDialog<frmSMSLedger>(d => sms = Ui.Find<TextBox>(d, "txtSMS").Lines);
+                Ui.Find<Button>(f, "button10").PerformClick();
+                Ui.WaitFor(() => sms != null);
+                Assert.Equal(new[] { "Over", "123-500", "Total: 500" }, sms);
+                sms = null;
+                OnDialog<frmSMSLedger>(d => sms = Ui.Find<TextBox>(d, "txtSMS").Lines);
+                Ui.Find<Button>(f, "cmdSMSLedger").PerformClick();
+                Ui.WaitFor(() => sms != null);
+                Assert.Equal(new[] { "Ledger", "123-1000", "456-300", "Total: 1,300" }, sms);
                 Done(f);
             }
         }
