@@ -278,7 +278,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void Admin3D2SendsTheLedgerAndWhatIsOverTheLimit()
+        public void Admin3D2SendsTheLedgerAndWhatIsOverTheLimitAndShowsTheNewLedger()
         {
             using (TestServer s = new TestServer())
             {
@@ -300,6 +300,15 @@ namespace jalbeRix.Tests
                 Ui.Find<Button>(f, "cmdSMSLedger").PerformClick();
                 Ui.WaitFor(() => sms != null);
                 Assert.Equal(new[] { "Ledger", "123-1000", "456-300", "Total: 1,300" }, sms);
+                Globals.LGFormat = 1;
+                Label ledger = Ui.Find<Label>(f, "label3");
+                ledger.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(ledger, new object[] { EventArgs.Empty });
+                frm3DLedgerNew l = Application.OpenForms.OfType<frm3DLedgerNew>().Single();
+                DataGridView g = Ui.Find<DataGridView>(l, "dgv");
+                Ui.WaitFor(() => g.Rows.Count == 250 && (string)g.Rows[206].Cells["col1"].Value == "300");
+                Assert.Equal("1,000", g.Rows[123].Cells["col0"].Value);
+                Assert.Equal(4, l.Dimension);
+                Done(l);
                 Done(f);
             }
         }
