@@ -137,6 +137,16 @@ namespace jalbeRix
             return sb.ToString();
         }
 
+        /// <summary>
+        /// The SMS Lgr and Over SMS buttons of the admin lists, once the lists have reloaded: the
+        /// ledger, or with over above 0 what is over it, in frmSMSLedger.
+        /// </summary>
+        public static void ShowLedgerSMS(DataGridView dgvLedger, double over)
+        {
+            frmSMSLedger frm = new frmSMSLedger();
+            frm.ShowDialog(PrepareSMSForLedger(dgvLedger, "", over > 0 ? "Over" : "Ledger", over), 2, over > 0 ? "Over SMS" : "Ledger SMS");
+        }
+
         private static string DimensionDesc(int dimension, int periodType)
         {
             switch (dimension)

@@ -506,7 +506,12 @@ namespace jalbeRix
                         
 
                         LoadLedgerListGrid(LedgerData);
-                        ShowListSMS();
+                        if (IsPrepareForSMS || IsPrepareForOverSMS)
+                        {
+                            double over = IsPrepareForOverSMS ? double.Parse(txtLimit.Text) : 0;
+                            IsPrepareForSMS = IsPrepareForOverSMS = false;
+                            General.ShowLedgerSMS(dgvLedger, over);
+                        }
                         #endregion
 
                     }
@@ -519,20 +524,6 @@ namespace jalbeRix
             {
                 MessageBox.Show(ex.Message);
             }
-        }
-
-        /// <summary>
-        /// After the SMS Lgr or Over SMS button has reloaded the lists: the ledger, or what is over
-        /// the limit, goes to frmSMSLedger.
-        /// </summary>
-        private void ShowListSMS()
-        {
-            if (!IsPrepareForSMS && !IsPrepareForOverSMS)
-                return;
-            bool over = IsPrepareForOverSMS;
-            IsPrepareForSMS = IsPrepareForOverSMS = false;
-            frmSMSLedger frm = new frmSMSLedger();
-            frm.ShowDialog(General.PrepareSMSForLedger(dgvLedger, "", over ? "Over" : "Ledger", over ? double.Parse(txtLimit.Text) : 0), 2, over ? "Over SMS" : "Ledger SMS");
         }
 
         private void LoadAgentCustomerCombo(int agentunkid)

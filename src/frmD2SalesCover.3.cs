@@ -43,27 +43,18 @@ namespace jalbeRix
                     LoadLedgerListGrid(JArray.Parse(jobj["LedgerData"].ToString()));
                     LoadOverListGrid(JArray.Parse(jobj["OverData"].ToString()));
                     LoadHotListGrid(JArray.Parse(jobj["HotData"].ToString()));
-                    ShowListSMS();
+                    if (IsPrepareForSMS || IsPrepareForOverSMS)
+                    {
+                        double over = IsPrepareForOverSMS ? double.Parse(txtLimit.Text) : 0;
+                        IsPrepareForSMS = IsPrepareForOverSMS = false;
+                        General.ShowLedgerSMS(dgvLedger, over);
+                    }
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
             }
-        }
-
-        /// <summary>
-        /// After the SMS Lgr or Over SMS button has reloaded the lists: the ledger, or what is over
-        /// the limit, goes to frmSMSLedger.
-        /// </summary>
-        private void ShowListSMS()
-        {
-            if (!IsPrepareForSMS && !IsPrepareForOverSMS)
-                return;
-            bool over = IsPrepareForOverSMS;
-            IsPrepareForSMS = IsPrepareForOverSMS = false;
-            frmSMSLedger frm = new frmSMSLedger();
-            frm.ShowDialog(General.PrepareSMSForLedger(dgvLedger, "", over ? "Over" : "Ledger", over ? double.Parse(txtLimit.Text) : 0), 2, over ? "Over SMS" : "Ledger SMS");
         }
 
         private async Task LoadHotList()

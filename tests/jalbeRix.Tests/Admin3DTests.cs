@@ -48,6 +48,11 @@ namespace jalbeRix.Tests
             });
         }
 
+        private static void Click(Label l)
+        {
+            typeof(Label).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l, new object[] { EventArgs.Empty });
+        }
+
         private static void ClickRow(DataGridView g)
         {
             typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -99,7 +104,7 @@ namespace jalbeRix.Tests
                 Assert.All(s.Store.Sales, x => Assert.Equal(3, (int)x["userunkid"]));
                 Assert.Equal(0, Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count);
                 Globals.LGFormat = 0;
-                Ui.Find<Label>(f, "label3").GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Ui.Find<Label>(f, "label3"), new object[] { EventArgs.Empty });
+                Click(Ui.Find<Label>(f, "label3"));
                 frm3DLedger l = Application.OpenForms.OfType<frm3DLedger>().Single();
                 DataGridView g = Ui.Find<DataGridView>(l, "dgv");
                 Ui.WaitFor(() => g.Rows.Count == 100 && g.Rows[23].Cells["colf1"].Value != null);
@@ -301,8 +306,7 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => sms != null);
                 Assert.Equal(new[] { "Ledger", "123-1000", "456-300", "Total: 1,300" }, sms);
                 Globals.LGFormat = 1;
-                Label ledger = Ui.Find<Label>(f, "label3");
-                ledger.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(ledger, new object[] { EventArgs.Empty });
+                Click(Ui.Find<Label>(f, "label3"));
                 frm3DLedgerNew l = Application.OpenForms.OfType<frm3DLedgerNew>().Single();
                 DataGridView g = Ui.Find<DataGridView>(l, "dgv");
                 Ui.WaitFor(() => g.Rows.Count == 250 && (string)g.Rows[206].Cells["col1"].Value == "300");
