@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -9,12 +8,7 @@ namespace jalbeRix.Tests
 {
     public class Admin2DTests
     {
-        private static void Raise(Control c, string on, EventArgs e)
-        {
-            c.GetType().GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
-        private static void Press(Control c, Keys k) { Raise(c, "OnKeyDown", new KeyEventArgs(k)); }
+        private static void Press(Control c, Keys k) { Ui.Raise(c, "OnKeyDown", new KeyEventArgs(k)); }
 
         /// <summary>frmD2Sales as the main menus open it (Show instead of ShowDialog), agents loaded.</summary>
         private static frmD2Sales Open(int dimension, int periodType, int newChannel = 0)
@@ -78,7 +72,7 @@ namespace jalbeRix.Tests
                 Assert.Equal("12", Cell(cur, 0, "colCurrentCode"));
                 Assert.Equal("1,000", Ui.Find<TextBox>(f, "txtLedgerTotal").Text);
 
-                Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 0));
+                Ui.Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 0));
                 Ui.WaitFor(() => cur.Rows.Count == 0 && Grid(f, "dgvLedger").Rows.Count == 0);
                 Assert.Empty(s.Store.Sales);
                 Close(f);
@@ -176,7 +170,7 @@ namespace jalbeRix.Tests
                 s.SignIn("owner");
                 frmD2Sales f = Open(1, 1);
                 Enter(f, 3, "12", "1000");
-                Raise(Ui.Find<Label>(f, "label3"), "OnClick", EventArgs.Empty);
+                Ui.Raise(Ui.Find<Label>(f, "label3"), "OnClick", EventArgs.Empty);
                 frm2DLedger ledger = Application.OpenForms.OfType<frm2DLedger>().Single();
                 Assert.Equal((int)s.Store.OpenPeriod(1, 1)["unkid"], ledger.Period);
                 ledger.Dispose();
@@ -217,16 +211,7 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => Grid(c, "dgvLst").Rows.Count == 2);
                 Assert.Equal("1,000", Ui.Find<TextBox>(c, "txtLstTotal").Text);
                 string sms = null;
-                Timer t = new Timer { Interval = 50 };
-                t.Tick += (o, e) =>
-                {
-                    frmSMSLedger d = Application.OpenForms.OfType<frmSMSLedger>().FirstOrDefault(x => x.Visible);
-                    if (d == null) return;
-                    t.Stop();
-                    sms = Ui.Find<TextBox>(d, "txtSMS").Text;
-                    d.Close();
-                };
-                t.Start();
+                Ui.OnDialog<frmSMSLedger>(d => sms = Ui.Find<TextBox>(d, "txtSMS").Text);
                 Ui.Find<Button>(c, "cmdLedgerSMS").PerformClick();
                 Ui.WaitFor(() => sms != null);
                 Assert.Contains("12-1000", sms);

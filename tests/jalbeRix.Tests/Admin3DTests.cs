@@ -14,8 +14,7 @@ namespace jalbeRix.Tests
         private static void Key(Control t, string text, Keys key = Keys.Return)
         {
             t.Text = text;
-            var m = typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            m.Invoke(t, new object[] { new KeyEventArgs(key) });
+            Ui.Raise(t, "OnKeyDown", new KeyEventArgs(key));
         }
 
         /// <summary>Closes the form and lets its pending replies land while message boxes are answered.</summary>
@@ -37,28 +36,6 @@ namespace jalbeRix.Tests
             Key(Ui.Find<TextBox>(f, "txtPrice"), price);
         }
 
-        private static void Sale(TestServer s, int dim, int user, int agent, string code, double price)
-        {
-            s.Store.Sales.Add(new Newtonsoft.Json.Linq.JObject
-            {
-                ["unkid"] = s.Store.NextId(), ["rowid"] = Guid.NewGuid().ToString("N"), ["refno"] = "1",
-                ["period"] = s.Store.OpenPeriod(dim, 1)["unkid"], ["dimension"] = dim, ["periodtype"] = 1,
-                ["userunkid"] = user, ["agentunkid"] = agent, ["code"] = code, ["price"] = price, ["amount"] = price,
-                ["commission"] = 0, ["factor"] = 0, ["transdate"] = DateTime.Now,
-            });
-        }
-
-        private static void Click(Label l)
-        {
-            typeof(Label).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(l, new object[] { EventArgs.Empty });
-        }
-
-        private static void ClickRow(DataGridView g)
-        {
-            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(g, new object[] { new DataGridViewCellEventArgs(0, 0) });
-        }
-
         private static frm3DSales OpenAdmin(int dimension)
         {
             frm3DSales f = new frm3DSales();
@@ -68,22 +45,6 @@ namespace jalbeRix.Tests
             Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
             agents.SelectedValue = 3;
             return f;
-        }
-
-        /// <summary>Closes the first T that opens modal, after looking at it.</summary>
-        private static Timer OnDialog<T>(Action<T> look) where T : Form
-        {
-            var t = new Timer { Interval = 50 };
-            t.Tick += (o, e) =>
-            {
-                T d = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (d == null) return;
-                t.Stop();
-                look(d);
-                d.Close();
-            };
-            t.Start();
-            return t;
         }
 
         [Fact]
@@ -104,7 +65,7 @@ namespace jalbeRix.Tests
                 Assert.All(s.Store.Sales, x => Assert.Equal(3, (int)x["userunkid"]));
                 Assert.Equal(0, Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count);
                 Globals.LGFormat = 0;
-                Click(Ui.Find<Label>(f, "label3"));
+                Ui.Raise(Ui.Find<Label>(f, "label3"), "OnClick", EventArgs.Empty);
                 frm3DLedger l = Application.OpenForms.OfType<frm3DLedger>().Single();
                 DataGridView g = Ui.Find<DataGridView>(l, "dgv");
                 Ui.WaitFor(() => g.Rows.Count == 100 && g.Rows[23].Cells["colf1"].Value != null);
@@ -146,7 +107,7 @@ namespace jalbeRix.Tests
                 Enter(f, "456", "500");
                 Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
                 Newtonsoft.Json.Linq.JArray refused = null;
-                OnDialog<frmSaveResultDialog>(d => refused = d.myArray);
+                Ui.OnDialog<frmSaveResultDialog>(d => refused = d.myArray);
                 Ui.Find<Button>(f, "cmdSave").PerformClick();
                 Ui.WaitFor(() => refused != null);
                 Assert.Equal("777", (string)refused.Single()["code"]);
@@ -180,7 +141,7 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => s.Store.Sales.Count == 1);
                 Assert.Equal(4, (int)s.Store.Sales[0]["dimension"]);
                 Done(d32);
-                OnDialog<frm3D3Sales>(d33 =>
+                Ui.OnDialog<frm3D3Sales>(d33 =>
                 {
                     SaveFor(d33, 3, "45*", "500");
                     Ui.WaitFor(() => s.Store.Sales.Count == 2);
@@ -202,7 +163,7 @@ namespace jalbeRix.Tests
                 frm3DSalesAgent f = new frm3DSalesAgent();
                 f.dimension = 3;
                 f.Show();
-                OnDialog<frm3D3SalesAgent>(d33 =>
+                Ui.OnDialog<frm3D3SalesAgent>(d33 =>
                 {
                     SaveFor(d33, 4, "45*", "500");
                     Ui.WaitFor(() => s.Store.Sales.Count == 1);
@@ -227,7 +188,7 @@ namespace jalbeRix.Tests
             {
                 s.SignIn("admin");
                 s.Store.User(3)["phoneno"] = "09777000111";
-                Sale(s, dimension, 3, 3, dimension == 5 ? "12*" : "123", 1000);
+                s.Sale(dimension, 3, 3, dimension == 5 ? "12*" : "123", 1000);
                 Form f = dimension == 3 ? new frm3DSales { dimension = 3 } : dimension == 4 ? (Form)new frm3D2Sales() : new frm3D3Sales();
                 f.Show();
                 ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
@@ -236,7 +197,7 @@ namespace jalbeRix.Tests
                 Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 DataGridView lst = Ui.Find<DataGridView>(f, "dgvLst");
                 Ui.WaitFor(() => lst.Rows.Count == 2);
-                OnDialog<frmEdit>(d =>
+                Ui.OnDialog<frmEdit>(d =>
                 {
                     TextBox price = Ui.Find<TextBox>(d, "txtPrice");
                     Ui.WaitFor(() => price.Text == "1000");
@@ -247,32 +208,31 @@ namespace jalbeRix.Tests
                         Ui.WaitFor(() => boxes.Texts.Contains("Updated Successfully!"));
                     }
                 });
-                typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(lst, new object[] { new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                Ui.Raise(lst, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
                 Assert.Equal(1500, (double)s.Store.Sales.Single()["amount"]);
                 Ui.WaitFor(() => (double)lst.Rows[0].Cells["colLstAmount"].Value == 1500);
                 string pdfs = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
                 System.IO.Directory.CreateDirectory(pdfs);
                 int printed = System.IO.Directory.GetFiles(pdfs).Length;
-                OnDialog<frmReprintVoucher>(d =>
+                Ui.OnDialog<frmReprintVoucher>(d =>
                 {
                     DataGridView slips = Ui.Find<DataGridView>(d, "dgvSlipList");
                     Ui.WaitFor(() => slips.Rows.Count == 1);
-                    ClickRow(slips);
+                    Ui.Raise(slips, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
                     Ui.WaitFor(() => Ui.Find<DataGridView>(d, "dgvDetail").Rows.Count == 1);
                     Ui.Find<Button>(d, "cmdPrint").PerformClick();
                 });
                 Ui.Find<Button>(f, "button2").PerformClick();
                 Ui.WaitFor(() => System.IO.Directory.GetFiles(pdfs).Length > printed, 30000);
                 View.frmSelectSMSApps apps = null;
-                OnDialog<frmSMSSend>(d =>
+                Ui.OnDialog<frmSMSSend>(d =>
                 {
                     DataGridView slips = Ui.Find<DataGridView>(d, "dgvSlipList");
                     Ui.WaitFor(() => slips.Rows.Count == 1);
-                    ClickRow(slips);
+                    Ui.Raise(slips, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
                     TextBox sms = Ui.Find<TextBox>(d, "txtSMS");
                     Ui.WaitFor(() => sms.Text != "");
-                    OnDialog<View.frmSelectSMSApps>(a => apps = a);
+                    Ui.OnDialog<View.frmSelectSMSApps>(a => apps = a);
                     Ui.Find<Button>(d, "cmdSend").PerformClick();
                 });
                 Ui.Find<Button>(f, "button7").PerformClick();
@@ -288,25 +248,25 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 s.SignIn("admin");
-                Sale(s, 4, 3, 3, "123", 1000);
-                Sale(s, 4, 3, 3, "456", 300);
+                s.Sale(4, 3, 3, "123", 1000);
+                s.Sale(4, 3, 3, "456", 300);
                 frm3D2Sales f = new frm3D2Sales();
                 f.Show();
                 Ui.WaitFor(() => f.Text.Contains("(") && Ui.Find<DataGridView>(f, "dgvLedger").Rows.Count == 2);
                 Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 Ui.Find<TextBox>(f, "txtLimit").Text = "500";
                 string[] sms = null;
-                OnDialog<frmSMSLedger>(d => sms = Ui.Find<TextBox>(d, "txtSMS").Lines);
+                Ui.OnDialog<frmSMSLedger>(d => sms = Ui.Find<TextBox>(d, "txtSMS").Lines);
                 Ui.Find<Button>(f, "button10").PerformClick();
                 Ui.WaitFor(() => sms != null);
                 Assert.Equal(new[] { "Over", "123-500", "Total: 500" }, sms);
                 sms = null;
-                OnDialog<frmSMSLedger>(d => sms = Ui.Find<TextBox>(d, "txtSMS").Lines);
+                Ui.OnDialog<frmSMSLedger>(d => sms = Ui.Find<TextBox>(d, "txtSMS").Lines);
                 Ui.Find<Button>(f, "cmdSMSLedger").PerformClick();
                 Ui.WaitFor(() => sms != null);
                 Assert.Equal(new[] { "Ledger", "123-1000", "456-300", "Total: 1,300" }, sms);
                 Globals.LGFormat = 1;
-                Click(Ui.Find<Label>(f, "label3"));
+                Ui.Raise(Ui.Find<Label>(f, "label3"), "OnClick", EventArgs.Empty);
                 frm3DLedgerNew l = Application.OpenForms.OfType<frm3DLedgerNew>().Single();
                 DataGridView g = Ui.Find<DataGridView>(l, "dgv");
                 Ui.WaitFor(() => g.Rows.Count == 250 && (string)g.Rows[206].Cells["col1"].Value == "300");
@@ -323,8 +283,8 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 s.SignIn("agent");
-                Sale(s, 4, 4, 3, "123", 700);
-                Sale(s, 3, 4, 3, "456", 900);
+                s.Sale(4, 4, 3, "123", 700);
+                s.Sale(3, 4, 3, "456", 900);
                 frm3D2SalesAgentV2 f = new frm3D2SalesAgentV2();
                 f.Show();
                 DataGridView led = Ui.Find<DataGridView>(f, "dgvLedger");

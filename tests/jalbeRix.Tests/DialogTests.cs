@@ -66,8 +66,7 @@ namespace jalbeRix.Tests
         /// <summary>A click on a grid cell's content, as the mouse gives it.</summary>
         private static void ClickCell(DataGridView g, string col, int row)
         {
-            typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns[col].Index, row) });
+            Ui.Raise(g, "OnCellContentClick", new DataGridViewCellEventArgs(g.Columns[col].Index, row));
         }
 
         private static JObject Rule(Store store, string kind, int dim, string code)
@@ -103,8 +102,7 @@ namespace jalbeRix.Tests
 
         private static void ClickRow(DataGridView g, int row)
         {
-            typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(g, new object[] { new DataGridViewCellEventArgs(0, row) });
+            Ui.Raise(g, "OnCellClick", new DataGridViewCellEventArgs(0, row));
         }
 
         [Fact]

@@ -114,29 +114,19 @@ namespace jalbeRix.Tests
             using (TestServer s = new TestServer())
             {
                 frmMainSharePartner menu = SignInTo<frmMainSharePartner>(s, "partner");
-                Sale(s, "123", 1000);
+                s.Sale(3, 3, 3, "123", 1000);
                 Ui.Find<Button>(menu, "cmd3D").PerformClick();
                 frm3DLedger l = Application.OpenForms.OfType<frm3DLedger>().Single();
                 Assert.Equal(Globals.PeriodD3, l.Period);
                 DataGridView g = Ui.Find<DataGridView>(l, "dgv");
                 Ui.WaitFor(() => g.Rows.Count == 100 && (string)g.Rows[23].Cells["col1"].Value == "1,000");
-                Sale(s, "456", 900);
+                s.Sale(3, 3, 3, "456", 900);
                 Ui.Find<Button>(menu, "cmd3D").PerformClick();
                 Ui.WaitFor(() => (string)g.Rows[56].Cells["col4"].Value == "900");
                 Assert.EndsWith("| Max : 1,000 | Total : 1,900", l.Text);
                 Assert.Single(Application.OpenForms.OfType<frm3DLedger>());
                 SignsOut(s, menu);
             }
-        }
-
-        private static void Sale(TestServer s, string code, double price)
-        {
-            s.Store.Sales.Add(new Newtonsoft.Json.Linq.JObject
-            {
-                ["unkid"] = s.Store.NextId(), ["rowid"] = Guid.NewGuid().ToString("N"), ["refno"] = "1", ["period"] = Globals.PeriodD3,
-                ["dimension"] = 3, ["periodtype"] = 1, ["userunkid"] = 3, ["agentunkid"] = 3, ["code"] = code, ["price"] = price,
-                ["amount"] = price, ["commission"] = 0, ["factor"] = 0, ["transdate"] = DateTime.Now,
-            });
         }
     }
 }

@@ -94,9 +94,9 @@ namespace jalbeRix.Tests
                 // The owner closes the period (frmPeriodList) while the agent's screen is open.
                 s.Store.OpenPeriod(1, 1)["status"] = 1;
                 txtCode.Text = "12";
-                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(txtCode, new object[] { new KeyEventArgs(Keys.Return) });
+                Ui.Raise(txtCode, "OnKeyDown", new KeyEventArgs(Keys.Return));
                 txtPrice.Text = "500";
-                typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(txtPrice, new object[] { new KeyEventArgs(Keys.Return) });
+                Ui.Raise(txtPrice, "OnKeyDown", new KeyEventArgs(Keys.Return));
                 Ui.WaitFor(() => boxes.Texts.Count > 0);
                 Assert.Empty(s.Store.Sales);
                 f.Dispose();

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,7 +11,7 @@ namespace jalbeRix.Tests
     {
         private static void Key(Control c, Keys k)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(k) });
+            Ui.Raise(c, "OnKeyDown", new KeyEventArgs(k));
         }
 
         /// <summary>The agent's 2D form as frmMainForAgent opens it, with a member chosen.</summary>
@@ -112,8 +111,7 @@ namespace jalbeRix.Tests
                 Enter(f, "13", "600");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
                 Ui.WaitFor(() => cur.Rows.Count == 2);
-                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(cur, new object[] { new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 1) });
+                Ui.Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 1));
                 Ui.WaitFor(() => cur.Rows.Count == 1);
                 Assert.Equal("12", (string)s.Store.Sales.Single()["code"]);
                 Assert.Equal("500", Ui.Find<TextBox>(f, "txtCurrentTotal").Text);
@@ -132,7 +130,7 @@ namespace jalbeRix.Tests
                 Ui.Find<Button>(f, "cmdRefreshAll").PerformClick();
                 DataGridView ledger = Ui.Find<DataGridView>(f, "dgvLedger");
                 Ui.WaitFor(() => ledger.Rows.Count == 1 && (string)ledger.Rows[0].Cells[0].Value == "12");
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Ui.Find<Label>(f, "label3"), new object[] { EventArgs.Empty });
+                Ui.Raise(Ui.Find<Label>(f, "label3"), "OnClick", EventArgs.Empty);
                 frm2DLedger l = Application.OpenForms.OfType<frm2DLedger>().Single();
                 Assert.Equal((int)s.Store.Sales[0]["period"], l.Period);
                 Assert.Equal(1, l.Dimension);
@@ -231,8 +229,7 @@ namespace jalbeRix.Tests
                     d.Close();
                 };
                 timer.Start();
-                typeof(DataGridView).GetMethod("OnCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(lst, new object[] { new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                Ui.Raise(lst, "OnCellMouseDoubleClick", new DataGridViewCellMouseEventArgs(0, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)));
                 Assert.Null(err);
                 Assert.Equal("21", (string)s.Store.Sales.Single()["code"]);
                 Ui.WaitFor(() => (string)lst.Rows[0].Cells["colLstCode"].Value == D2Utility.GetDesc("21"));

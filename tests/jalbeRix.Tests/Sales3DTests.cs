@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -39,16 +38,11 @@ namespace jalbeRix.Tests
             return f;
         }
 
-        private static void Raise(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
         /// <summary>Types into a box and presses Enter, as the entry boxes expect.</summary>
         private static void Enter(TextBox t, string text)
         {
             t.Text = text;
-            Raise(t, "OnKeyDown", new KeyEventArgs(Keys.Return));
+            Ui.Raise(t, "OnKeyDown", new KeyEventArgs(Keys.Return));
         }
 
         /// <summary>Chooses the member (agent form only), keys a code and its price.</summary>
@@ -167,7 +161,7 @@ namespace jalbeRix.Tests
                 SellAndWait(s, f, "123", "500");
                 SellAndWait(s, f, "456", "300");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
-                Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 0));
+                Ui.Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 0));
                 Ui.WaitFor(() => cur.Rows.Count == 1);
                 Assert.Equal("456", (string)s.Store.Sales.Single()["code"]);
                 Assert.Equal("456", cur.Rows[0].Cells["colCurrentCode"].Value);
@@ -323,7 +317,7 @@ namespace jalbeRix.Tests
                 frm3DSalesCustomer f = OpenCustomer(s);
                 SellAndWait(s, f, "123", "500");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
-                Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 0));
+                Ui.Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 0));
                 Ui.WaitFor(() => cur.Rows.Count == 0);
                 Assert.Empty(s.Store.Sales);
                 f.Close();

@@ -56,6 +56,18 @@ namespace jalbeRix.Tests
             }
         }
 
+        /// <summary>Puts a sold line of slip 1 into the open period of the dimension (period type 1).</summary>
+        public void Sale(int dim, int user, int agent, string code, double price)
+        {
+            Store.Sales.Add(new Newtonsoft.Json.Linq.JObject
+            {
+                ["unkid"] = Store.NextId(), ["rowid"] = Guid.NewGuid().ToString("N"), ["refno"] = "1",
+                ["period"] = Store.OpenPeriod(dim, 1)["unkid"], ["dimension"] = dim, ["periodtype"] = 1,
+                ["userunkid"] = user, ["agentunkid"] = agent, ["code"] = code, ["price"] = price, ["amount"] = price,
+                ["commission"] = 0, ["factor"] = 0, ["transdate"] = DateTime.Now,
+            });
+        }
+
         /// <summary>
         /// Closes the test's forms, and lets the replies still on their way arrive while the server
         /// answers, so that none of them shows its box in the next test.
@@ -81,6 +93,28 @@ namespace jalbeRix.Tests
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Closes the first T that opens modal, after looking at it.</summary>
+        public static System.Windows.Forms.Timer OnDialog<T>(Action<T> look) where T : Form
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 50 };
+            t.Tick += (o, e) =>
+            {
+                T d = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (d == null) return;
+                t.Stop();
+                look(d);
+                d.Close();
+            };
+            t.Start();
+            return t;
+        }
+
+        /// <summary>Raises a control's event through its protected On… method, as a click or key would.</summary>
+        public static void Raise(Control c, string on, EventArgs e)
+        {
+            c.GetType().GetMethod(on, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
         public static void WaitFor(Func<bool> done, int ms = 10000)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -33,11 +32,6 @@ namespace jalbeRix.Tests
                 act(f);
             };
             t.Start();
-        }
-
-        private static void Raise(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
         private static frmUser ShowUser(int unkid)
@@ -116,7 +110,7 @@ namespace jalbeRix.Tests
                 s.SignIn("owner");
                 frmUser f = ShowUser(0);
                 Ui.Find<TextBox>(f, "txtLoginID").Text = "agent";
-                Raise(Ui.Find<TextBox>(f, "txtLoginID"), "OnLeave", EventArgs.Empty);
+                Ui.Raise(Ui.Find<TextBox>(f, "txtLoginID"), "OnLeave", EventArgs.Empty);
                 Ui.WaitFor(() => boxes.Texts.Count == 1);
                 Assert.Equal("မာကာ အမည်ရှိပြီးသားဖြစ်ပါသည်", boxes.Texts[0]);
                 f.Dispose();
@@ -211,14 +205,14 @@ namespace jalbeRix.Tests
                     won = (string)sl.Rows[0].Cells["colSLCode"].Value;
                     d.Close();
                 });
-                Raise(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(dgv.Columns["colHit"].Index, 0));
+                Ui.Raise(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(dgv.Columns["colHit"].Index, 0));
                 Assert.Equal("12", won);
-                Raise(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(dgv.Columns["colUserName"].Index, 0));
+                Ui.Raise(dgv, "OnCellDoubleClick", new DataGridViewCellEventArgs(dgv.Columns["colUserName"].Index, 0));
                 DataGridView slips = Ui.Find<DataGridView>(f, "dgvSlip");
                 Ui.WaitFor(() => slips.Rows.Count == 1);
                 string opened = null;
                 WhenOpen<frmEditAfterProcess>(e => { opened = Ui.Find<Label>(e, "lblRefNo").Text; e.Close(); });
-                Raise(slips, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
+                Ui.Raise(slips, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, 0));
                 Assert.Equal("Slip # : 7", opened);
                 f.Dispose();
             }
@@ -291,7 +285,7 @@ namespace jalbeRix.Tests
                 f.Show();
                 DataGridView trans = Ui.Find<DataGridView>(f, "dgvTrans"), acc = Ui.Find<DataGridView>(f, "dgvAcc");
                 Ui.WaitFor(() => trans.Rows.Count == 1 && acc.Rows.Count == 1);
-                Raise(trans, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
+                Ui.Raise(trans, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
                 f.Controls.Find("dgvTrans", true)[0].ContextMenuStrip.Items["approvedToolStripMenuItem"].PerformClick();
                 Ui.WaitFor(() => (int)s.Store.TopUps[0]["status"] == 1 && boxes.Texts.Count == 2);
                 Assert.Equal(8000.0, (double)s.Store.Cash.Single()["amount"]);
@@ -302,7 +296,7 @@ namespace jalbeRix.Tests
                     Ui.Find<TextBox>(p, "txtAccNo").Text = "0922";
                     Ui.Find<Button>(p, "cmdSave").PerformClick();
                 });
-                Raise(acc, "OnCellContentDoubleClick", new DataGridViewCellEventArgs(1, 0));
+                Ui.Raise(acc, "OnCellContentDoubleClick", new DataGridViewCellEventArgs(1, 0));
                 Ui.WaitFor(() => (string)acc.Rows[0].Cells["colAccNo"].Value == "0922");
                 Assert.Equal("0922", (string)s.Store.PayTypes[0]["accno"]);
 
