@@ -124,6 +124,24 @@ namespace jalbeRix
             }
 
         }
+        private void button1_Click(object sender, EventArgs e)
+        {
+            Task task = UpdateLimit();
+        }
+
+        private void txtLimit_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return)
+            {
+                Task ul = UpdateLimit();
+            }
+        }
+
+        private void button2_Click(object sender, EventArgs e)
+        {
+            Task list = LoadAdminLists();
+        }
+
         private void button9_Click(object sender, EventArgs e)
         {
             int userid = int.Parse(cboLstCustomer.SelectedValue.ToString());

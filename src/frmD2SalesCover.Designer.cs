@@ -264,6 +264,7 @@ namespace jalbeRix
             this.txtLimit.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.txtLimit.Name = "txtLimit";
             this.txtLimit.TabIndex = 1;
+            this.txtLimit.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtLimit_KeyDown);
             // 
             // button1
             // 
@@ -272,6 +273,7 @@ namespace jalbeRix
             this.button1.Text = "Save";
             this.button1.Name = "button1";
             this.button1.TabIndex = 2;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
             // lblBalance
             // 
@@ -1033,6 +1035,7 @@ namespace jalbeRix
             this.cmdRefreshAll.Text = "Refresh";
             this.cmdRefreshAll.Name = "cmdRefreshAll";
             this.cmdRefreshAll.TabIndex = 1;
+            this.cmdRefreshAll.Click += new System.EventHandler(this.button2_Click);
             // 
             // cmdLedgerSMS
             // 

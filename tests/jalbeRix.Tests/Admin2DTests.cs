@@ -215,6 +215,19 @@ namespace jalbeRix.Tests
                 Ui.Find<Button>(c, "cmdLedgerSMS").PerformClick();
                 Ui.WaitFor(() => sms != null);
                 Assert.Contains("12-1000", sms);
+
+                TextBox limit = Ui.Find<TextBox>(c, "txtLimit");
+                limit.Text = "400";
+                Press(limit, Keys.Return);
+                Ui.WaitFor(() => Grid(c, "dgvOver").Rows.Count == 1);
+                Assert.Equal(400, (double)s.Store.Config["D2ALIMIT"]);
+
+                Ui.Find<Button>(c, "button9").PerformClick();
+                Ui.WaitFor(() => Application.OpenForms.OfType<frmReportViewer>().Any());
+                System.Data.DataTable t = Application.OpenForms.OfType<frmReportViewer>().Single().reportViewer1.LocalReport.DataSources[0].Value;
+                Assert.Equal(10, t.Rows.Count);
+                Assert.Equal("12", t.Rows[2][3]);
+                Assert.Equal(1000d, t.Rows[2][4]);
                 Close(c);
             }
         }
