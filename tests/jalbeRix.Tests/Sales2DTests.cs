@@ -192,6 +192,10 @@ namespace jalbeRix.Tests
                 Assert.Equal(new[] { "00", "13" }, s.Store.Sales.Select(x => (string)x["code"]).OrderBy(x => x));
                 Assert.All(s.Store.Sales, x => Assert.Equal(5, (int)x["userunkid"]));
                 Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtLedgerTotal").Text == "700");
+
+                Enter(f, "45", "100");
+                Ui.WaitFor(() => s.Store.Sales.Count == 3);
+                Assert.Equal(2, s.Store.Sales.Select(x => (string)x["refno"]).Distinct().Count());
                 f.Dispose();
             }
         }

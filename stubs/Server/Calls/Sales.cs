@@ -206,10 +206,16 @@ namespace jalbeRix.Server
             return o;
         }
 
-        /// <summary>A slip number not yet used in the period, so no two users' slips share one.</summary>
+        /// <summary>The last slip number handed out per period.</summary>
+        private readonly Dictionary<int, int> refNos = new Dictionary<int, int>();
+
+        /// <summary>A slip number neither used nor handed out in the period, so no two slips share one.</summary>
         private string NextRefNo(int period)
         {
-            return (SalesOf(period).Select(s => I(s["refno"])).DefaultIfEmpty(0).Max() + 1).ToString();
+            int last;
+            refNos.TryGetValue(period, out last);
+            refNos[period] = Math.Max(last, SalesOf(period).Select(s => I(s["refno"])).DefaultIfEmpty(0).Max()) + 1;
+            return refNos[period].ToString();
         }
 
         private JArray Slip(int period, int user, string refno)
