@@ -297,7 +297,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void CustomerSaves3D2Lines()
+        public void CustomerSaves3D2SlipOnce()
         {
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
@@ -309,10 +309,16 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => Ui.Find<Label>(f, "lblUserUnit").Text == "Unit:1" && Ui.Find<Label>(f, "lblCountDownTimer").Text != "");
                 Enter(f, "123", "1000");
                 Enter(f, "456", "2000");
+                Enter(f, "789", "500");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
-                Ui.WaitFor(() => cur.Rows.Count == 2);
-                Assert.Equal(new[] { "123:1000", "456:2000" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
+                Ui.WaitFor(() => cur.Rows.Count == 3);
+                Ui.Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 1));
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+                Ui.Find<Button>(f, "button3").PerformClick();
+                Ui.WaitFor(() => cur.Rows.Count == 0);
+                Assert.Equal(new[] { "123:1000", "789:500" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
                 Assert.All(s.Store.Sales, x => Assert.Equal(4, (int)x["dimension"]));
+                Assert.Single(s.Store.Sales.Select(x => (string)x["refno"]).Distinct());
                 Done(f);
             }
         }

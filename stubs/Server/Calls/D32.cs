@@ -1,5 +1,6 @@
 // Part of the server stand-in (see Program.cs): the D32 (dimension 4) and D33 (dimension 5) sales
 // calls (d32/…), on the rules of Sales.cs.
+using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -13,16 +14,34 @@ namespace jalbeRix.Server
         [Call("d32/getInitFormDataForCustomer")]
         public object D32InitCustomer(Body b) { return CustomerInit(b.Int("dimension"), 0, b.Int("Userunkid")); }
 
-        /// <summary>Sent under the signed-in user's id with the customer's name: the line goes to that customer.</summary>
+        /// <summary>3D2 lines checked one by one and not booked yet: their slip's batch books them.</summary>
+        private readonly List<JObject> typed = new List<JObject>();
+
+        /// <summary>
+        /// Sent under the signed-in user's id with the customer's name, before the batch of the same
+        /// lines: the line's check for that customer, against the booked sales and his lines typed
+        /// before it. The line is kept aside; data lists the slip's typed lines.
+        /// </summary>
         [Call("d32/SaveForAn")]
         public object D32Save(Body b)
         {
             JObject c = store.Users.FirstOrDefault(u => (string)u["username"] == b.Str("customer"));
-            return SaveOne(b, c != null ? I(c["unkid"]) : b.Int("userunkid"), b.Int("agentunkid"));
+            int user = c != null ? I(c["unkid"]) : b.Int("userunkid"), n = store.Sales.Count;
+            store.Sales.AddRange(typed);
+            JObject o = (JObject)SaveOne(b, user, b.Int("agentunkid"));
+            typed.AddRange(store.Sales.Skip(n + typed.Count));
+            store.Sales.RemoveRange(n, store.Sales.Count - n);
+            o["data"] = Slip(b.Period(), user, (string)o["RefNo"], typed);
+            return o;
         }
 
+        /// <summary>The slip as its grid sends it, a line removed there left out; the customer's typed lines are dropped.</summary>
         [Call("d32/SaveByBatchForAn")]
-        public object D32SaveBatch(Body b) { return SaveSlip3D(b, b.Int("userunkid"), b.Int("agentunkid")); }
+        public object D32SaveBatch(Body b)
+        {
+            typed.RemoveAll(s => I(s["userunkid"]) == b.Int("userunkid") && I(s["period"]) == b.Period());
+            return SaveSlip3D(b, b.Int("userunkid"), b.Int("agentunkid"));
+        }
 
         [Call("d32/SaveByBatchForAnD33")]
         public object D33SaveBatch(Body b) { return SaveSlip3D(b, b.Int("userunkid"), b.Int("agentunkid")); }

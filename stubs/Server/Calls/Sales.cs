@@ -212,9 +212,9 @@ namespace jalbeRix.Server
             return (SalesOf(period).Select(s => I(s["refno"])).DefaultIfEmpty(0).Max() + 1).ToString();
         }
 
-        private JArray Slip(int period, int user, string refno)
+        private JArray Slip(int period, int user, string refno, IEnumerable<JObject> rows = null)
         {
-            return new JArray(SalesOf(period).Where(s => I(s["userunkid"]) == user && (string)s["refno"] == refno)
+            return new JArray((rows ?? store.Sales).Where(s => I(s["period"]) == period && I(s["userunkid"]) == user && (string)s["refno"] == refno)
                 .Select(s => new JObject { ["unkid"] = s["unkid"], ["code"] = s["code"], ["price"] = s["price"], ["amount"] = s["amount"], ["commission"] = s["commission"], ["factor"] = s["factor"] }));
         }
 
