@@ -230,8 +230,9 @@ namespace jalbeRix
                     timer1.Enabled = false;
                 }
 
-                // Code entry stays disabled until a customer is picked; GetCustomerInfo enables it.
-                LockControl(false);
+                // Code entry stays disabled until a customer is picked and GetCustomerInfo has read
+                // his record (a customer's own may have come first).
+                LockControl(customer.AgentUnkid > 0);
                 Cursor.Current = Cursors.Default;
 
             }
@@ -698,7 +699,7 @@ namespace jalbeRix
                     period = period,
                     dimension = dimension,
                     agent = User.UserType == UserType.Agent ? User.Userunkid : User.UserTUserunkid,
-                    user = User.UserType == UserType.Agent ? int.Parse(cboCustomer.SelectedValue.ToString()) : User.Userunkid
+                    user = User.UserType == UserType.Agent ? Convert.ToInt32(cboCustomer.SelectedValue) : User.Userunkid
                 });
 
                 string para = JsonConvert.SerializeObject(parameter);

@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -119,7 +122,8 @@ namespace jalbeRix.Tests
         private static void SaveFor(Form f, int agent, string code, string price)
         {
             ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
-            Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+            // A customer's combo holds only himself, and is disabled.
+            Ui.WaitFor(() => agents.Items.Count > (agents.Enabled ? 1 : 0) && f.Text.Contains("("));
             agents.SelectedValue = agent;
             Enter(f, code, price);
             Ui.WaitFor(() => Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count == 1);
@@ -153,15 +157,38 @@ namespace jalbeRix.Tests
             }
         }
 
-        [Fact]
-        public void AgentSaves3D3LinesFromThe3DForm()
+        /// <summary>
+        /// Lets the 3D3 period reply come after the member's record, as it came from the program's
+        /// start (an agent's record comes only once he picks a member, so his waits a second).
+        /// </summary>
+        private sealed class PeriodAfterRecord : DelegatingHandler
         {
+            private readonly TaskCompletionSource<bool> record = new TaskCompletionSource<bool>();
+
+            public PeriodAfterRecord() : base(new HttpClientHandler()) { }
+
+            protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage r, CancellationToken t)
+            {
+                if (r.RequestUri.AbsolutePath.EndsWith("d32/getCurrentPeriodForAn"))
+                    await Task.WhenAny(record.Task, Task.Delay(1000)).ConfigureAwait(false);
+                HttpResponseMessage m = await base.SendAsync(r, t).ConfigureAwait(false);
+                if (r.RequestUri.AbsolutePath.EndsWith("user/getRecordForAn"))
+                    record.TrySetResult(true);
+                return m;
+            }
+        }
+
+        [Theory]
+        [InlineData("agent")]
+        [InlineData("customer")]
+        public void Saves3D3LinesFromThe3DForm(string login)
+        {
+            HttpClient client = Globals.httpClient;
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes())
             {
-                s.SignIn("agent");
-                frm3DSalesAgent f = new frm3DSalesAgent();
-                f.dimension = 3;
+                s.SignIn(login);
+                Form f = login == "agent" ? new frm3DSalesAgent { dimension = 3 } : (Form)new frm3DSalesCustomer { dimension = 3 };
                 f.Show();
                 Ui.OnDialog<frm3D3SalesAgent>(d33 =>
                 {
@@ -169,7 +196,15 @@ namespace jalbeRix.Tests
                     Ui.WaitFor(() => s.Store.Sales.Count == 1);
                 });
                 Ui.WaitFor(() => Ui.Find<Button>(f, "cmdD33").Visible);
-                Ui.Find<Button>(f, "cmdD33").PerformClick();
+                Globals.httpClient = new HttpClient(new PeriodAfterRecord());
+                try
+                {
+                    Ui.Find<Button>(f, "cmdD33").PerformClick();
+                }
+                finally
+                {
+                    Globals.httpClient = client;
+                }
                 Assert.Equal("45*", (string)s.Store.Sales[0]["code"]);
                 Assert.Equal(5, (int)s.Store.Sales[0]["dimension"]);
                 Assert.Equal(4, (int)s.Store.Sales[0]["userunkid"]);
