@@ -163,6 +163,7 @@ namespace jalbeRix
         {
             if (e.KeyCode != Keys.Return)
                 return;
+            txtCode.Text = D3Utility.GetReplaceCode(txtCode.Text.ToUpper().Replace(" ", ""));
             if (D3Utility.CheckValidCode(txtCode.Text))
             {
                 txtPrice.Enabled = true;

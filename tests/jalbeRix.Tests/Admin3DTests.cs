@@ -58,7 +58,7 @@ namespace jalbeRix.Tests
                 s.SignIn("admin");
                 frm3DSales f = OpenAdmin(3);
                 Enter(f, "123", "1000");
-                Enter(f, "123R", "200");
+                Enter(f, "123r", "200");
                 Assert.Equal("2,200", Ui.Find<TextBox>(f, "txtCurrentTotal").Text);
                 Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
                 Ui.Find<Button>(f, "cmdSave").PerformClick();

@@ -64,7 +64,7 @@ namespace jalbeRix.Server
         public object D3ListForAgent(Body b)
         {
             int user = b.Int("loginuserunkid", "user"), agent = b.Int("aguserunkid", "agent");
-            return List(b.Period(), s => user > 0 ? I(s["userunkid"]) == user : Of(s, agent), b.Str("code"));
+            return List(b.Period(), s => user > 0 ? I(s["userunkid"]) == user : agent == 0 || Of(s, agent), b.Str("code"));
         }
 
         [Call("d3/getHotListForAdminForAn")]
