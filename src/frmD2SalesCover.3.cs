@@ -156,7 +156,7 @@ namespace jalbeRix
                 }
                 i = i + 1;
                 prevrefno = row.refno;
-                int r = dgvLst.Rows.Add(i, row.refno, D2Utility.GetDesc(row.code), row.adminprice, row.adminamount, row.username,
+                int r = dgvLst.Rows.Add(i, row.refno, (dgvLst.FindForm() as frmD2SalesCover)?.dimension > 2 ? D3Utility.GetDesc(row.code) : D2Utility.GetDesc(row.code), row.adminprice, row.adminamount, row.username,
                     row.transdate, row.commission, row.factor, row.userunkid, row.unkid, row.rowid);
                 dgvLst.Rows[r].DefaultCellStyle.BackColor = (r % 2 == 0) ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
                 Amt = Amt + row.adminamount;
