@@ -161,6 +161,12 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
+                                            // Cancelling keeps the cell in edit mode and
+                                            // CellEndEdit does not run, so a rejected amount is
+                                            // neither scaled nor totalled. It comes before the
+                                            // colouring: Mono's DataGridView has no EditingPanel
+                                            // (it throws), and the catch would keep the amount.
+                                            e.Cancel = true;
                                             // Selecting the text lets the next keystroke replace
                                             // the rejected amount.
                                             if (dgv6.EditingControl is TextBox)
@@ -173,10 +179,6 @@ namespace jalbeRix
                                             // being edited.
                                             dgv6.EditingControl.BackColor = Color.Red;
                                             dgv6.EditingPanel.BackColor = Color.Red;
-                                            // Cancelling keeps the cell in edit mode and
-                                            // CellEndEdit does not run, so a rejected amount is
-                                            // neither scaled nor totalled.
-                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -198,6 +200,7 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
+                                                    e.Cancel = true;
                                                     if (dgv6.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv6.EditingControl;
@@ -205,7 +208,6 @@ namespace jalbeRix
                                                     }
                                                     dgv6.EditingControl.BackColor = Color.Yellow;
                                                     dgv6.EditingPanel.BackColor = Color.Yellow;
-                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -346,6 +348,7 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
+                                            e.Cancel = true;
                                             if (dgv5.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv5.EditingControl;
@@ -353,7 +356,6 @@ namespace jalbeRix
                                             }
                                             dgv5.EditingControl.BackColor = Color.Red;
                                             dgv5.EditingPanel.BackColor = Color.Red;
-                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -368,6 +370,7 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
+                                                    e.Cancel = true;
                                                     if (dgv5.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv5.EditingControl;
@@ -375,7 +378,6 @@ namespace jalbeRix
                                                     }
                                                     dgv5.EditingControl.BackColor = Color.Yellow;
                                                     dgv5.EditingPanel.BackColor = Color.Yellow;
-                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -510,6 +512,7 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
+                                            e.Cancel = true;
                                             if (dgv4.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv4.EditingControl;
@@ -517,7 +520,6 @@ namespace jalbeRix
                                             }
                                             dgv4.EditingControl.BackColor = Color.Red;
                                             dgv4.EditingPanel.BackColor = Color.Red;
-                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -534,6 +536,7 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
+                                                    e.Cancel = true;
                                                     if (dgv4.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv4.EditingControl;
@@ -541,7 +544,6 @@ namespace jalbeRix
                                                     }
                                                     dgv4.EditingControl.BackColor = Color.Yellow;
                                                     dgv4.EditingPanel.BackColor = Color.Yellow;
-                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -675,6 +677,7 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
+                                            e.Cancel = true;
                                             if (dgv3.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv3.EditingControl;
@@ -682,7 +685,6 @@ namespace jalbeRix
                                             }
                                             dgv3.EditingControl.BackColor = Color.Red;
                                             dgv3.EditingPanel.BackColor = Color.Red;
-                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -697,6 +699,7 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
+                                                    e.Cancel = true;
                                                     if (dgv3.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv3.EditingControl;
@@ -704,7 +707,6 @@ namespace jalbeRix
                                                     }
                                                     dgv3.EditingControl.BackColor = Color.Yellow;
                                                     dgv3.EditingPanel.BackColor = Color.Yellow;
-                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -838,6 +840,7 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
+                                            e.Cancel = true;
                                             if (dgv2.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv2.EditingControl;
@@ -845,7 +848,6 @@ namespace jalbeRix
                                             }
                                             dgv2.EditingControl.BackColor = Color.Red;
                                             dgv2.EditingPanel.BackColor = Color.Red;
-                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -860,6 +862,7 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
+                                                    e.Cancel = true;
                                                     if (dgv2.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv2.EditingControl;
@@ -867,7 +870,6 @@ namespace jalbeRix
                                                     }
                                                     dgv2.EditingControl.BackColor = Color.Yellow;
                                                     dgv2.EditingPanel.BackColor = Color.Yellow;
-                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -1001,6 +1003,7 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
+                                            e.Cancel = true;
                                             if (dgv1.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv1.EditingControl;
@@ -1008,7 +1011,6 @@ namespace jalbeRix
                                             }
                                             dgv1.EditingControl.BackColor = Color.Red;
                                             dgv1.EditingPanel.BackColor = Color.Red;
-                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -1023,6 +1025,7 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
+                                                    e.Cancel = true;
                                                     if (dgv1.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv1.EditingControl;
@@ -1030,7 +1033,6 @@ namespace jalbeRix
                                                     }
                                                     dgv1.EditingControl.BackColor = Color.Yellow;
                                                     dgv1.EditingPanel.BackColor = Color.Yellow;
-                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -1166,6 +1168,7 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
+                                            e.Cancel = true;
                                             if (dgv0.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv0.EditingControl;
@@ -1173,7 +1176,6 @@ namespace jalbeRix
                                             }
                                             dgv0.EditingControl.BackColor = Color.Red;
                                             dgv0.EditingPanel.BackColor = Color.Red;
-                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -1188,6 +1190,7 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
+                                                    e.Cancel = true;
                                                     if (dgv0.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv0.EditingControl;
@@ -1195,7 +1198,6 @@ namespace jalbeRix
                                                     }
                                                     dgv0.EditingControl.BackColor = Color.Yellow;
                                                     dgv0.EditingPanel.BackColor = Color.Yellow;
-                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
