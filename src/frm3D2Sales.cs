@@ -266,10 +266,7 @@ namespace jalbeRix
             {
                 if (Application.OpenForms.OfType<frm3DLedger>().Any())
                 {
-                    frm3dledger.Dimension = 4;
-                    frm3dledger.Period = period;
-                    frm3dledger.SarLedgerOnly = 0;
-                    frm3dledger.RefreshList();
+                    frm3DLedger.ShowBeside(4, period);
                 }
                 else
                 {
@@ -287,11 +284,7 @@ namespace jalbeRix
             {
                 if (Application.OpenForms.OfType<frm3DLedgerNew>().Any())
                 {
-                    frm3dledgernew.Dimension = 4;
-                    frm3dledgernew.Period = period;
-                    frm3dledgernew.SarLedgerOnly = 0;
-                    frm3dledgernew.RefreshList();
-
+                    frm3DLedger.ShowBeside(4, period);
                 }
                 else
                 {
