@@ -161,12 +161,6 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
-                                            // Cancelling keeps the cell in edit mode and
-                                            // CellEndEdit does not run, so a rejected amount is
-                                            // neither scaled nor totalled. It comes before the
-                                            // colouring: Mono's DataGridView has no EditingPanel
-                                            // (it throws), and the catch would keep the amount.
-                                            e.Cancel = true;
                                             // Selecting the text lets the next keystroke replace
                                             // the rejected amount.
                                             if (dgv6.EditingControl is TextBox)
@@ -179,6 +173,10 @@ namespace jalbeRix
                                             // being edited.
                                             dgv6.EditingControl.BackColor = Color.Red;
                                             dgv6.EditingPanel.BackColor = Color.Red;
+                                            // Cancelling keeps the cell in edit mode and
+                                            // CellEndEdit does not run, so a rejected amount is
+                                            // neither scaled nor totalled.
+                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -200,7 +198,6 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
-                                                    e.Cancel = true;
                                                     if (dgv6.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv6.EditingControl;
@@ -208,6 +205,7 @@ namespace jalbeRix
                                                     }
                                                     dgv6.EditingControl.BackColor = Color.Yellow;
                                                     dgv6.EditingPanel.BackColor = Color.Yellow;
+                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -348,7 +346,6 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
-                                            e.Cancel = true;
                                             if (dgv5.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv5.EditingControl;
@@ -356,6 +353,7 @@ namespace jalbeRix
                                             }
                                             dgv5.EditingControl.BackColor = Color.Red;
                                             dgv5.EditingPanel.BackColor = Color.Red;
+                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -370,7 +368,6 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
-                                                    e.Cancel = true;
                                                     if (dgv5.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv5.EditingControl;
@@ -378,6 +375,7 @@ namespace jalbeRix
                                                     }
                                                     dgv5.EditingControl.BackColor = Color.Yellow;
                                                     dgv5.EditingPanel.BackColor = Color.Yellow;
+                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -512,7 +510,6 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
-                                            e.Cancel = true;
                                             if (dgv4.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv4.EditingControl;
@@ -520,6 +517,7 @@ namespace jalbeRix
                                             }
                                             dgv4.EditingControl.BackColor = Color.Red;
                                             dgv4.EditingPanel.BackColor = Color.Red;
+                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -536,7 +534,6 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
-                                                    e.Cancel = true;
                                                     if (dgv4.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv4.EditingControl;
@@ -544,6 +541,7 @@ namespace jalbeRix
                                                     }
                                                     dgv4.EditingControl.BackColor = Color.Yellow;
                                                     dgv4.EditingPanel.BackColor = Color.Yellow;
+                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -677,7 +675,6 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
-                                            e.Cancel = true;
                                             if (dgv3.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv3.EditingControl;
@@ -685,6 +682,7 @@ namespace jalbeRix
                                             }
                                             dgv3.EditingControl.BackColor = Color.Red;
                                             dgv3.EditingPanel.BackColor = Color.Red;
+                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -699,7 +697,6 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
-                                                    e.Cancel = true;
                                                     if (dgv3.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv3.EditingControl;
@@ -707,6 +704,7 @@ namespace jalbeRix
                                                     }
                                                     dgv3.EditingControl.BackColor = Color.Yellow;
                                                     dgv3.EditingPanel.BackColor = Color.Yellow;
+                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -840,7 +838,6 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
-                                            e.Cancel = true;
                                             if (dgv2.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv2.EditingControl;
@@ -848,6 +845,7 @@ namespace jalbeRix
                                             }
                                             dgv2.EditingControl.BackColor = Color.Red;
                                             dgv2.EditingPanel.BackColor = Color.Red;
+                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -862,7 +860,6 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
-                                                    e.Cancel = true;
                                                     if (dgv2.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv2.EditingControl;
@@ -870,6 +867,7 @@ namespace jalbeRix
                                                     }
                                                     dgv2.EditingControl.BackColor = Color.Yellow;
                                                     dgv2.EditingPanel.BackColor = Color.Yellow;
+                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -1003,7 +1001,6 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
-                                            e.Cancel = true;
                                             if (dgv1.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv1.EditingControl;
@@ -1011,6 +1008,7 @@ namespace jalbeRix
                                             }
                                             dgv1.EditingControl.BackColor = Color.Red;
                                             dgv1.EditingPanel.BackColor = Color.Red;
+                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -1025,7 +1023,6 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
-                                                    e.Cancel = true;
                                                     if (dgv1.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv1.EditingControl;
@@ -1033,6 +1030,7 @@ namespace jalbeRix
                                                     }
                                                     dgv1.EditingControl.BackColor = Color.Yellow;
                                                     dgv1.EditingPanel.BackColor = Color.Yellow;
+                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
@@ -1168,7 +1166,6 @@ namespace jalbeRix
                                         if (!CheckMinAmount(dValue))
                                         {
                                             Sounds.PlayIncorrect();
-                                            e.Cancel = true;
                                             if (dgv0.EditingControl is TextBox)
                                             {
                                                 TextBox txt = (TextBox)dgv0.EditingControl;
@@ -1176,6 +1173,7 @@ namespace jalbeRix
                                             }
                                             dgv0.EditingControl.BackColor = Color.Red;
                                             dgv0.EditingPanel.BackColor = Color.Red;
+                                            e.Cancel = true;
                                         }
                                         else
                                         {
@@ -1190,7 +1188,6 @@ namespace jalbeRix
                                                 if (dValue > dBreakValue)
                                                 {
                                                     Sounds.PlayOver();
-                                                    e.Cancel = true;
                                                     if (dgv0.EditingControl is TextBox)
                                                     {
                                                         TextBox txt = (TextBox)dgv0.EditingControl;
@@ -1198,6 +1195,7 @@ namespace jalbeRix
                                                     }
                                                     dgv0.EditingControl.BackColor = Color.Yellow;
                                                     dgv0.EditingPanel.BackColor = Color.Yellow;
+                                                    e.Cancel = true;
                                                 }
                                                 else
                                                 {
