@@ -960,6 +960,9 @@ namespace jalbeRix
             dgvCurrent.Rows.Clear();
             cboCustomer.Focus();
             cboCustomer.SelectAll();
+            // A customer can't pick another member: his code entry opens again for the next slip.
+            if (User.UserType == UserType.Customer && customer.AgentUnkid > 0)
+                ShowCustomerInfo();
         }
         /// <summary>
         /// Values chosen by GetType from the "*" pattern of a code.

@@ -190,10 +190,12 @@ namespace jalbeRix.Tests
                 s.SignIn(login);
                 Form f = login == "agent" ? new frm3DSalesAgent { dimension = 3 } : (Form)new frm3DSalesCustomer { dimension = 3 };
                 f.Show();
+                bool open = false;
                 Ui.OnDialog<frm3D3SalesAgent>(d33 =>
                 {
                     SaveFor(d33, 4, "45*", "500");
-                    Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                    Ui.WaitFor(() => s.Store.Sales.Count == 1 && Ui.Find<DataGridView>(d33, "dgvCurrent").Rows.Count == 0);
+                    open = Ui.Find<TextBox>(d33, "txtCode").Enabled;
                 });
                 Ui.WaitFor(() => Ui.Find<Button>(f, "cmdD33").Visible);
                 Globals.httpClient = new HttpClient(new PeriodAfterRecord());
@@ -209,6 +211,8 @@ namespace jalbeRix.Tests
                 Assert.Equal(5, (int)s.Store.Sales[0]["dimension"]);
                 Assert.Equal(4, (int)s.Store.Sales[0]["userunkid"]);
                 Assert.Equal(3, (int)s.Store.Sales[0]["agentunkid"]);
+                // The customer types his next slip at once; the agent picks a member first.
+                Assert.Equal(login == "customer", open);
                 Done(f);
             }
         }
