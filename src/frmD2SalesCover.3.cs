@@ -125,7 +125,7 @@ namespace jalbeRix
                 });
                 List<LstGridDetail> rows = JsonConvert.DeserializeObject<List<LstGridDetail>>(resp) ?? new List<LstGridDetail>();
                 double TPrice;
-                txtLstTotal.Text = FillSalesListGrid(dgvLst, rows, out TPrice).ToString("#,##0");
+                txtLstTotal.Text = FillSalesListGrid(dgvLst, rows, out TPrice, dimension).ToString("#,##0");
                 txtSalesTotal.Text = TPrice.ToString("#,##0");
             }
             catch (Exception ex)
@@ -136,9 +136,9 @@ namespace jalbeRix
 
         /// <summary>
         /// Fills the sales list grouped by slip, a total row after each slip, and returns the total
-        /// adminamount (the adminprice total in TPrice).
+        /// adminamount (the adminprice total in TPrice). Codes of a 3D dimension get D3Utility's texts.
         /// </summary>
-        internal static double FillSalesListGrid(DataGridView dgvLst, List<LstGridDetail> rows, out double TPrice)
+        internal static double FillSalesListGrid(DataGridView dgvLst, List<LstGridDetail> rows, out double TPrice, int dimension = 1)
         {
             dgvLst.Visible = false;
             dgvLst.Rows.Clear();
@@ -156,7 +156,7 @@ namespace jalbeRix
                 }
                 i = i + 1;
                 prevrefno = row.refno;
-                int r = dgvLst.Rows.Add(i, row.refno, (dgvLst.FindForm() as frmD2SalesCover)?.dimension > 2 ? D3Utility.GetDesc(row.code) : D2Utility.GetDesc(row.code), row.adminprice, row.adminamount, row.username,
+                int r = dgvLst.Rows.Add(i, row.refno, dimension > 2 ? D3Utility.GetDesc(row.code) : D2Utility.GetDesc(row.code), row.adminprice, row.adminamount, row.username,
                     row.transdate, row.commission, row.factor, row.userunkid, row.unkid, row.rowid);
                 dgvLst.Rows[r].DefaultCellStyle.BackColor = (r % 2 == 0) ? Color.FromArgb(214, 249, 211) : Color.FromArgb(251, 255, 249);
                 Amt = Amt + row.adminamount;
