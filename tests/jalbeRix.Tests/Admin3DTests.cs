@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,7 +58,7 @@ namespace jalbeRix.Tests
                 s.SignIn("admin");
                 frm3DSales f = OpenAdmin(3);
                 Enter(f, "123", "1000");
-                Enter(f, "123R", "200");
+                Enter(f, "123r", "200");
                 Assert.Equal("2,200", Ui.Find<TextBox>(f, "txtCurrentTotal").Text);
                 Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
                 Ui.Find<Button>(f, "cmdSave").PerformClick();
@@ -119,7 +122,8 @@ namespace jalbeRix.Tests
         private static void SaveFor(Form f, int agent, string code, string price)
         {
             ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
-            Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+            // A customer's combo holds only himself, and is disabled.
+            Ui.WaitFor(() => agents.Items.Count > (agents.Enabled ? 1 : 0) && f.Text.Contains("("));
             agents.SelectedValue = agent;
             Enter(f, code, price);
             Ui.WaitFor(() => Ui.Find<DataGridView>(f, "dgvCurrent").Rows.Count == 1);
@@ -153,27 +157,62 @@ namespace jalbeRix.Tests
             }
         }
 
-        [Fact]
-        public void AgentSaves3D3LinesFromThe3DForm()
+        /// <summary>
+        /// Lets the 3D3 period reply come after the member's record, as it came from the program's
+        /// start (an agent's record comes only once he picks a member, so his waits a second).
+        /// </summary>
+        private sealed class PeriodAfterRecord : DelegatingHandler
         {
+            private readonly TaskCompletionSource<bool> record = new TaskCompletionSource<bool>();
+
+            public PeriodAfterRecord() : base(new HttpClientHandler()) { }
+
+            protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage r, CancellationToken t)
+            {
+                if (r.RequestUri.AbsolutePath.EndsWith("d32/getCurrentPeriodForAn"))
+                    await Task.WhenAny(record.Task, Task.Delay(1000)).ConfigureAwait(false);
+                HttpResponseMessage m = await base.SendAsync(r, t).ConfigureAwait(false);
+                if (r.RequestUri.AbsolutePath.EndsWith("user/getRecordForAn"))
+                    record.TrySetResult(true);
+                return m;
+            }
+        }
+
+        [Theory]
+        [InlineData("agent")]
+        [InlineData("customer")]
+        public void Saves3D3LinesFromThe3DForm(string login)
+        {
+            HttpClient client = Globals.httpClient;
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes())
             {
-                s.SignIn("agent");
-                frm3DSalesAgent f = new frm3DSalesAgent();
-                f.dimension = 3;
+                s.SignIn(login);
+                Form f = login == "agent" ? new frm3DSalesAgent { dimension = 3 } : (Form)new frm3DSalesCustomer { dimension = 3 };
                 f.Show();
+                bool open = false;
                 Ui.OnDialog<frm3D3SalesAgent>(d33 =>
                 {
                     SaveFor(d33, 4, "45*", "500");
-                    Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                    Ui.WaitFor(() => s.Store.Sales.Count == 1 && Ui.Find<DataGridView>(d33, "dgvCurrent").Rows.Count == 0);
+                    open = Ui.Find<TextBox>(d33, "txtCode").Enabled;
                 });
                 Ui.WaitFor(() => Ui.Find<Button>(f, "cmdD33").Visible);
-                Ui.Find<Button>(f, "cmdD33").PerformClick();
+                Globals.httpClient = new HttpClient(new PeriodAfterRecord());
+                try
+                {
+                    Ui.Find<Button>(f, "cmdD33").PerformClick();
+                }
+                finally
+                {
+                    Globals.httpClient = client;
+                }
                 Assert.Equal("45*", (string)s.Store.Sales[0]["code"]);
                 Assert.Equal(5, (int)s.Store.Sales[0]["dimension"]);
                 Assert.Equal(4, (int)s.Store.Sales[0]["userunkid"]);
                 Assert.Equal(3, (int)s.Store.Sales[0]["agentunkid"]);
+                // The customer types his next slip at once; the agent picks a member first.
+                Assert.Equal(login == "customer", open);
                 Done(f);
             }
         }
@@ -297,7 +336,7 @@ namespace jalbeRix.Tests
         }
 
         [Fact]
-        public void CustomerSaves3D2Lines()
+        public void CustomerSaves3D2SlipOnce()
         {
             using (TestServer s = new TestServer())
             using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
@@ -309,10 +348,16 @@ namespace jalbeRix.Tests
                 Ui.WaitFor(() => Ui.Find<Label>(f, "lblUserUnit").Text == "Unit:1" && Ui.Find<Label>(f, "lblCountDownTimer").Text != "");
                 Enter(f, "123", "1000");
                 Enter(f, "456", "2000");
+                Enter(f, "789", "500");
                 DataGridView cur = Ui.Find<DataGridView>(f, "dgvCurrent");
-                Ui.WaitFor(() => cur.Rows.Count == 2);
-                Assert.Equal(new[] { "123:1000", "456:2000" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
+                Ui.WaitFor(() => cur.Rows.Count == 3);
+                Ui.Raise(cur, "OnCellContentClick", new DataGridViewCellEventArgs(cur.Columns["colCurrentAction"].Index, 1));
+                Ui.Find<CheckBox>(f, "chkPrintVoucher").Checked = false;
+                Ui.Find<Button>(f, "button3").PerformClick();
+                Ui.WaitFor(() => cur.Rows.Count == 0);
+                Assert.Equal(new[] { "123:1000", "789:500" }, s.Store.Sales.Select(x => x["code"] + ":" + x["price"]).ToArray());
                 Assert.All(s.Store.Sales, x => Assert.Equal(4, (int)x["dimension"]));
+                Assert.Single(s.Store.Sales.Select(x => (string)x["refno"]).Distinct());
                 Done(f);
             }
         }
