@@ -65,9 +65,10 @@ namespace jalbeRix
             // value is 0 ("ALL").
             cboSLPeriodType.Visible = false;
 
-            // Because isLoading is still true, this selection does not call GetCustomerInfo.
-            // customer is refreshed only when the user later changes agent.
+            // isLoading is still true, so this selection's handler skips GetCustomerInfo: it is
+            // started here, not awaited, as the handler does.
             cboLstCustomer.SelectedValue = agent;
+            var rst0 = GetCustomerInfo();
 
             // Not awaited. LoadSalesList runs synchronously up to its first incomplete await, and
             // the rest completes on the UI thread once the dialog's message loop runs. It catches
@@ -835,8 +836,7 @@ namespace jalbeRix
                 Clipboard.SetText(msg);
             }
             frmSelectSMSApps fss = new frmSelectSMSApps();
-            // PhoneNo is whatever GetCustomerInfo last stored, which only happens after the user
-            // changes agent.
+            // PhoneNo is whatever GetCustomerInfo last stored for the selected agent.
             fss.MyPhoneNumber = customer.PhoneNo;
             fss.MyMessage = msg;
             fss.ShowDialog();

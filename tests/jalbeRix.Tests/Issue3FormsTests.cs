@@ -318,11 +318,10 @@ namespace jalbeRix.Tests
                     foreach (frmSelectSMSApps a in Application.OpenForms.OfType<frmSelectSMSApps>().ToList())
                         Ui.Find<Button>(a, "cmdSMS").PerformClick();
                 };
-                Dialog(f, () => f.ShowDialog(agents, 1), () => slips.Rows.Count == 1, () =>
+                // The agent as frmStatement opens it, from its selected row.
+                Dialog(f, () => f.ShowDialog(agents, 3), () => slips.Rows.Count == 2, () =>
                 {
-                    Ui.Find<ComboBox>(f, "cboLstCustomer").SelectedValue = 3;
-                    Ui.WaitFor(() => slips.Rows.Count == 2);
-                    // The agent's record (his phone) comes in its own call, after the list.
+                    // The agent's record (his phone) comes in its own call, beside the list's.
                     var customer = (Customer)typeof(frmSMSSendAll).GetField("customer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
                     Ui.WaitFor(() => customer.PhoneNo != null);
                     Assert.Equal("3,150", Ui.Find<TextBox>(f, "txtLstTotal").Text);
