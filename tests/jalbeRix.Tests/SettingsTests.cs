@@ -383,9 +383,10 @@ namespace jalbeRix.Tests
                 s.SignIn("owner");
                 frmConfig f = OpenConfig();
                 JObject p = s.Store.OpenPeriod(1, 1);
+                p["winno"] = "12";
                 InDialog<frmPNEdit>(() => Click(f, "cmdUpdatePyautNo"), d =>
                 {
-                    Ui.WaitFor(() => d.Controls.Find("lblPeriod", true)[0].Text == (string)p["description"]);
+                    Ui.WaitFor(() => d.Controls.Find("lblPeriod", true)[0].Text == (string)p["description"] && Ui.Find<TextBox>(d, "txtNumber").Text == "12");
                     Ui.Find<TextBox>(d, "txtNumber").Text = "4x";
                     Click(d, "cmdSave");
                     Ui.WaitFor(() => boxes.Texts.Contains("Invlid Value"));
@@ -393,7 +394,7 @@ namespace jalbeRix.Tests
                     Click(d, "cmdSave");
                     Ui.WaitFor(() => boxes.Texts.Contains("Updated Successfully!"));
                 });
-                Assert.Equal("45", (string)p["winnumber"]);
+                Assert.Equal("45", (string)p["winno"]);
                 f.Dispose();
             }
         }
@@ -405,7 +406,7 @@ namespace jalbeRix.Tests
             using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
             {
                 JObject p = s.Store.OpenPeriod(1, 1);
-                p["winnumber"] = "45";
+                p["winno"] = "45";
                 s.Store.Sales.Add(new JObject { ["period"] = p["unkid"], ["code"] = "45", ["amount"] = 300.0 });
                 s.Store.Sales.Add(new JObject { ["period"] = p["unkid"], ["code"] = "45", ["amount"] = 200.0 });
                 s.Store.Sales.Add(new JObject { ["period"] = p["unkid"], ["code"] = "54", ["amount"] = 900.0 });

@@ -226,7 +226,7 @@ namespace jalbeRix.Server
         public object GetWinNumber(Body b)
         {
             JObject p = LastPeriod(b);
-            return p == null ? Fail("NoPeriod") : Ok(new { Period = p["unkid"], PeriodDesc = p["description"], Number = (string)p["winnumber"] ?? "" });
+            return p == null ? Fail("NoPeriod") : Ok(new { Period = p["unkid"], PeriodDesc = p["description"], Number = (string)p["winno"] ?? "" });
         }
 
         /// <summary>{dimension, periodtype, number}: 2 digits for 2D, 3 for 3D.</summary>
@@ -237,7 +237,7 @@ namespace jalbeRix.Server
             string n = b.Str("number");
             if (p == null || n.Length != (b.Int("dimension") <= 2 ? 2 : 3) || !n.All(char.IsDigit))
                 return Fail("Invalid");
-            p["winnumber"] = n;
+            p["winno"] = n;
             return Ok();
         }
 
@@ -251,10 +251,10 @@ namespace jalbeRix.Server
             if (store.User(b.UserId())?.Value<int>("usertypeunkid") != 5)
                 return Fail("Denied");
             DateTime date = DateTime.Parse(b.Str("date")).Date;
-            List<JObject> periods = store.Periods.Where(p => (int)p["dimension"] == b.Int("dimension") && ((DateTime)p["startdate"]).Date == date && p["winnumber"] != null).ToList();
+            List<JObject> periods = store.Periods.Where(p => (int)p["dimension"] == b.Int("dimension") && ((DateTime)p["startdate"]).Date == date && p["winno"] != null).ToList();
             foreach (JObject p in periods)
             {
-                p["hitamount"] = store.Sales.Where(s => (int)s["period"] == (int)p["unkid"] && (string)s["code"] == (string)p["winnumber"]).Sum(s => (double)s["amount"]);
+                p["hitamount"] = store.Sales.Where(s => (int)s["period"] == (int)p["unkid"] && (string)s["code"] == (string)p["winno"]).Sum(s => (double)s["amount"]);
                 p["processed"] = 1;
                 store.Log.Add("rerun " + p["unkid"]);
             }
