@@ -28,7 +28,8 @@ namespace jalbeRix.Server
 
         /// <summary>
         /// Reads the seed: its users and settings as they stand, and one open period for today for
-        /// each period row (dimension, periodtype, start and end as times of day).
+        /// each period row (dimension, periodtype, start and end as times of day); its pay-type
+        /// accounts and top-up/withdraw requests as they stand too.
         /// </summary>
         public static Store Load(string path)
         {
@@ -36,6 +37,8 @@ namespace jalbeRix.Server
             Store s = new Store();
             s.Config = (JObject)seed["Config"];
             s.Users = seed["Users"].Children<JObject>().ToList();
+            s.PayTypes = seed["PayTypes"].Children<JObject>().ToList();
+            s.TopUps = seed["TopUps"].Children<JObject>().ToList();
             DateTime today = DateTime.Today;
             foreach (JObject p in seed["Periods"].Children<JObject>())
             {

@@ -279,12 +279,10 @@ namespace jalbeRix.Tests
             using (var boxes = new Ui.MessageBoxes { Answer = DialogResult.Yes })
             {
                 s.SignIn("owner");
-                s.Store.PayTypes.Add(new JObject { ["unkid"] = 1, ["paytype"] = "KPay", ["accname"] = "Shop", ["accno"] = "0911", ["status"] = 1 });
-                s.Store.TopUps.Add(new JObject { ["rowid"] = "t1", ["userunkid"] = 4, ["amount"] = 8000, ["transid"] = "TX1", ["accunkid"] = 1, ["transtype"] = 1, ["remark"] = "", ["status"] = 0, ["transdate"] = DateTime.Today.ToString("yyyy-MM-dd") });
                 frmRPMain f = new frmRPMain();
                 f.Show();
                 DataGridView trans = Ui.Find<DataGridView>(f, "dgvTrans"), acc = Ui.Find<DataGridView>(f, "dgvAcc");
-                Ui.WaitFor(() => trans.Rows.Count == 1 && acc.Rows.Count == 1);
+                Ui.WaitFor(() => trans.Rows.Count == 1 && acc.Rows.Count == 2);
                 Ui.Raise(trans, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(0, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)));
                 f.Controls.Find("dgvTrans", true)[0].ContextMenuStrip.Items["approvedToolStripMenuItem"].PerformClick();
                 Ui.WaitFor(() => (int)s.Store.TopUps[0]["status"] == 1 && boxes.Texts.Count == 2);
