@@ -29,7 +29,7 @@ namespace jalbeRix
             this.cboDimension.Name = "cboDimension";
             this.cboDimension.Size = new System.Drawing.Size(180, 21);
             this.cboDimension.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboDimension.Items.AddRange(new object[] { "2D Morning", "2D Evening", "3D" });
+            this.cboDimension.Items.AddRange(new object[] { "2D A", "2D B", "3D" });
             this.label2.Location = new System.Drawing.Point(12, 45);
             this.label2.AutoSize = true;
             this.label2.Name = "label2";

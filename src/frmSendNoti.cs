@@ -37,6 +37,10 @@ namespace jalbeRix
                     txtTitle.Text = "";
                     txtMessage.Text = "";
                 }
+                else
+                {
+                    MessageBox.Show(ret["Result"].ToString());
+                }
             }
             catch (Exception ex)
             {
