@@ -1211,7 +1211,7 @@ namespace jalbeRix
         {
             if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Tab)
             {
-                txtCode.Text = txtCode.Text.ToUpper().Replace(" ", "");
+                txtCode.Text = D3Utility.GetReplaceCode(txtCode.Text.ToUpper().Replace(" ", ""));
                 string code = txtCode.Text;
                 if (D3Utility.CheckValidCode(code))
                 {

@@ -141,8 +141,13 @@ namespace jalbeRix.Tests
                 frm3DSales f = OpenAdmin(3);
                 Ui.Find<Button>(f, "cmdD32").PerformClick();
                 frm3D2Sales d32 = Application.OpenForms.OfType<frm3D2Sales>().Single();
-                SaveFor(d32, 3, "123", "1000");
-                Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                // A refused code would open the refusal dialog; it is closed so that the wait fails.
+                using (Ui.OnDialog<frmSaveResultDialog>(d => { }))
+                {
+                    SaveFor(d32, 3, "741+", "1000");
+                    Ui.WaitFor(() => s.Store.Sales.Count == 1);
+                }
+                Assert.Equal(D3Utility.GetReplaceCode("741+"), (string)s.Store.Sales[0]["code"]);
                 Assert.Equal(4, (int)s.Store.Sales[0]["dimension"]);
                 Done(d32);
                 Ui.OnDialog<frm3D3Sales>(d33 =>
@@ -277,6 +282,26 @@ namespace jalbeRix.Tests
                 Ui.Find<Button>(f, "button7").PerformClick();
                 Assert.Equal("09777000111", apps.MyPhoneNumber);
                 Assert.Contains("1500", apps.MyMessage);
+                Done(f);
+            }
+        }
+
+        [Fact]
+        public void Admin3D3ListsTheSlipsOfTheAgentsMembers()
+        {
+            using (TestServer s = new TestServer())
+            {
+                s.SignIn("admin");
+                s.Sale(5, 4, 3, "12*", 1000);
+                frm3D3Sales f = new frm3D3Sales();
+                f.Show();
+                ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
+                Ui.WaitFor(() => agents.Items.Count > 1 && f.Text.Contains("("));
+                Ui.Find<ComboBox>(f, "cboLstCustomer").SelectedValue = 3;
+                Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                DataGridView lst = Ui.Find<DataGridView>(f, "dgvLst");
+                Ui.WaitFor(() => lst.Rows.Count == 2);
+                Assert.Equal("12*", lst.Rows[0].Cells["colLstCode"].Value.ToString());
                 Done(f);
             }
         }

@@ -257,10 +257,20 @@ namespace jalbeRix.Tests
             using (var boxes = new Ui.MessageBoxes())
             {
                 s.SignIn("agent");
+                s.Sale(3, 4, 3, "472", 500);
                 frm3DSalesAgent f = OpenAgent(s);
                 Ui.Find<Button>(f, "button5").PerformClick();
                 frmD2SalesCover cover = Application.OpenForms.OfType<frmD2SalesCover>().Single();
                 Assert.Equal(3, cover.dimension);
+                Ui.Find<TabControl>(cover, "tabControl1").SelectedTab = Ui.Find<TabPage>(cover, "tabPage2");
+                ComboBox users = Ui.Find<ComboBox>(cover, "cboLstCustomer");
+                Ui.WaitFor(() => users.SelectedValue != null);
+                Ui.Find<Button>(cover, "button9").PerformClick();
+                Ui.WaitFor(() => Application.OpenForms.OfType<frmReportViewer>().Any());
+                System.Data.DataTable report = Application.OpenForms.OfType<frmReportViewer>().Single().reportViewer1.LocalReport.DataSources[0].Value;
+                Assert.Equal(100, report.Rows.Count);
+                Assert.Equal("472", report.Rows[42][15]);
+                Assert.Equal(500d, report.Rows[42][16]);
                 Assert.True(Ui.Find<Button>(f, "cmdD32").Visible);
                 Ui.Find<Button>(f, "cmdD32").PerformClick();
                 Form d32 = Application.OpenForms.OfType<frm3D2SalesAgentV2>().Single();

@@ -231,7 +231,7 @@ namespace jalbeRix.Server
             DateTime day = DateTime.Parse(b.Str("TransDate"));
             return Ok(new
             {
-                Data = Enumerable.Range(0, dim <= 2 ? 100 : 0).Select(i => new { n = i.ToString("00"), price = 0d })
+                Data = Enumerable.Range(0, dim <= 2 ? 100 : 1000).Select(i => new { n = i.ToString(dim <= 2 ? "00" : "000"), price = 0d })
                     .Concat(DaySales(b, dim, user).SelectMany(r => Numbers(dim, (string)r["code"]).Select(n => new { n, price = (double)r["price"] })))
                     .GroupBy(x => x.n).OrderBy(g => g.Key).Select(g => new { code = g.Key, adminamount = g.Sum(x => x.price) }),
                 PeriodData = store.Periods.Where(p => (int)p["dimension"] == dim && ((DateTime)p["startdate"]).Date == day).Select(p => new { description = p["description"] }),
