@@ -1017,54 +1017,10 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     JObject ret = JObject.Parse(resp);
-                    if (ret["Result"].ToString() == "Success")
+                    if (ret["Result"].ToString() == "Success" || ret["Result"].ToString() == "NotEnoughAmount")
                     {
-
-                        JArray cdata = JArray.Parse(ret["data"].ToString());
-                        LoadCurrentListGrid(cdata);
-
-                        JArray LedgerData = JArray.Parse(ret["LedgerData"].ToString());
-                        JArray HotData = JArray.Parse(ret["HotData"].ToString());
-                        JArray UserData = JArray.Parse(ret["UserData"].ToString());
-                        PrintData = JArray.Parse(ret["data"].ToString());
-                        UserBalance = double.Parse(ret["Balance"].ToString());
-                        UserSalesAmount = double.Parse(ret["SalesAmount"].ToString());
-                        UserAvalBalance = double.Parse(ret["UserAvalBalance"].ToString());
-                        AgentBalance = double.Parse(ret["AgentBalance"].ToString());
-                        AgentSalesAmount = double.Parse(ret["AgentSalesAmount"].ToString());
-                        AgentAvalBalance = double.Parse(ret["AgentAvalBalance"].ToString());
-                        limit = double.Parse(ret["Limit"].ToString());
-                        txtLimit.Text = limit.ToString("#,##0");
-                        foreach (JObject udata in UserData)
-                        {
-                            User.DebitUser = int.Parse(udata["debituser"].ToString());
-                            User.UserCreditLimit = int.Parse(udata["crlimit"].ToString());
-                            customer.CustomerLimit = double.Parse(udata["D2ABreak"].ToString());
-                            customer.Commission = double.Parse(udata["D2OnlineCommission"].ToString());
-                            customer.Factor = double.Parse(udata["D2AFactor"].ToString());
-                            customer.CreditLimit = double.Parse(udata["crlimit"].ToString());
-                            customer.CustomerUnit = int.Parse(udata["unit"].ToString());
-                            User.UserUnit = int.Parse(udata["unit"].ToString());
-                            customer.CustomerPercent = int.Parse(udata["D2APer"].ToString());
-                            customer.CustomerHotBreak = int.Parse(udata["D2AHotBreak"].ToString());
-                            customer.CustomerHotPercent = int.Parse(udata["D2APer"].ToString());
-                            User.UserD2AHotBreak = int.Parse(udata["D2AHotBreak"].ToString());
-                            User.UserD2ABreak = int.Parse(udata["D2ABreak"].ToString());
-                            customer.DebitUser = int.Parse(udata["debituser"].ToString());
-                            customer.SendSMS = int.Parse(udata["sendsms"].ToString());
-                            customer.PrintVoucher = int.Parse(udata["printvoucher"].ToString());
-                            customer.AgentUnkid = int.Parse(udata["Tuserunkid"].ToString());
-                            customer.PhoneNo = udata["phoneno"].ToString();
-                            customer.CustomerMBA = int.Parse(udata["minunit"].ToString());
-                            User.UserMinUnit = int.Parse(udata["minunit"].ToString());
-
-                        }
-
-                        string refno = ret["RefNo"].ToString();
-                    }
-                    else if (ret["Result"].ToString() == "NotEnoughAmount")
-                    {
-                        Sounds.PlayHot();
+                        if (ret["Result"].ToString() == "NotEnoughAmount")
+                            Sounds.PlayHot();
                         JArray cdata = JArray.Parse(ret["data"].ToString());
                         LoadCurrentListGrid(cdata);
                         JArray LedgerData = JArray.Parse(ret["LedgerData"].ToString());
