@@ -293,6 +293,8 @@ namespace jalbeRix.Tests
             {
                 s.SignIn("admin");
                 s.Sale(5, 4, 3, "12*", 1000);
+                s.Sale(5, 3, 4, "*27", 100);
+                s.Sale(5, 3, 0, "345", 200);
                 frm3D3Sales f = new frm3D3Sales();
                 f.Show();
                 ComboBox agents = Ui.Find<ComboBox>(f, "cboCustomer");
@@ -300,8 +302,11 @@ namespace jalbeRix.Tests
                 Ui.Find<ComboBox>(f, "cboLstCustomer").SelectedValue = 3;
                 Ui.Find<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 DataGridView lst = Ui.Find<DataGridView>(f, "dgvLst");
-                Ui.WaitFor(() => lst.Rows.Count == 2);
-                Assert.Equal("12*", lst.Rows[0].Cells["colLstCode"].Value.ToString());
+                Ui.WaitFor(() => lst.Rows.Count == 5);
+                Ui.Find<ComboBox>(f, "cboAgentCustomer").SelectedValue = 4;
+                Ui.Find<Button>(f, "cmdLstRefresh").PerformClick();
+                Ui.WaitFor(() => lst.Rows.Count == 4);
+                Assert.Equal(new[] { "*27", "12*" }, new[] { 0, 2 }.Select(i => lst.Rows[i].Cells["colLstCode"].Value.ToString()));
                 Done(f);
             }
         }

@@ -62,7 +62,7 @@ namespace jalbeRix.Server
         public object D32ListForAdmin(Body b)
         {
             int user = b.Int("userunkid"), member = b.Int("agentunkid");
-            return List(b.Period(), s => user == 0 || (member == 0 ? Of(s, user) : I(s["userunkid"]) == member), b.Str("code"));
+            return List(b.Period(), s => user == 0 || (member == 0 ? Of(s, user) : I(s["userunkid"]) == member || I(s["userunkid"]) == user && I(s["agentunkid"]) == member), b.Str("code"));
         }
 
         [Call("d32/getListForAgentForAn")]
