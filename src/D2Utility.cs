@@ -216,13 +216,13 @@ namespace jalbeRix
             {
                 data = data.Replace("အပါ", "A");
             }
-            if (data.Contains("ပါ"))
-            {
-                data = data.Replace("ပါ", "A");
-            }
             if (data.Contains("ပါတ်"))
             {
                 data = data.Replace("ပါတ်", "A");
+            }
+            if (data.Contains("ပါ"))
+            {
+                data = data.Replace("ပါ", "A");
             }
             if (data.Contains("ပတ်"))
             {
@@ -777,18 +777,20 @@ namespace jalbeRix
             {
                 for (j = 0; j <= 9; j++)
                 {
+                    bool hasCodeDigit = false;
                     for (k = 0; k <= len; k++)
                     {
                         mStr = code.Substring(k, 1);
-                        if (mStr != i.ToString() && mStr != j.ToString())
+                        if (mStr == i.ToString() || mStr == j.ToString())
                         {
-                            if (i != j)
-                            {
-                                jStr = i.ToString();
-                                kStr = j.ToString();
-                                strList.Add(jStr + j.ToString());// Get i-j not j-i
-                            }
+                            hasCodeDigit = true;
                         }
+                    }
+                    if (!hasCodeDigit && i != j)
+                    {
+                        jStr = i.ToString();
+                        kStr = j.ToString();
+                        strList.Add(jStr + j.ToString());// Get i-j not j-i
                     }
                 }
             }
@@ -802,21 +804,25 @@ namespace jalbeRix
             int i = 0, j = 0, k = 0;
             string iStr = "", jStr = "", mStr = "";
             string code = data.Replace("ND", "");
-            int len = code.Length - 2;
+            int len = code.Length - 1;
             for (i = 0; i <= 9; i++)
             {
                 for (j = 0; j <= 9; j++)
                 {
+                    bool hasCodeDigit = false;
                     for (k = 0; k <= len; k++)
                     {
                         iStr = i.ToString();
                         jStr = j.ToString();
                         mStr = code.Substring(k, 1);
-                        if (mStr != iStr && mStr != jStr)
+                        if (mStr == iStr || mStr == jStr)
                         {
-                            strList.Add(iStr + j.ToString());// Get i-j not j-i
-
+                            hasCodeDigit = true;
                         }
+                    }
+                    if (!hasCodeDigit)
+                    {
+                        strList.Add(i.ToString() + j.ToString());// Get i-j not j-i
                     }
                 }
             }
@@ -1001,7 +1007,7 @@ namespace jalbeRix
                                 // For S-**,S-10,S-23 Add W
                                 if (General.Left(data, 1) == "*")
                                 {
-                                    result = GetWHtake(data);// ** 
+                                    result = GetWHtake(data.Substring(1));// ** 
                                 }
                                 else
                                 {
@@ -1110,7 +1116,11 @@ namespace jalbeRix
                                 result = GetWHtake(data);
                                 break;
                             default:
-                                if (General.IsNumeric(data))
+                                if (General.Left(data, 1) == "*")
+                                {
+                                    result = GetWHtake(data.Substring(1));
+                                }
+                                else if (General.IsNumeric(data))
                                 {
                                     List<string> dataArr = new List<string>();
                                     dataArr.Add(data);

@@ -13,6 +13,7 @@ namespace jalbeRix.Tests
         [InlineData("123KP", 9)]
         [InlineData("EE", 25)]
         [InlineData("D", 10)]
+        [InlineData("*5", 10)]
         public void TwoDigitShortcutsExpandToTheirNumbers(string code, int count)
         {
             string[] numbers = D2Utility.GetDetail(code);
