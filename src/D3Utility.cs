@@ -155,7 +155,7 @@ namespace jalbeRix
                             if (intPos >= 0)
                             {
                                 int intPos1 = 0;
-                                intPos1 = data.Substring(intPos).IndexOf("X");
+                                intPos1 = data.Substring(intPos + 1).IndexOf("X");
                                 if (intPos1 >= 0)
                                 {
                                     IsValid = true;

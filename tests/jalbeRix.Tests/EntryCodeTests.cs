@@ -43,6 +43,8 @@ namespace jalbeRix.Tests
             Assert.True(D3Utility.CheckValidCode("123K"));
             Assert.False(D3Utility.CheckValidCode("112K"));
             Assert.False(D3Utility.CheckValidCode("12Q"));
+            Assert.True(D3Utility.CheckValidCode("X5X"));
+            Assert.False(D3Utility.CheckValidCode("1X3"));
             Assert.Equal(6, D3Utility.GetDetail("123R").Distinct().Count());
             Assert.Equal(10, D3Utility.GetDetail("T").Length);
             Assert.All(D3Utility.GetDetail("5B"), n => Assert.Matches("^[0-9]{3}$", n));
