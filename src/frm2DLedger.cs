@@ -155,7 +155,8 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
-                    // An empty list leaves the previous grid and title as they were.
+                    // An empty list clears the grid and leaves the title as it was.
+                    dgv.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
                         dgv.Rows.Clear();
