@@ -24,10 +24,14 @@ namespace jalbeRix
         private void frm2DLedger_Load(object sender, System.EventArgs e)
         {
             General.SetFormIcon(this);
-            if (Dimension == 1)
-                this.Text = "2D Morning / နှစ်လုံး မနက်ပိုင်း Ledger";
-            else
-                this.Text = "2D Evening / နှစ်လုံး ညနေပိုင်း Ledger";
+            // ShowDialog has already set the period's title.
+            if (!Modal)
+            {
+                if (Dimension == 1)
+                    this.Text = "2D Morning / နှစ်လုံး မနက်ပိုင်း Ledger";
+                else
+                    this.Text = "2D Evening / နှစ်လုံး ညနေပိုင်း Ledger";
+            }
 
             Task c = LoadLedgerNumberList();
         }
@@ -118,14 +122,15 @@ namespace jalbeRix
                 Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
                 Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-                var response = Globals.httpClient.PostAsync(url, data).Result;
+                var response = await Globals.httpClient.PostAsync(url, data);
                 response.EnsureSuccessStatusCode();
                 string resp = await response.Content.ReadAsStringAsync();
 
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
-                    // An empty list leaves the previous grid contents in place.
+                    // An empty list clears the grid.
+                    dgv.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
                         dgv.Rows.Clear();
