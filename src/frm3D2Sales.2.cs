@@ -271,8 +271,9 @@ namespace jalbeRix
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
    
