@@ -410,6 +410,7 @@ namespace jalbeRix
                 }
             }
             dgvCurrent.Refresh();
+            txtCurrentTotal.Text = GetSumAmountCurrentList().ToString("#,###");
             dgvCurrent.Visible = true;
         }
 
