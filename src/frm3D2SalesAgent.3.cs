@@ -13,8 +13,7 @@ namespace jalbeRix
     {
         /// <summary>
         /// Requests the ledger for the current period and lists each code with its amount in
-        /// dgvLedger. If the service returns an empty list, the grid is left as it was and is not
-        /// cleared.
+        /// dgvLedger. If the service returns an empty list, the grid is cleared.
         /// </summary>
         private async Task LoadLedgerList()
         {
@@ -41,6 +40,7 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -122,6 +122,11 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    // An empty result clears the previous rows, the total and both percent labels.
+                    dgvLedger.Rows.Clear();
+                    txtLedgerTotal.Text = "0";
+                    lblTotalPercent.Text = "";
+                    lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -211,7 +216,7 @@ namespace jalbeRix
 
         /// <summary>
         /// Sends the limit typed in txtLimit so the service can return the over-limit list for the
-        /// period. As in LoadLedgerList, an empty result leaves dgvOver and txtOverTotal unchanged.
+        /// period. As in LoadLedgerList, an empty result clears dgvOver and txtOverTotal.
         /// </summary>
         private async Task LoadOverList()
         {
@@ -236,6 +241,9 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    // An empty result clears the previous rows and the total.
+                    dgvOver.Rows.Clear();
+                    txtOverTotal.Text = "0";
                     if (GridDetails.Count > 0)
                     {
                         dgvOver.Rows.Clear();
@@ -429,7 +437,7 @@ namespace jalbeRix
             {
                 // Otherwise the smaller of the two figures is used. Agent 5,000 and user 3,000
                 // give 3,000. Equal figures take the agent's value, which is the same number.
-                if (AgentAvalBalance > UserAvalBalance)
+                if (AgentAvalBalance > UserAvalBalance && UserAvalBalance != -1)
                 {
                     CusAvalBalance = UserAvalBalance;
                     if (CusAvalBalance == -1)
