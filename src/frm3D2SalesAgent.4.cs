@@ -739,7 +739,11 @@ namespace jalbeRix
             int findpos = myprice.IndexOf('/');
             if (findpos < 0)
             {
-                double currentprice = double.Parse(txtPrice.Text);
+                double currentprice;
+                if (!double.TryParse(txtPrice.Text, out currentprice))
+                {
+                    return false;
+                }
                 if (currentprice >= minunit)
                 {
                     double remain1 = currentprice % minunit;
@@ -759,8 +763,12 @@ namespace jalbeRix
             }
             else
             {
-                double forward = double.Parse(myprice.Substring(0, findpos));
-                double backward = double.Parse(myprice.Substring(findpos + 1));
+                double forward;
+                double backward;
+                if (!double.TryParse(myprice.Substring(0, findpos), out forward) || !double.TryParse(myprice.Substring(findpos + 1), out backward))
+                {
+                    return false;
+                }
                 if (forward >= minunit && backward >= minunit)
                 {
                     double remain1 = forward % minunit;
@@ -1203,9 +1211,12 @@ namespace jalbeRix
                 if (data.Count() >1)
                 {
                     key = D3Utility.GetCodeFromMMDesc(data[0].Trim());
-                    // A trailing '\r' from CRLF text is accepted here, since int.Parse allows
+                    // A trailing '\r' from CRLF text is accepted here, since int.TryParse allows
                     // trailing whitespace.
-                    value = int.Parse(data[1]);
+                    if (!int.TryParse(data[1], out value))
+                    {
+                        continue;
+                    }
                     if (D3Utility.CheckValidCode(key))
                     {
                         DataGridViewRow objrow = new DataGridViewRow();
@@ -1227,6 +1238,7 @@ namespace jalbeRix
                 }
             }
             dgvCurrent.Refresh();
+            txtCurrentTotal.Text = GetSumAmountCurrentList().ToString("#,##0");
             dgvCurrent.Visible = true;
         }
         private void button7_Click(object sender, EventArgs e)
