@@ -552,8 +552,11 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
-                    // An empty result leaves the previous rows, the total and both percent labels
-                    // unchanged.
+                    // An empty result clears the previous rows, the total and both percent labels.
+                    dgvLedger.Rows.Clear();
+                    txtLedgerTotal.Text = "0";
+                    lblTotalPercent.Text = "";
+                    lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -663,7 +666,9 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
-                    // An empty result leaves the previous rows and the total unchanged.
+                    // An empty result clears the previous rows and the total.
+                    dgvOver.Rows.Clear();
+                    txtOverTotal.Text = "0";
                     if (GridDetails.Count > 0)
                     {
                         dgvOver.Rows.Clear();
@@ -917,7 +922,7 @@ namespace jalbeRix
                 // When both are set, the smaller one applies. With an agent balance of 50,000 and
                 // a customer balance of 20,000 the label reads "Limit : 20,000". With 10,000 and
                 // 20,000 it reads "Limit : 10,000".
-                if (AgentAvalBalance > UserAvalBalance)
+                if (AgentAvalBalance > UserAvalBalance && UserAvalBalance != -1)
                 {
                     CusAvalBalance = UserAvalBalance;
                     if(CusAvalBalance == -1)
