@@ -263,7 +263,7 @@ namespace jalbeRix
                 int user = int.Parse(cboLstCustomer.SelectedValue.ToString());
                 JObject parameter = JObject.FromObject(new
                 {
-                    userunkid = User.Userunkid,
+                    userunkid = user,
                     lstcode = txtLstCode.Text,
                     periodunkid = period,
                     usertype = User.UserTUserunkid
