@@ -1212,6 +1212,10 @@ namespace jalbeRix
 			double salesamount = GetCurrentSalesAmountWithoutHot();			//new current
 
 			double d3per = User.UserD3Per;
+			if (d3per <= 0)
+			{
+				d3per = 100;
+			}
 			double d3hotbreak = User.UserD3HotBreak;
 
 			double allamt = 0;
@@ -1241,8 +1245,8 @@ namespace jalbeRix
 			// give 2000, and a hot amount of 500 leaves 1500.
 			if (d3hotbreak == 0 || d3hotbreak <= hotamount)				//check hot break and input hot==break
 			{
-				// UserD3Per is used directly here, without the default of 100 that the other
-				// methods apply when it is not positive.
+				// UserD3Per is used here with the same default of 100 that the other methods
+				// apply when it is not positive.
 				allamt = Math.Round((allsalesamount + salesamount) / d3per);
 
 				allremamt = allamt - hotamount;                                 //remove current list amount
