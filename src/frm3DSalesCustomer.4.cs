@@ -165,10 +165,13 @@ namespace jalbeRix
         {
             bool ReturnValue = false;
             CodeAmount objHotCodeAmount = new CodeAmount();
-            // The hot list is rebuilt from every grid row, including the row being deleted.
-            // CurrentSalesList, filled by the caller, leaves that row out. So the row's hot share
-            // still counts in the divisor, but its non-hot share drops out of the numerator.
-            GetHotCurrentList();
+            // The hot list is rebuilt from CurrentSalesList, filled by the caller without the row
+            // being deleted, so the divisor and the numerator cover the same rows.
+            CurrentHotList = new List<CodeAmount>();
+            foreach (var c in CurrentSalesList)
+            {
+                AddHotCodeAmountToList(c.code, c.price);
+            }
             objHotCodeAmount = GetMaxHotCodeAmount();
             double AmountWithoutHot = GetSumAmountWithoutHotCurrentList();
             double totalAgentportion = GetSalesAmountWithoutHot();
@@ -570,7 +573,7 @@ namespace jalbeRix
                             // and 50 to each of its other details. A side that is 0 is skipped.
                             // int.Parse throws on non-numeric text, which abandons the whole
                             // message.
-                            int s_number = sss[1].Replace("\r", "").IndexOf("/");
+                            int s_number = sss[1].Trim().Replace("\r", "").IndexOf("/");
                             if (s_number >= 0)
                             {
                                 //has slash use / o be amounts for first and second of igoogle
@@ -668,7 +671,7 @@ namespace jalbeRix
                             strCode = D3Utility.GetCodeFromMMDesc(sSub[0].Trim());
                         }
 
-                        int s_number = sSub[1].Replace("\r", "").IndexOf("/");
+                        int s_number = sSub[1].Trim().Replace("\r", "").IndexOf("/");
                         if (s_number >= 0)
                         {
                             //has slash use / o be amounts for first and second of igoogle
