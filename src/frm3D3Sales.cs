@@ -879,7 +879,7 @@ namespace jalbeRix
             }
         }
         /// <summary>
-        /// An empty list leaves the grid unchanged. This variant sets no total or ratios.
+        /// An empty list clears the grid. This variant sets no total or ratios.
         /// </summary>
         private async Task LoadLedgerList()
         {
@@ -903,6 +903,7 @@ namespace jalbeRix
                 {
                     #region get list
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -952,7 +953,7 @@ namespace jalbeRix
         }
         /// <summary>
         /// Computes the same ratios as LoadLedgerListGrid, but from
-        /// getLedgerNumberViewByAdminForAn. An empty list leaves the grid and labels unchanged.
+        /// getLedgerNumberViewByAdminForAn. An empty list clears the grid, the total and the labels.
         /// </summary>
         private async Task LoadLedgerNumberList()
         {
@@ -976,6 +977,11 @@ namespace jalbeRix
                 {
                     #region get list
                     List<LedgerGridDetail> GridDetails = Newtonsoft.Json.JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    // An empty result clears the previous rows, the total and both percent labels.
+                    dgvLedger.Rows.Clear();
+                    txtLedgerTotal.Text = "0";
+                    lblTotalPercent.Text = "";
+                    lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -1416,6 +1422,10 @@ namespace jalbeRix
                     customer.PrintVoucher = int.Parse(row["printvoucher"].ToString());
                     customer.PhoneNo = row["phoneno"].ToString();
                     customer.CustomerMBA = int.Parse(row["minunit"].ToString());
+                    customer.Apar = int.Parse(row["apar"].ToString());
+                    customer.Atwal = int.Parse(row["atwal"].ToString());
+                    customer.Atai = int.Parse(row["atai"].ToString());
+                    customer.D3NewCommission = int.Parse(row["d3newcommission"].ToString());
                   
                     
                     int curtype = int.Parse(row["usertypeunkid"].ToString());
@@ -2216,6 +2226,7 @@ namespace jalbeRix
             }
             
             dgvCurrent.Refresh();
+            txtCurrentTotal.Text = GetSumAmountCurrentList().ToString("#,###");
             dgvCurrent.Visible = true;
         }
 

@@ -138,6 +138,7 @@ namespace jalbeRix.Tests
             using (var boxes = new Ui.MessageBoxes())
             {
                 s.SignIn("owner");
+                s.Store.User(3)["atwal"] = 80;
                 frm3DSales f = OpenAdmin(3);
                 Ui.Find<Button>(f, "cmdD32").PerformClick();
                 frm3D2Sales d32 = Application.OpenForms.OfType<frm3D2Sales>().Single();
@@ -157,6 +158,7 @@ namespace jalbeRix.Tests
                 });
                 Ui.Find<Button>(f, "cmdD33").PerformClick();
                 Assert.Equal("45*", (string)s.Store.Sales[1]["code"]);
+                Assert.Equal(80, (double)s.Store.Sales[1]["factor"]);
                 Assert.Equal(5, (int)s.Store.Sales[1]["dimension"]);
                 Done(f);
             }
