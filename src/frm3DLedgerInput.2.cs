@@ -7,6 +7,9 @@ namespace jalbeRix
 {
     public partial class frm3DLedgerInput : Form
     {
+        // Set in CellValidating while the edit is still pending, read in CellEndEdit.
+        private bool isCellEdited;
+
         #region Event
 
         /// <summary>
@@ -40,12 +43,12 @@ namespace jalbeRix
                     }
 
                     // Null, empty or non-numeric values are left untouched.
-                    if (dgv6.CurrentCell.Value != null)
+                    if (isCellEdited && dgv6.CurrentCell.Value != null)
                     {
                         if (dgv6.CurrentCell.Value.ToString() != "" && General.IsNumeric(dgv6.CurrentCell.Value.ToString()))
                         {
                             dValue = double.Parse(dgv6.CurrentCell.Value.ToString());
-                            // This runs every time edit mode ends on the cell. CellValidating has
+                            // This runs only when the amount was changed during the edit. CellValidating has
                             // already checked the amount as it was keyed, before this scaling.
                             dgv6.CurrentCell.Value = dValue * dFactor;
                         }
@@ -123,6 +126,7 @@ namespace jalbeRix
         /// </summary>
         private void dgv6_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            isCellEdited = dgv6.IsCurrentCellDirty;
             // Exceptions are swallowed here, so an entry is accepted unless e.Cancel was already
             // set when the failure happened.
             try
@@ -253,7 +257,7 @@ namespace jalbeRix
                         dFactor = dUnit / dCustomerUnit;
                     }
 
-                    if (dgv5.CurrentCell.Value != null)
+                    if (isCellEdited && dgv5.CurrentCell.Value != null)
                     {
                         if (dgv5.CurrentCell.Value.ToString() != "" && General.IsNumeric(dgv5.CurrentCell.Value.ToString()))
                         {
@@ -315,6 +319,7 @@ namespace jalbeRix
         /// </summary>
         private void dgv5_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            isCellEdited = dgv5.IsCurrentCellDirty;
             try
             {
                 if (!isLoading)
@@ -421,7 +426,7 @@ namespace jalbeRix
                         dFactor = dUnit / dCustomerUnit;
                     }
 
-                    if (dgv4.CurrentCell.Value != null)
+                    if (isCellEdited && dgv4.CurrentCell.Value != null)
                     {
                         if (dgv4.CurrentCell.Value.ToString() != "" && General.IsNumeric(dgv4.CurrentCell.Value.ToString()))
                         {
@@ -480,6 +485,7 @@ namespace jalbeRix
         /// </summary>
         private void dgv4_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            isCellEdited = dgv4.IsCurrentCellDirty;
             try
             {
                 if (!isLoading)
@@ -586,7 +592,7 @@ namespace jalbeRix
                         dFactor = dUnit / dCustomerUnit;
                     }
 
-                    if (dgv3.CurrentCell.Value != null)
+                    if (isCellEdited && dgv3.CurrentCell.Value != null)
                     {
                         if (dgv3.CurrentCell.Value.ToString() != "" && General.IsNumeric(dgv3.CurrentCell.Value.ToString()))
                         {
@@ -645,6 +651,7 @@ namespace jalbeRix
         /// </summary>
         private void dgv3_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            isCellEdited = dgv3.IsCurrentCellDirty;
             try
             {
                 if (!isLoading)
@@ -749,7 +756,7 @@ namespace jalbeRix
                         dFactor = dUnit / dCustomerUnit;
                     }
 
-                    if (dgv2.CurrentCell.Value != null)
+                    if (isCellEdited && dgv2.CurrentCell.Value != null)
                     {
                         if (dgv2.CurrentCell.Value.ToString() != "" && General.IsNumeric(dgv2.CurrentCell.Value.ToString()))
                         {
@@ -808,6 +815,7 @@ namespace jalbeRix
         /// </summary>
         private void dgv2_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            isCellEdited = dgv2.IsCurrentCellDirty;
             try
             {
                 if (!isLoading)
@@ -912,7 +920,7 @@ namespace jalbeRix
                         dFactor = dUnit / dCustomerUnit;
                     }
 
-                    if (dgv1.CurrentCell.Value != null)
+                    if (isCellEdited && dgv1.CurrentCell.Value != null)
                     {
                         if (dgv1.CurrentCell.Value.ToString() != "" && General.IsNumeric(dgv1.CurrentCell.Value.ToString()))
                         {
@@ -971,6 +979,7 @@ namespace jalbeRix
         /// </summary>
         private void dgv1_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            isCellEdited = dgv1.IsCurrentCellDirty;
             try
             {
                 if (!isLoading)
@@ -1075,7 +1084,7 @@ namespace jalbeRix
                         dFactor = dUnit / dCustomerUnit;
                     }
 
-                    if (dgv0.CurrentCell.Value != null)
+                    if (isCellEdited && dgv0.CurrentCell.Value != null)
                     {
                         if (dgv0.CurrentCell.Value.ToString() != "" && General.IsNumeric(dgv0.CurrentCell.Value.ToString()))
                         {
@@ -1134,6 +1143,7 @@ namespace jalbeRix
         /// </summary>
         private void dgv0_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
+            isCellEdited = dgv0.IsCurrentCellDirty;
             try
             {
                 if (!isLoading)
