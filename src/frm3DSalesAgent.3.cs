@@ -483,7 +483,7 @@ namespace jalbeRix
 
         /// <summary>
         /// Also writes dgvLedger, as LoadLedgerNumberList does, so the grid shows whichever of the
-        /// two ran last. An empty result keeps the previous rows.
+        /// two ran last. An empty result clears the rows.
         /// </summary>
         private async Task LoadLedgerList()
         {
@@ -505,6 +505,7 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -574,6 +575,11 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    // An empty result clears the previous rows, the total and both percent labels.
+                    dgvLedger.Rows.Clear();
+                    txtLedgerTotal.Text = "0";
+                    lblTotalPercent.Text = "";
+                    lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -680,6 +686,9 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    // An empty result clears the previous rows and the total.
+                    dgvOver.Rows.Clear();
+                    txtOverTotal.Text = "0";
                     if (GridDetails.Count > 0)
                     {
                         dgvOver.Rows.Clear();
@@ -944,7 +953,7 @@ namespace jalbeRix
             else
             {
                 // When the two balances are equal, the agent's value is the one taken.
-                if (AgentAvalBalance > UserAvalBalance)
+                if (AgentAvalBalance > UserAvalBalance && UserAvalBalance != -1)
                 {
                     CusAvalBalance = UserAvalBalance;
                     if (CusAvalBalance == -1)
