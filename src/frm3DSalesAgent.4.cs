@@ -857,7 +857,7 @@ namespace jalbeRix
         /// <summary>
         /// A split price "left/right" is only allowed for a three-character code that is not one
         /// repeated character and whose first two characters are numeric. A price without a slash
-        /// always passes. A slash at position 0 is not treated as a split.
+        /// always passes. A price that starts with a slash always fails.
         /// </summary>
         private bool CheckPriceValidCode()
         {
@@ -894,7 +894,7 @@ namespace jalbeRix
                 }
             }
             else {
-                ret = true;
+                ret = (pos < 0);
             }
             return ret;
          }
