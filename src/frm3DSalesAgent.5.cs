@@ -491,13 +491,15 @@ namespace jalbeRix
                         jsmsdata = PrepareSMS(smsdata);
                     }
                     // Not awaited, and SaveSMS shows its own errors. This catch only sees parse
-                    // errors, which drop the whole paste without a message.
+                    // errors, which drop the whole paste and are shown in a message box.
                     Task t = SaveSMS(jsmsdata);
                 }
-                catch
+                catch (Exception ex)
                 {
                     Cursor.Current = Cursors.Default;
                     dgvCurrent.Cursor = Cursors.Default;
+                    InputSMS = false;
+                    MessageBox.Show(ex.Message);
                 }
             }
             else
@@ -563,7 +565,7 @@ namespace jalbeRix
             {
                 code = D3Utility.GetCodeFromMMDesc(parts[0].Trim());
             }
-            int index = parts[1].Replace("\r", "").IndexOf("/");
+            int index = parts[1].Trim().Replace("\r", "").IndexOf("/");
             if (index >= 0)
             {
                 string amounts = parts[1].Trim().Replace("\r", "");
