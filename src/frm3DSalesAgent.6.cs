@@ -483,7 +483,7 @@ namespace jalbeRix
             double hotAmount = GetHotAmount(code);
             double salesAmountWithoutHot = GetSalesAmountWithoutHot();
             double currentSalesAmountWithoutHot = GetCurrentSalesAmountWithoutHot();
-            double _D3Per = User.UserD3Per;
+            double _D3Per = User.UserD3Per > 0 ? User.UserD3Per : 100;
             double _D3Break = User.UserD3HotBreak;
             double totalAmnt = 0;
             double hotAval = 0;
