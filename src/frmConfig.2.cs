@@ -240,6 +240,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 var url = Globals.BaseURL + "admin/updateLogoutStatus";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
                 var result = response.Content.ReadAsStringAsync().Result;
                 var ret = JObject.Parse(result);
                 MessageBox.Show("Logout Status Changed Successfully!");
@@ -265,6 +266,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 var url = Globals.BaseURL + "admin/updateAllUserLockStatus";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
                 var result = response.Content.ReadAsStringAsync().Result;
                 var ret = JObject.Parse(result);
                 MessageBox.Show("All User Lock Status Changed Successfully!");
@@ -290,6 +292,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 var url = Globals.BaseURL + "admin/updateAllUserUnLockStatus";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
                 var result = response.Content.ReadAsStringAsync().Result;
                 var ret = JObject.Parse(result);
                 MessageBox.Show("All User UnLock Status Changed Successfully!");
@@ -319,6 +322,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 var url = Globals.BaseURL + "admin/RunEmergencyRestoreProcess";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
                 var result = response.Content.ReadAsStringAsync().Result;
                 var ret = JObject.Parse(result);
                 MessageBox.Show("Run Emergency Restore Process Successfully!");
@@ -344,6 +348,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 var url = Globals.BaseURL + "admin/updateUserLockStatus";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
                 var result = response.Content.ReadAsStringAsync().Result;
                 var ret = JObject.Parse(result);
                 MessageBox.Show("User Lock Status Changed Successfully!");
@@ -369,6 +374,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 var url = Globals.BaseURL + "admin/updateUserUnLockStatus";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
                 var result = response.Content.ReadAsStringAsync().Result;
                 var ret = JObject.Parse(result);
                 MessageBox.Show("User UnLock Status Changed Successfully!");
@@ -381,9 +387,9 @@ namespace jalbeRix
 
         private void button3_Click(object sender, EventArgs e)
         {
-            // With no member selected, SelectedValue is null and ToString throws here, outside any
-            // try, before a request is made. The lock and unlock buttons below share this
-            // precondition.
+            // With no member selected, SelectedValue is null and the click returns before a
+            // request is made. The lock and unlock buttons below share this precondition.
+            if (cboMember.SelectedValue == null) return;
             int uunkid = int.Parse(cboMember.SelectedValue.ToString());
             Task T = UpdateLogoutStatus(uunkid);
         }
@@ -433,12 +439,14 @@ namespace jalbeRix
 
         private void button4_Click(object sender, EventArgs e)
         {
+            if (cboMember.SelectedValue == null) return;
             int uunkid = int.Parse(cboMember.SelectedValue.ToString());
             Task T = UpdateUserLockStatus(uunkid);
         }
 
         private void btnUnlock_Click(object sender, EventArgs e)
         {
+            if (cboMember.SelectedValue == null) return;
             int uunkid = int.Parse(cboMember.SelectedValue.ToString());
             Task T = UpdateUserUnLockStatus(uunkid);
         }
@@ -447,6 +455,7 @@ namespace jalbeRix
         {
             // Passes the selected member's id even though the call covers all users, so a member
             // must be selected first.
+            if (cboMember.SelectedValue == null) return;
             int uunkid = int.Parse(cboMember.SelectedValue.ToString());
             Task T = UpdateAllUserLockStatus(uunkid);
         }
