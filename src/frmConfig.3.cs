@@ -322,6 +322,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 string url = Globals.BaseURL + "config/update3DNewChannelDescForAn";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
 
                 // JObject.Parse throws if the body is not JSON. Control then goes to the catch, so
                 // Globals keeps the old text and no success message appears.
@@ -368,6 +369,7 @@ namespace jalbeRix
                 var data = new StringContent(para, Encoding.UTF8, "application/json");
                 string url = Globals.BaseURL + "config/update4DChannelDescForAn";
                 var response = await Globals.httpClient.PostAsync(url, data);
+                response.EnsureSuccessStatusCode();
 
                 string result = response.Content.ReadAsStringAsync().Result;
                 JObject ret = JObject.Parse(result);
