@@ -98,7 +98,7 @@ namespace jalbeRix
                         // The customer limit replaces the general limit only when it is tighter
                         // and not zero. A zero limit on the chosen side means no cap, so only the
                         // minimum-unit check applies.
-                        if (CusLimit < limit)
+                        if (CusLimit < limit && CusLimit != 0)
                         {
                             if (CusLimit != 0)
                             {
@@ -193,7 +193,7 @@ namespace jalbeRix
                 else {
                     salesamt = GetSalesAmount(code);
                     curlistamt = GetSumAmountCurrentList(code);
-                    if (CusLimit < limit)
+                    if (CusLimit < limit && CusLimit != 0)
                     {
                         if (CusLimit != 0)
                         {
@@ -867,6 +867,8 @@ namespace jalbeRix
 
                     PrepareFOrNextEntry();
                 }
+                IsLoading = false;
+                Cursor.Current = Cursors.Default;
             }
             catch (Exception ex)
             {
@@ -956,7 +958,7 @@ namespace jalbeRix
                             // to every other code that GetDetail returns for the code with "R"
                             // appended. Example: "x-500/300" puts 500 on x and 300 on each other
                             // code. A zero on either side skips that side.
-                            int findSlash = xx[1].Replace("\r", "").IndexOf("/");
+                            int findSlash = xx[1].Trim().Replace("\r", "").IndexOf("/");
                             if (findSlash >= 0)
                             {
                                 int disAmt = int.Parse(xx[1].Trim().Replace("\r", "").Substring(0, findSlash).Trim());
@@ -1067,7 +1069,7 @@ namespace jalbeRix
                     if (r.Count() > 1)
                     {
                         rawCode = D2Utility.GetCodeFromMMDesc(D2Utility.GetSMSDescToCode(r[0].Trim()));
-                        int findSlash = r[1].Replace("\r", "").IndexOf("/");
+                        int findSlash = r[1].Trim().Replace("\r", "").IndexOf("/");
                         if (findSlash >= 0)
                         {
                             int disAmt = int.Parse(r[1].Trim().Replace("\r", "").Substring(0, findSlash).Trim());
