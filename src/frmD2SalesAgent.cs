@@ -358,6 +358,8 @@ namespace jalbeRix
                 if (period == 0)
                 {
                     Task getPeriod = GetPeriodInfo();
+                    flagsave = false;
+                    Cursor.Current = Cursors.Default;
                     return;
                 }
                 else
@@ -1361,7 +1363,7 @@ namespace jalbeRix
 
         private void InitAvalBalance()
         {
-            CusAvalBalance = (AgentAvalBalance == -1 || AgentAvalBalance > UserAvalBalance) ? UserAvalBalance : AgentAvalBalance;
+            CusAvalBalance = (AgentAvalBalance == -1 || AgentAvalBalance > UserAvalBalance && UserAvalBalance != -1) ? UserAvalBalance : AgentAvalBalance;
             if (CusAvalBalance == -1)
             {
                 AvalBalance = 999999999999999;
