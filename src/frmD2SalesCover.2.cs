@@ -615,8 +615,9 @@ namespace jalbeRix
 
                 }
             }
-            catch (Exception)
+            catch (Exception msg)
             {
+                MessageBox.Show(msg.Message);
             }
 
             return dSet;
