@@ -829,18 +829,17 @@ namespace jalbeRix
                         this.cboLstCustomer.ValueMember = "unkid";
                         this.cboLstCustomer.DisplayMember = "username";
 
-                        // This runs after the time-window checks above and overrides their flags
-                        // using PeriodStatus alone. Status 0 turns on the timer and
-                        // isOperationTime even before the start time or after the admin end time.
-                        // Any other status removes the entry tab whatever the clock says.
-                        if (PeriodStatus == 0)
+                        // This runs after the time-window checks above. Inside the window the
+                        // timer and isOperationTime stay on; outside it their flags stand.
+                        // Any status other than 0 removes the entry tab whatever the clock says.
+                        if (isOperationTime)
                         {
                             timer1.Enabled = true;
                             isOperationTime = true;
                             isb4OperationTime = false;
 
                         }
-                        else
+                        else if (PeriodStatus != 0)
                         {
 
 
