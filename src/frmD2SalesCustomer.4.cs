@@ -163,7 +163,7 @@ namespace jalbeRix
                 }
             }
 
-            double TotalAmount = double.Parse(txtCurrentTotal.Text.ToString());
+            double.TryParse(txtCurrentTotal.Text.ToString(), out double TotalAmount);
 
             // Local machine time, not the zone the countdown uses.
             string dateTimeStamp = DateTime.Now.ToString("dd/MM/yyyy HH:mm tt");
@@ -779,7 +779,7 @@ namespace jalbeRix
                         {
                             code = D2Utility.GetCodeFromMMDesc(D2Utility.GetSMSDescToCode(desc_amount[0].Trim()));
                             //// section for ပါဝါ
-                            int inPower = desc_amount[1].Replace("\r", "").IndexOf("/");
+                            int inPower = desc_amount[1].Trim().Replace("\r", "").IndexOf("/");
                             // A '/' in the amount carries two values. "500/300" gives numDrop 500
                             // and numCut 300. Either side may be 0 to skip that side.
                             if (inPower >= 0)
@@ -888,7 +888,7 @@ namespace jalbeRix
                     {
                         code = D2Utility.GetCodeFromMMDesc(D2Utility.GetSMSDescToCode(msg[0].Trim()));
                         //// section for ပါဝါ
-                        int inPower = msg[1].Replace("\r", "").IndexOf("/");
+                        int inPower = msg[1].Trim().Replace("\r", "").IndexOf("/");
                         if (inPower >= 0)
                         {
                             int numDrop = int.Parse(msg[1].Trim().Replace("\r", "").Substring(0, inPower).Trim());
