@@ -260,8 +260,7 @@ namespace jalbeRix
             myMainUnit = int.Parse(dgvLst.Rows[RowIndex].Cells["colMainUnit"].Value.ToString());
             myAgentUnkid = int.Parse(dgvLst.Rows[RowIndex].Cells["colAgentUnkid"].Value.ToString());
             // This replaces the "Slip # : " label with the bare slip number. Save, Delete,
-            // DeleteVoucher, ChangeAgent and ChangePeriod all send lblRefNo.Text as refno, so what
-            // they send depends on whether a row has been selected since the dialog opened.
+            // DeleteVoucher, ChangeAgent and ChangePeriod send myRefNo as refno.
             lblRefNo.Text = myRefNo;
             txtCode.Text = dgvLst.Rows[RowIndex].Cells["colCode"].Value.ToString();
             txtPrice.Text = dgvLst.Rows[RowIndex].Cells["colPrice"].Value.ToString();
@@ -431,7 +430,7 @@ namespace jalbeRix
                     dimension = myDimension,
                     period = myPeriod,
                     periodtype = myPeriodType,
-                    refno = lblRefNo.Text,
+                    refno = myRefNo,
                     xDate = myTransDate,
                     xTime = myTransTime,
                     transtype = myTransType,
@@ -498,7 +497,7 @@ namespace jalbeRix
                     dimension = myDimension,
                     period = myPeriod,
                     periodtype = myPeriodType,
-                    refno = lblRefNo.Text,
+                    refno = myRefNo,
                     xDate = myTransDate,
                     xTime = myTransTime,
                     transtype = myTransType,
@@ -568,7 +567,7 @@ namespace jalbeRix
                     dimension = myDimension,
                     period = myPeriod,
                     periodtype = myPeriodType,
-                    refno = lblRefNo.Text,
+                    refno = myRefNo,
                     xDate = myTransDate,
                     xTime = myTransTime,
                     transtype = myTransType,
@@ -644,7 +643,7 @@ namespace jalbeRix
                     dimension = myDimension,
                     period = myPeriod,
                     periodtype = myPeriodType,
-                    refno = lblRefNo.Text,
+                    refno = myRefNo,
                     xDate = myTransDate,
                     xTime = myTransTime,
                     transtype = myTransType,
@@ -676,6 +675,14 @@ namespace jalbeRix
                 MessageBox.Show(ex.Message);
                 this.Cursor = Cursors.Default;
             }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+                cmdSave.Enabled = true;
+                cmdPrint.Enabled = true;
+                button2.Enabled = true;
+                cmdExit.Enabled = true;
+            }
         }
 
         /// <summary>
@@ -701,7 +708,7 @@ namespace jalbeRix
                     period = myPeriod,
                     oldperiodtype = myPeriodType,
                     newperiodtype = topt,
-                    refno = lblRefNo.Text,
+                    refno = myRefNo,
                     p11 = Globals.PeriodType11Desc,
                     p12 = Globals.PeriodType12Desc,
                     p21 = Globals.PeriodType21Desc,
@@ -742,6 +749,14 @@ namespace jalbeRix
             {
                 MessageBox.Show(ex.Message);
                 this.Cursor = Cursors.Default;
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+                cmdSave.Enabled = true;
+                cmdPrint.Enabled = true;
+                button2.Enabled = true;
+                cmdExit.Enabled = true;
             }
         }
         private void cmdSave_Click(object sender, EventArgs e)
@@ -1059,6 +1074,7 @@ namespace jalbeRix
         private void cmdChangeAgent_Click(object sender, EventArgs e)
         {
 
+            if (cboCustomer.SelectedValue == null) { return; }
             int membervalid = int.Parse(cboCustomer.SelectedValue.ToString());
             if (membervalid != 0)
             {
