@@ -605,11 +605,11 @@ namespace jalbeRix
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private async void button1_Click(object sender, EventArgs e)
         {
-            // The request is sent up to its first await, then EmergencyExit and Exit run without
-            // waiting for the reply.
-            var t = RunEmergencyProcess();
+            // The request is awaited first, then EmergencyExit and Exit run once the reply has
+            // been handled.
+            await RunEmergencyProcess();
             General.EmergencyExit();
             Application.Exit();
         }

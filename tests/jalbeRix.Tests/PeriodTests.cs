@@ -111,7 +111,7 @@ namespace jalbeRix.Tests
                 s.SignIn("owner");
                 frmMain menu = Application.OpenForms.OfType<frmMain>().Single();
                 Ui.Find<Button>(menu, "button1").PerformClick();
-                Ui.WaitFor(() => s.Store.Periods.All(p => (int)p["suspend"] == 1) && (int)s.Store.User(3)["lockstatus"] == 1);
+                Ui.WaitFor(() => s.Store.Periods.All(p => (int)p["suspend"] == 1) && (int)s.Store.User(3)["lockstatus"] == 1 && Environment.ExitCode == 1);
                 Assert.Equal(1, Environment.ExitCode);
                 Environment.ExitCode = 0;
             }
