@@ -204,11 +204,11 @@ namespace jalbeRix
             }
             if (User.UserD2BAccess == 1)
             {
-                cmd2DB.Enabled = true;
+                cmd2DAB.Enabled = true;
             }
             else
             {
-                cmd2DB.Enabled = false;
+                cmd2DAB.Enabled = false;
             }
 
             if (User.UserD21Access == 1)
