@@ -294,7 +294,8 @@ namespace jalbeRix
         /// <summary>
         /// Loads the open period ids and their time windows for each session. It runs from Load,
         /// from cmdPeriod_Click and every 30 timer ticks. Within each array the last row wins. An
-        /// empty array leaves the previous id in place, so after Load that is 0.
+        /// empty D2A, D2B or D3 array resets that id to 0. Any other empty array leaves the previous
+        /// id in place, so after Load that is 0.
         /// </summary>
         async Task GetPeriodInfo()
         {
@@ -316,6 +317,7 @@ namespace jalbeRix
                 JObject ret = JObject.Parse(result);
                 if (ret["Result"].ToString() == "Success")
                 {
+                    Globals.PeriodD2A = 0;
                     JArray jdata = JArray.Parse(ret["D2AData"].ToString());
                     foreach (JObject slipdata in jdata)
                     {
@@ -325,6 +327,7 @@ namespace jalbeRix
                         Globals.PeriodD2AEndTime = DateTime.Parse(slipdata["adminendtime"].ToString());
                     }
 
+                    Globals.PeriodD2B = 0;
                     JArray d2bdata = JArray.Parse(ret["D2BData"].ToString());
                     foreach (JObject slipdata in d2bdata)
                     {
@@ -334,6 +337,7 @@ namespace jalbeRix
                         Globals.PeriodD2BEndTime = DateTime.Parse(slipdata["adminendtime"].ToString());
                     }
 
+                    Globals.PeriodD3 = 0;
                     JArray d3data = JArray.Parse(ret["D3Data"].ToString());
                     foreach (JObject slipdata in d3data)
                     {
@@ -461,11 +465,12 @@ namespace jalbeRix
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private async void button1_Click(object sender, EventArgs e)
         {
             int uunkid = 1;
 
             Task x = UpdateAllUserLockStatus(uunkid);
+            await x;
 
             General.EmergencyExit();
             Application.Exit();
