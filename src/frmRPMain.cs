@@ -207,7 +207,7 @@ namespace jalbeRix
                 Globals.httpClient.DefaultRequestHeaders.Accept.Clear();
                 Globals.httpClient.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
-                HttpResponseMessage response = Globals.httpClient.PostAsync(url, data).Result;
+                HttpResponseMessage response = await Globals.httpClient.PostAsync(url, data);
                 response.EnsureSuccessStatusCode();
 
                 var resp = await response.Content.ReadAsStringAsync();
