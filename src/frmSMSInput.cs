@@ -113,14 +113,13 @@ namespace jalbeRix
                             if (slash_index >= 0)
                             {
                                 // The amount may be "a/b" or one number; either form must parse as
-                                // an integer or int.Parse throws FormatException instead of
-                                // returning false.
-                                int first_amt = int.Parse(datavalues[1].Replace("\r", "").Substring(0, slash_index).Trim());
-                                int second_amt = int.Parse(datavalues[1].Replace("\r", "").Substring(slash_index + 1).Trim());
+                                // an integer or the check returns false.
+                                int first_amt, second_amt;
+                                if (!int.TryParse(datavalues[1].Replace("\r", "").Substring(0, slash_index).Trim(), out first_amt) || !int.TryParse(datavalues[1].Replace("\r", "").Substring(slash_index + 1).Trim(), out second_amt)) return false;
                             }
                             else
                             {
-                                tot_amt = int.Parse(datavalues[1].Replace("\r", "").Trim());
+                                if (!int.TryParse(datavalues[1].Replace("\r", "").Trim(), out tot_amt)) return false;
                             }
 
 
@@ -155,12 +154,12 @@ namespace jalbeRix
                         int slash_index = datavalues[1].Replace("\r", "").IndexOf("/");
                         if (slash_index >= 0)
                         {
-                            int first_amt = int.Parse(datavalues[1].Replace("\r", "").Substring(0, slash_index));
-                            int second_amt = int.Parse(datavalues[1].Replace("\r", "").Substring(slash_index + 1));
+                            int first_amt, second_amt;
+                            if (!int.TryParse(datavalues[1].Replace("\r", "").Substring(0, slash_index), out first_amt) || !int.TryParse(datavalues[1].Replace("\r", "").Substring(slash_index + 1), out second_amt)) return false;
                         }
                         else
                         {
-                            tot_amt = int.Parse(datavalues[1].Replace("\r", ""));
+                            if (!int.TryParse(datavalues[1].Replace("\r", ""), out tot_amt)) return false;
                         }
 
 
@@ -237,7 +236,7 @@ namespace jalbeRix
                     {
                         mmdesc = spl_cor[0].Trim();
                         // In this layout the amount is a plain integer, with no "/" split form.
-                        tot_amt = int.Parse(spl_cor[1].Replace("\r", "").Trim());
+                        if (!int.TryParse(spl_cor[1].Replace("\r", "").Trim(), out tot_amt)) return false;
 
                         if (Dimension >= 3)
                         {
@@ -259,7 +258,7 @@ namespace jalbeRix
                     if (spl_cus.Count() > 1)
                     {
                         mmdesc = spl_cus[0].Trim();
-                        tot_amt = int.Parse(spl_cus[1].Replace("\r", "").Trim());
+                        if (!int.TryParse(spl_cus[1].Replace("\r", "").Trim(), out tot_amt)) return false;
 
                         if (Dimension >= 3)
                         {
