@@ -14,80 +14,80 @@ namespace jalbeRix
         {
             // The checks run in a fixed order and stop at the first failure. That field gets focus
             // and a message. Save is reached only when every commission and factor is in range and
-            // a login ID is present. Each field is read with double.Parse, so its text must be a
-            // number in the current culture's format. Empty or non-numeric text throws instead of
-            // showing a message.
-            if (!this.CheckD2Commission(double.Parse(this.txtD2ACommission.Text)))
+            // a login ID is present. Each field is read as a number in the current culture's
+            // format. Empty or non-numeric text fails the range check and shows that field's
+            // message.
+            if (!this.CheckD2Commission(ParseField(this.txtD2ACommission.Text)))
             {
                 this.txtD2ACommission.Focus();
                 int num = (int)MessageBox.Show("Invalid 2D (" + Globals.PeriodType11Desc2 + ") Commission!");
             }
-            else if (!this.CheckD2Commission(double.Parse(this.txtD2AOnlineCommission.Text)))
+            else if (!this.CheckD2Commission(ParseField(this.txtD2AOnlineCommission.Text)))
             {
                 this.txtD2AOnlineCommission.Focus();
                 int num = (int)MessageBox.Show("Invalid 2D (" + Globals.PeriodType11Desc2 + ") Online Commission!");
             }
-            else if (!this.CheckD2Commission(double.Parse(this.txtD2BCommission.Text)))
+            else if (!this.CheckD2Commission(ParseField(this.txtD2BCommission.Text)))
             {
                 this.txtD2BCommission.Focus();
                 int num = (int)MessageBox.Show("Invalid 2D (" + Globals.PeriodType12Desc2 + ") Commission!");
             }
-            else if (!this.CheckD2Commission(double.Parse(this.txtD2BOnlineCommission.Text)))
+            else if (!this.CheckD2Commission(ParseField(this.txtD2BOnlineCommission.Text)))
             {
                 this.txtD2BOnlineCommission.Focus();
                 int num = (int)MessageBox.Show("Invalid 2D (" + Globals.PeriodType12Desc2 + ") Online Commission!");
             }
-            else if (!this.CheckD3Commission(double.Parse(this.txtD3Commission.Text)))
+            else if (!this.CheckD3Commission(ParseField(this.txtD3Commission.Text)))
             {
                 this.txtD3Commission.Focus();
                 int num = (int)MessageBox.Show("Invalid 3D Commission!");
             }
-            else if (!this.CheckD3Commission(double.Parse(this.txtD3OnlineCommission.Text)))
+            else if (!this.CheckD3Commission(ParseField(this.txtD3OnlineCommission.Text)))
             {
                 this.txtD3OnlineCommission.Focus();
                 int num = (int)MessageBox.Show("Invalid 3D Online Commission!");
             }
-            else if (!this.CheckD3Factor(double.Parse(this.txtD3Factor.Text)))
+            else if (!this.CheckD3Factor(ParseField(this.txtD3Factor.Text)))
             {
                 this.txtD3Factor.Focus();
                 int num = (int)MessageBox.Show("Invalid 3D Factor!");
             }
-            else if (!this.CheckD3Commission(double.Parse(this.txtD3NCommission.Text)))
+            else if (!this.CheckD3Commission(ParseField(this.txtD3NCommission.Text)))
             {
                 this.txtD3NCommission.Focus();
                 int num = (int)MessageBox.Show("Invalid " + Globals.D3NewChannelDesc + " Commission!");
             }
-            else if (!this.CheckD3Commission(double.Parse(this.txtD3NOnlineCommission.Text)))
+            else if (!this.CheckD3Commission(ParseField(this.txtD3NOnlineCommission.Text)))
             {
                 this.txtD3NOnlineCommission.Focus();
                 int num = (int)MessageBox.Show("Invalid " + Globals.D3NewChannelDesc + " Online Commission!");
             }
-            else if (!this.CheckD3Factor(double.Parse(this.txtD3NFactor.Text)))
+            else if (!this.CheckD3Factor(ParseField(this.txtD3NFactor.Text)))
             {
                 this.txtD3NFactor.Focus();
                 int num = (int)MessageBox.Show("Invalid " + Globals.D3NewChannelDesc + " Factor!");
             }
-            else if (!this.CheckD3Commission(double.Parse(this.txtD32Commission.Text)))
+            else if (!this.CheckD3Commission(ParseField(this.txtD32Commission.Text)))
             {
                 this.txtD32Commission.Focus();
                 int num = (int)MessageBox.Show("Invalid 3D (" + Globals.Dimension4Desc + ") Commission!");
             }
-            else if (!this.CheckD3Factor(double.Parse(this.txtD32Factor.Text)))
+            else if (!this.CheckD3Factor(ParseField(this.txtD32Factor.Text)))
             {
                 this.txtD32Factor.Focus();
                 int num = (int)MessageBox.Show("Invalid 3D  (" + Globals.Dimension4Desc + ")  Factor!");
             }
-            else if (!this.CheckD2Factor(double.Parse(this.txtD2AFactor.Text)))
+            else if (!this.CheckD2Factor(ParseField(this.txtD2AFactor.Text)))
             {
                 this.txtD2AFactor.Focus();
                 int num = (int)MessageBox.Show("Invalid 2D  (" + Globals.PeriodType11Desc2 + ")  Factor!");
             }
-            else if (!this.CheckD2Factor(double.Parse(this.txtD2BFactor.Text)))
+            else if (!this.CheckD2Factor(ParseField(this.txtD2BFactor.Text)))
             {
                 this.txtD2BFactor.Focus();
                 int num = (int)MessageBox.Show("Invalid 2D  (" + Globals.PeriodType12Desc2 + ")  Factor!");
             }
-            else if (!this.CheckD2Factor(double.Parse(this.txtD21Factor.Text)))
+            else if (!this.CheckD2Factor(ParseField(this.txtD21Factor.Text)))
             {
                 this.txtD21Factor.Focus();
                 int num = (int)MessageBox.Show("Invalid 2D  (" + Globals.PeriodType13Desc2 + ")  Factor!");
@@ -103,6 +103,12 @@ namespace jalbeRix
                 // finishes.
                 Task task = this.Save();
             }
+        }
+
+        private static double ParseField(string text)
+        {
+            double value;
+            return double.TryParse(text, out value) ? value : double.NaN;
         }
 
         private void panel1_Paint(object sender, PaintEventArgs e)
