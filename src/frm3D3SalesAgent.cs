@@ -1556,6 +1556,7 @@ namespace jalbeRix
             }
             
             dgvCurrent.Refresh();
+            txtCurrentTotal.Text = GetSumAmountCurrentList().ToString("#,###");
             dgvCurrent.Visible = true;
         }
 
