@@ -513,7 +513,7 @@ namespace jalbeRix
             }
             else
             {
-                if (AgentAvalBalance > UserAvalBalance)
+                if (AgentAvalBalance > UserAvalBalance && UserAvalBalance != -1)
                 {
                     CusAvalBalance = UserAvalBalance;
                     if (CusAvalBalance == -1)

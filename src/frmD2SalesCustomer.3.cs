@@ -967,7 +967,7 @@ namespace jalbeRix
 
         private void InitAvalBalance()
         {
-            CusAvalBalance = (AgentAvalBalance == -1 || AgentAvalBalance > UserAvalBalance) ? UserAvalBalance : AgentAvalBalance;
+            CusAvalBalance = (AgentAvalBalance == -1 || AgentAvalBalance > UserAvalBalance && UserAvalBalance != -1) ? UserAvalBalance : AgentAvalBalance;
             if (CusAvalBalance == -1)
             {
                 AvalBalance = 999999999999999;
