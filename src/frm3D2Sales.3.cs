@@ -656,6 +656,7 @@ namespace jalbeRix
                 {
                     #region get list
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();

@@ -65,6 +65,11 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    // An empty result clears the previous rows, the total and both percent labels.
+                    dgvLedger.Rows.Clear();
+                    txtLedgerTotal.Text = "0";
+                    lblTotalPercent.Text = "";
+                    lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
@@ -157,6 +162,9 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    // An empty result clears the previous rows and the total.
+                    dgvOver.Rows.Clear();
+                    txtOverTotal.Text = "0";
                     if (GridDetails.Count > 0)
                     {
                         dgvOver.Rows.Clear();

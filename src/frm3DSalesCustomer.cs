@@ -876,6 +876,7 @@ namespace jalbeRix
                 if (response.IsSuccessStatusCode)
                 {
                     List<LedgerGridDetail> GridDetails = JsonConvert.DeserializeObject<List<LedgerGridDetail>>(resp);
+                    dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
                         dgvLedger.Rows.Clear();
