@@ -10,8 +10,11 @@ using Xunit;
 
 namespace jalbeRix.Tests
 {
-    /// <summary>The forms of issue 3, opened as their callers will open them, against the stand-ins.</summary>
-    public class Issue3FormsTests
+    /// <summary>
+    /// The ledger, list, after-process edit and SMS forms, opened as their callers will open them,
+    /// against the stand-ins.
+    /// </summary>
+    public class LedgerEditAndSMSFormsTests
     {
         private static JObject Sale(Store st, JObject period, string refno, int user, int agent, string code, double price)
         {
