@@ -61,8 +61,8 @@ namespace jalbeRix
                     colname = "col" + colno.ToString();
                     // Each cell shows the "price" field, while PrintVoucherV2 builds its printed
                     // total from the "amount" field of the same rows.
-                    grow.Cells[colfname].Value = D2Utility.GetDesc(((object)row["code"]).ToString());
-                    grow.Cells[colname].Value = double.Parse(((object)row["price"]).ToString());
+                    grow.Cells[colfname].Value = D2Utility.GetDesc(row["code"].ToString());
+                    grow.Cells[colname].Value = double.Parse(row["price"].ToString());
                     row1 += 1;
                     if (row1 == totalcols)
                     {
@@ -140,7 +140,7 @@ namespace jalbeRix
             foreach (JObject row in data)
             {
                 var fredcode = 0.00;
-                fredcode = double.Parse(((object)row["amount"]).ToString());
+                fredcode = double.Parse(row["amount"].ToString());
                 if (fredcode != 0d)
                 {
                     lineCount++;
@@ -245,7 +245,7 @@ namespace jalbeRix
 
                 foreach (JObject row in data)
                 {
-                    var fcode = ((object)row["code"]).ToString();
+                    var fcode = row["code"].ToString();
                     // The code "T" is written out as "TRI" on the voucher. All other codes print
                     // as they are.
                     if (fcode == "T")
@@ -255,8 +255,8 @@ namespace jalbeRix
                     // Price and amount are scaled by the customer's unit, which GetCustomerInfo
                     // loads from "unit". For example, price 100 with unit 10 prints 1000. If no
                     // customer has been loaded yet, the current CustomerUnit is used.
-                    var fprice = double.Parse(((object)row["price"]).ToString()) * customer.CustomerUnit;
-                    var famount = double.Parse(((object)row["amount"]).ToString()) * customer.CustomerUnit;
+                    var fprice = double.Parse(row["price"].ToString()) * customer.CustomerUnit;
+                    var famount = double.Parse(row["amount"].ToString()) * customer.CustomerUnit;
 
                     // The value order must match the SalesDetails column order: code, price,
                     // amount.
@@ -308,17 +308,17 @@ namespace jalbeRix
                 try
                 {
                     JObject ret = JObject.Parse(result);
-                    if (((object)ret["Result"]).ToString() == "Success")
+                    if (ret["Result"].ToString() == "Success")
                     {
-                        UserBalance = double.Parse(((object)ret["Balance"]).ToString());
-                        UserSalesAmount = double.Parse(((object)ret["SalesAmount"]).ToString());
-                        UserAvalBalance = double.Parse(((object)ret["UserAvalBalance"]).ToString());
-                        AgentBalance = double.Parse(((object)ret["AgentBalance"]).ToString());
-                        AgentSalesAmount = double.Parse(((object)ret["AgentSalesAmount"]).ToString());
-                        AgentAvalBalance = double.Parse(((object)ret["AgentAvalBalance"]).ToString());
+                        UserBalance = double.Parse(ret["Balance"].ToString());
+                        UserSalesAmount = double.Parse(ret["SalesAmount"].ToString());
+                        UserAvalBalance = double.Parse(ret["UserAvalBalance"].ToString());
+                        AgentBalance = double.Parse(ret["AgentBalance"].ToString());
+                        AgentSalesAmount = double.Parse(ret["AgentSalesAmount"].ToString());
+                        AgentAvalBalance = double.Parse(ret["AgentAvalBalance"].ToString());
 
-                        JArray jret = JArray.Parse(((object)ret["Data"]).ToString());
-                        JObject pdata = JObject.Parse(((object)ret["PeriodData"]).ToString());
+                        JArray jret = JArray.Parse(ret["Data"].ToString());
+                        JObject pdata = JObject.Parse(ret["PeriodData"].ToString());
 
                         // Period flags are checked before the customer fields are read. A
                         // non-numeric flag throws into the inner catch, so the limits and
@@ -329,27 +329,27 @@ namespace jalbeRix
                         // customer keeps the values from the previous selection.
                         foreach (JObject jobj in jret)
                         {
-                            customer.CustomerLimit = double.Parse(((object)jobj["D2ABreak"]).ToString());
+                            customer.CustomerLimit = double.Parse(jobj["D2ABreak"].ToString());
                             // Customer users get the online commission, and every other user type
                             // gets the agent commission.
                             if (User.UserType == UserType.Customer)
                             {
-                                customer.Commission = double.Parse(((object)jobj["D2OnlineCommission"]).ToString());
+                                customer.Commission = double.Parse(jobj["D2OnlineCommission"].ToString());
                             }
                             else
                             {
-                                customer.Commission = double.Parse(((object)jobj["D2ACommission"]).ToString());
+                                customer.Commission = double.Parse(jobj["D2ACommission"].ToString());
                             }                            
-                            customer.Factor = double.Parse(((object)jobj["D2AFactor"]).ToString());
-                            customer.CreditLimit = double.Parse(((object)jobj["crlimit"]).ToString());
-                            customer.CustomerUnit = int.Parse(((object)jobj["unit"]).ToString());
-                            customer.CustomerPercent = int.Parse(((object)jobj["D2APer"]).ToString());
-                            customer.DebitUser = int.Parse(((object)jobj["debituser"]).ToString());
-                            customer.SendSMS = int.Parse(((object)jobj["sendsms"]).ToString());
-                            customer.PrintVoucher = int.Parse(((object)jobj["printvoucher"]).ToString());
-                            customer.AgentUnkid = int.Parse(((object)jobj["Tuserunkid"]).ToString());
-                            customer.PhoneNo = ((object)jobj["phoneno"]).ToString();
-                            customer.CustomerMBA = int.Parse(((object)jobj["minunit"]).ToString());
+                            customer.Factor = double.Parse(jobj["D2AFactor"].ToString());
+                            customer.CreditLimit = double.Parse(jobj["crlimit"].ToString());
+                            customer.CustomerUnit = int.Parse(jobj["unit"].ToString());
+                            customer.CustomerPercent = int.Parse(jobj["D2APer"].ToString());
+                            customer.DebitUser = int.Parse(jobj["debituser"].ToString());
+                            customer.SendSMS = int.Parse(jobj["sendsms"].ToString());
+                            customer.PrintVoucher = int.Parse(jobj["printvoucher"].ToString());
+                            customer.AgentUnkid = int.Parse(jobj["Tuserunkid"].ToString());
+                            customer.PhoneNo = jobj["phoneno"].ToString();
+                            customer.CustomerMBA = int.Parse(jobj["minunit"].ToString());
                         }
                         // Only the value 1 ticks the box. Any other value clears it.
                         if (customer.SendSMS == 1)
@@ -405,9 +405,9 @@ namespace jalbeRix
             var pisover = 0;
             // Convert.ToInt32 of a non-numeric string throws FormatException, which reaches the
             // caller's inner catch.
-            pstatus = Convert.ToInt32(((object)data["PeriodStatus"]).ToString());
-            ppsuspend = Convert.ToInt32(((object)data["PeriodSuspend"]).ToString());
-            pisover = Convert.ToInt32(((object)data["PeriodIsOver"]).ToString());
+            pstatus = Convert.ToInt32(data["PeriodStatus"].ToString());
+            ppsuspend = Convert.ToInt32(data["PeriodSuspend"].ToString());
+            pisover = Convert.ToInt32(data["PeriodIsOver"].ToString());
             string desc = "";
             string caption = "";
             caption = "အကြောင်းကြားစာ";
@@ -709,9 +709,9 @@ namespace jalbeRix
                 {
                     vRow.DefaultCellStyle.BackColor = Color.FromArgb(251, 255, 249);
                 }
-                vRow.Cells["colBlockCode"].Value = ((object)row["code"]).ToString();
-                vRow.Cells["colBlockAmount"].Value = double.Parse(((object)row["amount"]).ToString());
-                amount = amount + double.Parse(((object)row["amount"]).ToString());
+                vRow.Cells["colBlockCode"].Value = row["code"].ToString();
+                vRow.Cells["colBlockAmount"].Value = double.Parse(row["amount"].ToString());
+                amount = amount + double.Parse(row["amount"].ToString());
 
             }
             dgvBlock.ClearSelection();
@@ -839,10 +839,10 @@ namespace jalbeRix
                             {
                                 row.DefaultCellStyle.BackColor = Color.FromArgb(244, 232, 225);
                             }
-                            row.Cells["colHitCode"].Value = ((object)jObj["code"]).ToString();
-                            row.Cells["colHitCodeHit"].Value = double.Parse(((object)jObj["codehit"]).ToString());
-                            row.Cells["colHitUserHit"].Value = double.Parse(((object)jObj["userhit"]).ToString());
-                            row.Cells["colHitAmount"].Value = double.Parse(((object)jObj["amount"]).ToString());
+                            row.Cells["colHitCode"].Value = jObj["code"].ToString();
+                            row.Cells["colHitCodeHit"].Value = double.Parse(jObj["codehit"].ToString());
+                            row.Cells["colHitUserHit"].Value = double.Parse(jObj["userhit"].ToString());
+                            row.Cells["colHitAmount"].Value = double.Parse(jObj["amount"].ToString());
                         }
                         dgvHit.Refresh();
                         dgvHit.Visible = true;
