@@ -335,7 +335,7 @@ namespace jalbeRix
                   
                     
                     int curtype = int.Parse(row["usertypeunkid"].ToString());
-                    if (curtype == 2)
+                    if (curtype == (int)UserType.Agent)
                     {
                         customer.AgentUnkid = int.Parse(row["unkid"].ToString());
                     }
@@ -1154,7 +1154,7 @@ namespace jalbeRix
                     if (cunkid == unkid)
                     {
                         curtype = int.Parse(row["usertypeunkid"].ToString());
-                        if (curtype == 2)
+                        if (curtype == (int)UserType.Agent)
                         {
                             Isagent = true;
                             break;

@@ -673,7 +673,7 @@ namespace jalbeRix
                             customer.SendSMS = int.Parse(jobj["sendsms"].ToString());
                             customer.PrintVoucher = int.Parse(jobj["printvoucher"].ToString());
                             int curtype = int.Parse(jobj["usertypeunkid"].ToString());
-                            if (curtype == 2)// agent
+                            if (curtype == (int)UserType.Agent)
                             {
                                 customer.AgentUnkid = int.Parse(jobj["unkid"].ToString());
                                 LoadAgentMemberCombo(int.Parse(jobj["unkid"].ToString()));
@@ -1313,7 +1313,7 @@ namespace jalbeRix
                     if (cunkid == unkid)
                     {
                         curtype = int.Parse(row["usertypeunkid"].ToString());
-                        if (curtype == 2)
+                        if (curtype == (int)UserType.Agent)
                         {
                             Isagent = true;
                             break;
@@ -1431,7 +1431,7 @@ namespace jalbeRix
                     int curtype = int.Parse(row["usertypeunkid"].ToString());
                     // For an agent, AgentUnkid is its own id; for a member, it is the parent's
                     // Tuserunkid.
-                    if (curtype == 2)// agent
+                    if (curtype == (int)UserType.Agent)
                     {
                         customer.AgentUnkid = int.Parse(row["unkid"].ToString());
                     }

@@ -494,7 +494,7 @@ namespace jalbeRix
                             customer.SendSMS = int.Parse(jobj["sendsms"].ToString());
                             customer.PrintVoucher = int.Parse(jobj["printvoucher"].ToString());
                             int curtype = int.Parse(jobj["usertypeunkid"].ToString());
-                            if (curtype == 2)// agent
+                            if (curtype == (int)UserType.Agent)
                             {
                                 customer.AgentUnkid = int.Parse(jobj["unkid"].ToString());
                             }

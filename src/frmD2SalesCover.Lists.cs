@@ -257,7 +257,7 @@ namespace jalbeRix
             {
                 if (int.Parse(row["unkid"].ToString()) == unkid)
                 {
-                    return int.Parse(row["usertypeunkid"].ToString()) == 2;
+                    return int.Parse(row["usertypeunkid"].ToString()) == (int)UserType.Agent;
                 }
             }
             return false;

@@ -265,7 +265,7 @@ namespace jalbeRix
                             int curtype = int.Parse(jdata["usertypeunkid"].ToString());
                             // User type 2 takes its own unkid as AgentUnkid. Any other type takes
                             // Tuserunkid.
-                            if(curtype == 2)
+                            if (curtype == (int)UserType.Agent)
                             {
                                 customer.AgentUnkid = int.Parse(jdata["unkid"].ToString());
                             }
