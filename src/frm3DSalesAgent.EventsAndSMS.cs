@@ -527,22 +527,22 @@ namespace jalbeRix
                 // skipped.
                 if (number.IndexOf('|') > 0)
                 {
-                    string[] num2 = number.Trim().Split('|');
-                    foreach (string n2 in num2)
+                    string[] entries = number.Trim().Split('|');
+                    foreach (string entry in entries)
                     {
-                        string[] num3 = n2.Trim().Split('-');
-                        if (num3.Count() > 1)
+                        string[] parts = entry.Trim().Split('-');
+                        if (parts.Count() > 1)
                         {
-                            AddSMSLine(num3, jArray);
+                            AddSMSLine(parts, jArray);
                         }
                     }
                 }
                 else
                 {
-                    string[] num4 = number.Split('-');
-                    if (num4.Count() > 1)
+                    string[] parts = number.Split('-');
+                    if (parts.Count() > 1)
                     {
-                        AddSMSLine(num4, jArray);
+                        AddSMSLine(parts, jArray);
                     }
                 }
             }
@@ -656,12 +656,12 @@ namespace jalbeRix
             TmpHotList = new List<CodeAmountForSMS>();
             foreach (string number in numbers)
             {
-                string[] num1 = number.Split('|');
+                string[] pairs = number.Split('|');
                 // Only lines with '|' count, and only their first two pairs are read.
-                if (num1.Count() > 1)
+                if (pairs.Count() > 1)
                 {
-                    AddSMSPair(num1[0], jArray);
-                    AddSMSPair(num1[1], jArray);
+                    AddSMSPair(pairs[0], jArray);
+                    AddSMSPair(pairs[1], jArray);
                 }
             }
             AddTmpHotList(jArray);
@@ -670,12 +670,12 @@ namespace jalbeRix
 
         private void AddSMSPair(string pair, JArray jArray)
         {
-            string[] num2 = pair.Split('-');
-            if (num2.Count() > 1)
+            string[] parts = pair.Split('-');
+            if (parts.Count() > 1)
             {
-                string code = D3Utility.GetCodeFromMMDesc(num2[0].Trim());
+                string code = D3Utility.GetCodeFromMMDesc(parts[0].Trim());
                 // int.Parse throws on a non-integer amount, which aborts the whole paste.
-                int amount = int.Parse(num2[1].Replace("\r", "").Trim());
+                int amount = int.Parse(parts[1].Replace("\r", "").Trim());
                 AddSMSCode(code, amount, jArray);
             }
         }
