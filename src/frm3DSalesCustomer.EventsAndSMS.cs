@@ -167,11 +167,7 @@ namespace jalbeRix
             CodeAmount objHotCodeAmount = new CodeAmount();
             // The hot list is rebuilt from CurrentSalesList, filled by the caller without the row
             // being deleted, so the divisor and the numerator cover the same rows.
-            CurrentHotList = new List<CodeAmount>();
-            foreach (var c in CurrentSalesList)
-            {
-                AddHotCodeAmountToList(c.code, c.price);
-            }
+            GetHotCurrentList();
             objHotCodeAmount = GetMaxHotCodeAmount();
             double AmountWithoutHot = GetSumAmountWithoutHotCurrentList();
             double totalAgentportion = GetSalesAmountWithoutHot();
@@ -378,12 +374,15 @@ namespace jalbeRix
             return ReturnValue;
         }
 
+        /// <summary>
+        /// Rebuilds CurrentHotList from CurrentSalesList, which getCurrentSalesList fills.
+        /// </summary>
         private void GetHotCurrentList()
         {
             CurrentHotList = new List<CodeAmount>();
-            foreach (DataGridViewRow dr in dgvCurrent.Rows)
+            foreach (CodePriceAmount c in CurrentSalesList)
             {
-                AddHotCodeAmountToList(dr.Cells["colCurrentCode"].Value.ToString(), Double.Parse(dr.Cells["colCurrentPrice"].Value.ToString()));
+                AddHotCodeAmountToList(c.code, c.price);
             }
         }
 
