@@ -159,7 +159,6 @@ namespace jalbeRix
                     dgv.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
-                        dgv.Rows.Clear();
                         dgv.Visible = false;
                         int i = 0;
                         int j = 0;

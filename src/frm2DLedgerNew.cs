@@ -133,7 +133,6 @@ namespace jalbeRix
                     dgv.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
-                        dgv.Rows.Clear();
                         // The grid is hidden while it is filled and is shown again only after the
                         // last cell is set.
                         dgv.Visible = false;

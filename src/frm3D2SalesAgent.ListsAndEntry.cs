@@ -43,7 +43,6 @@ namespace jalbeRix
                     dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         // The grid is hidden while rows are added and shown again after the loop,
                         // so it repaints once instead of once per row.
                         dgvLedger.Visible = false;
@@ -129,7 +128,6 @@ namespace jalbeRix
                     lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         dgvLedger.Visible = false;
 
                         int i = 0;
@@ -246,7 +244,6 @@ namespace jalbeRix
                     txtOverTotal.Text = "0";
                     if (GridDetails.Count > 0)
                     {
-                        dgvOver.Rows.Clear();
                         dgvOver.Visible = false;
 
                         int i = 0;

@@ -559,7 +559,6 @@ namespace jalbeRix
                     lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         dgvLedger.Visible = false;
                         int i = 0;
                         double TAmt = 0;
@@ -671,7 +670,6 @@ namespace jalbeRix
                     txtOverTotal.Text = "0";
                     if (GridDetails.Count > 0)
                     {
-                        dgvOver.Rows.Clear();
                         dgvOver.Visible = false;
                         int i = 0;
                         double TAmt = 0;

@@ -906,7 +906,6 @@ namespace jalbeRix
                     dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         dgvLedger.Visible = false;
                         int i = 0;
                         double TAmt = 0;
@@ -984,7 +983,6 @@ namespace jalbeRix
                     lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         dgvLedger.Visible = false;
                         int i = 0;
                         double TAmt = 0;

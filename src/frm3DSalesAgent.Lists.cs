@@ -508,7 +508,6 @@ namespace jalbeRix
                     dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         dgvLedger.Visible = false;
                         int i = 0;
                         double TAmt = 0;
@@ -582,7 +581,6 @@ namespace jalbeRix
                     lblPercent.Text = "";
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         dgvLedger.Visible = false;
                         int i = 0;
                         double TAmt = 0;
@@ -691,7 +689,6 @@ namespace jalbeRix
                     txtOverTotal.Text = "0";
                     if (GridDetails.Count > 0)
                     {
-                        dgvOver.Rows.Clear();
                         dgvOver.Visible = false;
                         int i = 0;
                         double TAmt = 0;

@@ -879,7 +879,6 @@ namespace jalbeRix
                     dgvLedger.Rows.Clear();
                     if (GridDetails.Count > 0)
                     {
-                        dgvLedger.Rows.Clear();
                         dgvLedger.Visible = false;
 
                         int i = 0;
