@@ -673,7 +673,6 @@ namespace jalbeRix
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                this.Cursor = Cursors.Default;
             }
             finally
             {
@@ -748,7 +747,6 @@ namespace jalbeRix
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                this.Cursor = Cursors.Default;
             }
             finally
             {
