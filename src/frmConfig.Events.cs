@@ -627,9 +627,9 @@ namespace jalbeRix
                     period1B2Desc = txtPeriodType12Desc.Text,
                     period1B22Desc = txtPeriodType12Desc2.Text,
                     period2B1Desc = txtPeriodType21Desc.Text,
-                    period2B12Desc = txtPeriodType11Desc2.Text,
+                    period2B12Desc = txtPeriodType21Desc2.Text,
                     period2B2Desc = txtPeriodType22Desc.Text,
-                    period2B22Desc = txtPeriodType12Desc2.Text,
+                    period2B22Desc = txtPeriodType22Desc2.Text,
                     user = User.UserName,
                     host = System.Environment.MachineName.ToString()
                 });
@@ -648,9 +648,9 @@ namespace jalbeRix
                 Globals.PeriodType12Desc = txtPeriodType12Desc.Text;
                 Globals.PeriodType12Desc2 = txtPeriodType12Desc2.Text;
                 Globals.PeriodType21Desc = txtPeriodType21Desc.Text;
-                Globals.PeriodType21Desc2 = txtPeriodType11Desc2.Text;
+                Globals.PeriodType21Desc2 = txtPeriodType21Desc2.Text;
                 Globals.PeriodType22Desc = txtPeriodType22Desc.Text;
-                Globals.PeriodType22Desc2 = txtPeriodType12Desc2.Text;
+                Globals.PeriodType22Desc2 = txtPeriodType22Desc2.Text;
 
                 MessageBox.Show("Updated Successfully!");
             }

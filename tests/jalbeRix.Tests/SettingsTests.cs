@@ -212,6 +212,7 @@ namespace jalbeRix.Tests
                 s.SignIn("owner");
                 frmConfig f = OpenConfig();
                 Ui.Find<TextBox>(f, "txtPeriodType11Desc").Text = "Noon";
+                Ui.Find<TextBox>(f, "txtPeriodType21Desc2").Text = "B 1 PM";
                 Click(f, "cmdPreiodTypeDescSave");
                 Ui.Find<TextBox>(f, "txtPeriodType15Desc").Text = "Dubai 3 PM";
                 Click(f, "cmdUpdateP2");
@@ -219,6 +220,8 @@ namespace jalbeRix.Tests
                 Click(f, "cmdUpdateD4Desc");
                 Ui.WaitFor(() => Globals.PeriodType11Desc == "Noon" && Globals.PeriodType15Desc == "Dubai 3 PM" && Globals.Dimension4Desc == "3D Low");
                 Assert.Equal("Noon", (string)s.Store.Config["PeriodType11Desc"]);
+                Assert.Equal("B 1 PM", (string)s.Store.Config["PeriodType21Desc2"]);
+                Assert.Equal("B 1 PM", Globals.PeriodType21Desc2);
                 Assert.Equal("Dubai 3 PM", (string)s.Store.Config["PeriodType15Desc"]);
                 Assert.Equal("3D Low", (string)s.Store.Config["Dimension4Desc"]);
                 f.Dispose();
