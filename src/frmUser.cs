@@ -307,6 +307,11 @@ namespace jalbeRix
                     DialogResult = DialogResult.OK;
                     Close();
                 }
+                else
+                {
+                    MessageBox.Show(ret["Result"].ToString());
+                    cmdSave.Enabled = true;
+                }
                 if (User.UserType == UserType.Admin)
                 {
                     if (Globals.AdminEditUser == 0)
@@ -326,6 +331,7 @@ namespace jalbeRix
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                cmdSave.Enabled = true;
             }
         }
         private async Task GetAgentUserLoginID()

@@ -122,6 +122,20 @@ namespace jalbeRix.Tests
                 Assert.All(boxes.Texts.Skip(1), t => Assert.Equal("Invalid 2D (12:01) Commission!", t));
                 Assert.NotEqual(99.0, (double)s.Store.User(4)["D2ACommission"]);
                 f.Dispose();
+
+                // Saved without leaving the box: the server refuses it, and Save can be pressed again.
+                f = ShowUser(0);
+                Ui.WaitFor(() => Ui.Find<TextBox>(f, "txtD2ACommission").Text == "0");
+                Ui.Find<TextBox>(f, "txtLoginID").Text = "agent";
+                Ui.Find<TextBox>(f, "txtUserName").Text = "Agent Two";
+                Button save = Ui.Find<Button>(f, "cmdSave");
+                save.PerformClick();
+                Ui.WaitFor(() => boxes.Texts.Count == 4 && save.Enabled);
+                Assert.Equal("Invalid", boxes.Texts[3]);
+                Ui.Find<TextBox>(f, "txtLoginID").Text = "agent2";
+                save.PerformClick();
+                Ui.WaitFor(() => f.DialogResult == DialogResult.OK);
+                f.Dispose();
             }
         }
 
