@@ -1029,6 +1029,10 @@ namespace jalbeRix
                 {
                     result = GetR(data);
                 }
+                else if (General.Right(data, 1) == "K")
+                {
+                    result = GetKhway(data);
+                }
             }
             else
             {
@@ -1136,6 +1140,10 @@ namespace jalbeRix
                 if (General.Right(data, 1) == "R")
                 {
                     result = GetR(data);
+                }
+                else if (General.Right(data, 1) == "K")
+                {
+                    result = GetKhway(data);
                 }
             }
             else

@@ -9,6 +9,7 @@ namespace jalbeRix.Tests
         [Theory]
         [InlineData("5A", 19)]
         [InlineData("12R", 2)]
+        [InlineData("12K", 2)]
         [InlineData("123K", 6)]
         [InlineData("123KP", 9)]
         [InlineData("EE", 25)]
