@@ -778,14 +778,14 @@ namespace jalbeRix
 
         /// <summary>
         /// Picks which period list applies to the chosen category. Categories 7 and 8 use the
-        /// morning/evening list and 9 uses the list with ids 3–8. Hiding the combo for other
-        /// categories leaves its last selection in place, and LoadSalesList still sends it as
-        /// periodtype.
+        /// morning/evening list and 9 uses the list with ids 3–8. The combo goes back to "ALL"
+        /// first, so a category that hides it sends periodtype 0 to LoadSalesList.
         /// </summary>
         private void cboSLDimension_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!isLoading)
             {
+                cboSLPeriodType.SelectedIndex = 0;
                 int di = int.Parse(cboSLDimension.SelectedValue.ToString());
                 if (di == 0)
                 {

@@ -330,6 +330,13 @@ namespace jalbeRix.Tests
                     Assert.Equal("3,150", Ui.Find<TextBox>(f, "txtLstTotal").Text);
                     Ui.Find<ComboBox>(f, "cboSLDimension").SelectedValue = 7;
                     Ui.WaitFor(() => slips.Rows.Count == 1);
+                    // A category that hides the period combo sends no period left from another.
+                    ComboBox period = Ui.Find<ComboBox>(f, "cboSLPeriodType");
+                    period.SelectedValue = 2;
+                    Ui.Find<ComboBox>(f, "cboSLDimension").SelectedValue = 1;
+                    Assert.Equal(0, (int)period.SelectedValue);
+                    Ui.Find<ComboBox>(f, "cboSLDimension").SelectedValue = 7;
+                    Ui.WaitFor(() => slips.Rows.Count == 1);
                     Ui.Find<DateTimePicker>(f, "dtpSLFromDate").Value = DateTime.Today.AddDays(-1);
                     Ui.Find<Button>(f, "button1").PerformClick();
                     Ui.WaitFor(() => slips.Rows.Count == 2);
